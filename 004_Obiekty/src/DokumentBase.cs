@@ -1,0 +1,10 @@
+namespace Obiekty
+{
+    /// <summary>
+    /// This class declares no members.
+    /// </summary>
+    public class DokumentBase
+    {
+
+    }
+}
