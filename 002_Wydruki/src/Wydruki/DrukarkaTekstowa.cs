@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.IO.Ports;
 using System.Threading;
-using EVNENIX = SubiektGTMobile;
 
 
 

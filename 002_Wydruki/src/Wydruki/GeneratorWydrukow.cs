@@ -83,7 +83,7 @@ namespace Wydruki
             txt2.AddRange(Tools.Podziel(String.Format("Miejsce wystawienia: {0}", dok.MiejsceWystawienia), szerKolumny));
             // PZ, WZ and orders show only the issue date. The others also show the delivery or
             // completion date.
-            if (dokEnum == DokumentEnum.uspPZ || dokEnum == DokumentEnum.uspWZ || dokEnum == DokumentEnum.uspZamowienie)
+            if (dokEnum == DokumentEnum.PZ || dokEnum == DokumentEnum.WZ || dokEnum == DokumentEnum.ZK)
             {
                 txt2.AddRange(Tools.Podziel(String.Format("Data wystawienia: {0}", Tools.Wypelnij(dok.DataWystawienia.ToString("d-MM-yyyy"), 10, false, true)), szerKolumny));
             }
@@ -134,10 +134,10 @@ namespace Wydruki
             wydruk.DodajLinie(Tools.Wysrodkuj(wzorzec.DrukujOryginalKopia ? "  oryginał/kopia" : string.Empty, wzorzec.SzerokoscWydruku, false));
             // The original number is labelled as the supplier's document on PZ/WZ and as the
             // customer's order number on invoices, receipts, bills and orders.
-            if (((dokEnum == DokumentEnum.uspFA || dokEnum == DokumentEnum.uspParagon || dokEnum == DokumentEnum.uspRachunek || dokEnum == DokumentEnum.uspPZ || dokEnum == DokumentEnum.uspWZ || dokEnum == DokumentEnum.uspZamowienie)) && (dok.NumerOryginalu != null && dok.NumerOryginalu.Length > 0))
+            if (((dokEnum == DokumentEnum.FS || dokEnum == DokumentEnum.PA || dokEnum == DokumentEnum.RS || dokEnum == DokumentEnum.PZ || dokEnum == DokumentEnum.WZ || dokEnum == DokumentEnum.ZK)) && (dok.NumerOryginalu != null && dok.NumerOryginalu.Length > 0))
             {
                 string txt10 = string.Empty;
-                if ((dokEnum == DokumentEnum.uspPZ || dokEnum == DokumentEnum.uspWZ))
+                if ((dokEnum == DokumentEnum.PZ || dokEnum == DokumentEnum.WZ))
                 {
                     txt10 = string.Format("dokument dostawcy: {0}", dok.NumerOryginalu);
                 }
@@ -154,7 +154,7 @@ namespace Wydruki
 
             wydruk.DodajEntery(2);
             // A cash operation has no seller/buyer block.
-            if (dokEnum != DokumentEnum.uspOperacjaKasowa)
+            if (dokEnum != DokumentEnum.KP)
             {
                 txt1 = new List<string>();
                 txt2 = new List<string>();
@@ -164,7 +164,7 @@ namespace Wydruki
 
                 // On PZ the contractor is the seller and the company is the buyer. On every other
                 // document it is the reverse.
-                if (dokEnum == DokumentEnum.uspPZ)
+                if (dokEnum == DokumentEnum.PZ)
                 {
                     txt1.AddRange(Tools.Podziel(dok.NazwaPelnaKontrahenta, szerKolumny));
                     txt1.AddRange(Tools.Podziel(dok.AdresKontrahenta, szerKolumny));
@@ -242,7 +242,7 @@ namespace Wydruki
             ArrayList Pozycje = null;
             if (opakowania)
             {
-                if (!wzorzec.DrukujOpakowania || dok.GetDokEnum() == DokumentEnum.uspPZ || dok.GetDokEnum() == DokumentEnum.uspWZ)
+                if (!wzorzec.DrukujOpakowania || dok.GetDokEnum() == DokumentEnum.PZ || dok.GetDokEnum() == DokumentEnum.WZ)
                     return;
 
                 Pozycje = new ArrayList();
@@ -250,7 +250,7 @@ namespace Wydruki
                 {
                     // Only packaging items (TwRodzaj 4) go into this list. PZ and WZ already
                     // returned above, so for them this list is never built.
-                    if (poz.TwRodzaj == 4 || dok.GetDokEnum() == DokumentEnum.uspPZ || dok.GetDokEnum() == DokumentEnum.uspWZ)
+                    if (poz.TwRodzaj == 4 || dok.GetDokEnum() == DokumentEnum.PZ || dok.GetDokEnum() == DokumentEnum.WZ)
                     {
                         Pozycje.Add(poz);
                     }
@@ -276,7 +276,7 @@ namespace Wydruki
                     // Packaging items are left out of the main table, except on PZ and WZ, where
                     // every item is listed here because those documents get no separate packaging
                     // table.
-                    if (poz.TwRodzaj != 4 || dok.GetDokEnum() == DokumentEnum.uspPZ || dok.GetDokEnum() == DokumentEnum.uspWZ)
+                    if (poz.TwRodzaj != 4 || dok.GetDokEnum() == DokumentEnum.PZ || dok.GetDokEnum() == DokumentEnum.WZ)
                     {
                         Pozycje.Add(poz);
                     }
@@ -508,7 +508,7 @@ namespace Wydruki
             // from this call, so it must run before the VAT table and the amount due.
             Calculator.CalculateOgolem(dok);
 
-            if (wzorzec.DrukujTabeleVAT && dok.GetDokEnum() != DokumentEnum.uspWZ && dok.GetDokEnum() != DokumentEnum.uspPZ)
+            if (wzorzec.DrukujTabeleVAT && dok.GetDokEnum() != DokumentEnum.WZ && dok.GetDokEnum() != DokumentEnum.PZ)
             {
                 if (wzorzec.KolumnyVAT.Count == 0)
                 {
@@ -658,7 +658,7 @@ namespace Wydruki
             // Do zapłaty drugie: ze zwróconymi opakowaniami:
             Wydruk wDoZaplaty = new Wydruk();
 
-            if (dok.SaOpakowania() && dok.GetDokEnum() != DokumentEnum.uspPZ && dok.GetDokEnum() != DokumentEnum.uspWZ)
+            if (dok.SaOpakowania() && dok.GetDokEnum() != DokumentEnum.PZ && dok.GetDokEnum() != DokumentEnum.WZ)
             {
                 wDoZaplaty.DodajLinie(String.Format(@"Wartość zwróconych opakowań zwrotnych:  "));
                 if (wzorzec.SzerokoscWydruku < 60)
@@ -678,8 +678,8 @@ namespace Wydruki
             wDoZaplaty.DodasjKreske('-', Math.Min(50, wzorzec.SzerokoscWydruku), false);
 
             // Do zapłaty:
-            decimal ogolem = (dok.GetDokEnum() == DokumentEnum.uspPZ || dok.GetDokEnum() == DokumentEnum.uspWZ) ? Calculator.OgolemNetto : Calculator.OgolemBrutto;
-            wDoZaplaty.DodajLinie((dok.GetDokEnum() == DokumentEnum.uspPZ || dok.GetDokEnum() == DokumentEnum.uspWZ) ? "Razem           " : "Razem do zapłaty: ");
+            decimal ogolem = (dok.GetDokEnum() == DokumentEnum.PZ || dok.GetDokEnum() == DokumentEnum.WZ) ? Calculator.OgolemNetto : Calculator.OgolemBrutto;
+            wDoZaplaty.DodajLinie((dok.GetDokEnum() == DokumentEnum.PZ || dok.GetDokEnum() == DokumentEnum.WZ) ? "Razem           " : "Razem do zapłaty: ");
 
             if (wzorzec.SzerokoscWydruku < 60)
                 wDoZaplaty.DodajLinie(Tools.Wypelnij(string.Format(Globals.ci_print, "{0,0:N2}", ogolem), 20, false, true));
@@ -707,9 +707,9 @@ namespace Wydruki
         {
             Wydruk wPodpisy = new Wydruk();
 
-            if (dok.GetDokEnum() != DokumentEnum.uspPZ && dok.GetDokEnum() != DokumentEnum.uspWZ)
+            if (dok.GetDokEnum() != DokumentEnum.PZ && dok.GetDokEnum() != DokumentEnum.WZ)
             {
-                if (dok.GetDokEnum() == DokumentEnum.uspZamowienie)
+                if (dok.GetDokEnum() == DokumentEnum.ZK)
                 {
                     wPodpisy.DodajLinie(String.Format("Termin realizacji:    {0}", Tools.Wypelnij(dok.PlatnoscKredytTerminRealizacji.ToString("d-MM-yyyy"), 15, false, true)));
                 }
@@ -718,7 +718,7 @@ namespace Wydruki
                     wPodpisy.DodajLinie(String.Format("Zapłacono gotówką:    {0}", Tools.Wypelnij(string.Format(Globals.ci_print, "{0,0:N2}", dok.PlatnoscGotowkaKwota), 15, false, true)));
                 }
 
-                if (dok.GetDokEnum() == DokumentEnum.uspFA || dok.GetDokEnum() == DokumentEnum.uspRachunek || dok.GetDokEnum() == DokumentEnum.uspParagon)
+                if (dok.GetDokEnum() == DokumentEnum.FS || dok.GetDokEnum() == DokumentEnum.RS || dok.GetDokEnum() == DokumentEnum.PA)
                 {
                     // The remaining amount and the term are printed only for invoices, bills and
                     // receipts with a positive credit amount.
@@ -749,27 +749,27 @@ namespace Wydruki
 
             switch (dok.GetDokEnum())
             {
-                case (DokumentEnum.uspFA):
+                case (DokumentEnum.FS):
                     tekst = "do wystawienia faktury Vat:";
                     tekstOdbierajacego = "do odbioru faktury Vat:";
                     break;
-                case (DokumentEnum.uspRachunek):
+                case (DokumentEnum.RS):
                     tekst = "do wystawienia rachunku:";
                     tekstOdbierajacego = "do odbioru rachunku:";
                     break;
-                case (DokumentEnum.uspParagon):
+                case (DokumentEnum.PA):
                     tekst = "do wystawienia paragonu:";
                     tekstOdbierajacego = "do odbioru paragonu:";
                     break;
-                case (DokumentEnum.uspPZ):
+                case (DokumentEnum.PZ):
                     tekst = "do wystawienia dokumentu PZ:";
                     tekstOdbierajacego = "do odbioru dokumentu PZ:";
                     break;
-                case (DokumentEnum.uspWZ):
+                case (DokumentEnum.WZ):
                     tekst = "do wystawienia dokumentu WZ:";
                     tekstOdbierajacego = "do odbioru dokumentu WZ:";
                     break;
-                case (DokumentEnum.uspZamowienie):
+                case (DokumentEnum.ZK):
                     tekst = "do wystawienia zamówienia:";
                     tekstOdbierajacego = "do odbioru zamówienia:";
                     break;
@@ -780,11 +780,11 @@ namespace Wydruki
             // On PZ the roles are swapped. The stored person is the issuer and the logged-in user
             // is the receiver, while on other documents the user issues and the stored person
             // receives.
-            txt1.Add((dok.GetDokEnum() == DokumentEnum.uspPZ) ? (string.IsNullOrEmpty(dok.FSRSZKWZOdebralPZWystawil) ? string.Empty : dok.FSRSZKWZOdebralPZWystawil) : podmiotUzytkownik);
+            txt1.Add((dok.GetDokEnum() == DokumentEnum.PZ) ? (string.IsNullOrEmpty(dok.FSRSZKWZOdebralPZWystawil) ? string.Empty : dok.FSRSZKWZOdebralPZWystawil) : podmiotUzytkownik);
             txt1.Add(string.Empty);
             // A cash operation gets only the name and a blank line, with no "authorised person"
             // captions.
-            if (dok.GetDokEnum() != DokumentEnum.uspOperacjaKasowa)
+            if (dok.GetDokEnum() != DokumentEnum.KP)
             {
                 txt1.Add("Podpis osoby upoważnionej");
                 txt1.Add(tekst);
@@ -792,9 +792,9 @@ namespace Wydruki
 
             List<string> txt2 = new List<string>();
             txt2.Add("Odebrał(a):");
-            txt2.Add((dok.GetDokEnum() == DokumentEnum.uspPZ) ? podmiotUzytkownik : (string.IsNullOrEmpty(dok.FSRSZKWZOdebralPZWystawil) ? string.Empty : dok.FSRSZKWZOdebralPZWystawil));
+            txt2.Add((dok.GetDokEnum() == DokumentEnum.PZ) ? podmiotUzytkownik : (string.IsNullOrEmpty(dok.FSRSZKWZOdebralPZWystawil) ? string.Empty : dok.FSRSZKWZOdebralPZWystawil));
             txt2.Add(string.Empty);
-            if (dok.GetDokEnum() != DokumentEnum.uspOperacjaKasowa)
+            if (dok.GetDokEnum() != DokumentEnum.KP)
             {
                 txt2.Add("Podpis osoby upoważnionej");
                 txt2.Add(tekstOdbierajacego);

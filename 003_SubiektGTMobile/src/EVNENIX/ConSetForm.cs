@@ -136,10 +136,10 @@ namespace EVNENIX
             string okreslenie = sender == btbAdres ? "Adres serwera" : "Port serwera";
             // One handler serves both fields. The address is edited as text and the port as an
             // integer.
-            ResultType resType = sender == btbAdres ? ResultType.Str : ResultType.Int;
+            ResultType resType = sender == btbAdres ? ResultType.mString : ResultType.mInt;
             if (eGesture == SubiektGTMobile.GesturePlugin.GestureEnum.gestClick)
                  SetBitmapTextBox(bTextBox, okreslenie, 200, resType, null); 
-            else if (eGesture == SubiektGTMobile.GesturePlugin.GestureEnum.gestDoubleTap)
+            else if (eGesture == SubiektGTMobile.GesturePlugin.GestureEnum.gestTapAndHold)
             {
                  bTextBox.FieldValue = "";
             }

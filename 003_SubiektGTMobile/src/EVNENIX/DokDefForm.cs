@@ -68,7 +68,7 @@ namespace EVNENIX
             btbFS.FieldValue = dokDef[DokumentEnum.FS][Settings.DefiniowalneId[DokumentEnum.FS]];
             btbRS.FieldValue = dokDef[DokumentEnum.RS][Settings.DefiniowalneId[DokumentEnum.RS]];
             btbPA.FieldValue = dokDef[DokumentEnum.PA][Settings.DefiniowalneId[DokumentEnum.PA]];
-            btbPAi.FieldValue = dokDef[DokumentEnum.PAI][Settings.DefiniowalneId[DokumentEnum.PAI]];
+            btbPAi.FieldValue = dokDef[DokumentEnum.PAi][Settings.DefiniowalneId[DokumentEnum.PAi]];
             btbZK.FieldValue = dokDef[DokumentEnum.ZK][Settings.DefiniowalneId[DokumentEnum.ZK]];
             btbPZ.FieldValue = dokDef[DokumentEnum.PZ][Settings.DefiniowalneId[DokumentEnum.PZ]];
             btbWZ.FieldValue = dokDef[DokumentEnum.WZ][Settings.DefiniowalneId[DokumentEnum.WZ]];
@@ -100,7 +100,7 @@ namespace EVNENIX
             else if (sender == btbPA)
                 wybranieDok = DokumentEnum.PA;
             else if(sender == btbPAi)
-                wybranieDok = DokumentEnum.PAI;
+                wybranieDok = DokumentEnum.PAi;
             else if (sender == btbZK)
                 wybranieDok = DokumentEnum.ZK;
             else if (sender == btbPZ)

@@ -599,7 +599,7 @@ namespace EVNENIX
                             }
                     }
                     break;
-                case PoleWlasne.TypPolaWlasnego.Tekst:
+                case PoleWlasne.TypPolaWlasnego.Teskt:
                     Keyboard kt = Forms.Keyboard;
                     if (kt.ShowDialogString("Tekst:", wartosc.Length == 0 ? string.Empty : wartosc.ToString(), 255, KeyboardType.LETTERS) == DialogResult.OK)
                     {

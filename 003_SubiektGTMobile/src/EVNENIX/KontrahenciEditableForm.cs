@@ -540,7 +540,7 @@ namespace EVNENIX {
                     SetTelefon(pole, telefon);
                     noweTelefony[indeks] = telefon;
                 }
-            } else if (eGesture == SubiektGTMobile.GesturePlugin.GestureEnum.gestHold) {
+            } else if (eGesture == SubiektGTMobile.GesturePlugin.GestureEnum.gestTapAndHold) {
                 // Clearing only empties the slot. The phone is dropped from the record when
                 // saving.
                 noweTelefony[indeks] = null;

@@ -87,7 +87,7 @@ namespace EVNENIX
             string oldWartosc = e.Row[3].ToString();
             switch ((PoleWlasne.TypPolaWlasnego)typInt)
             {
-                case PoleWlasne.TypPolaWlasnego.Date:
+                case PoleWlasne.TypPolaWlasnego.Data:
 
                     Kalendarz subForm = Forms.kalendarz;
                     // An empty value opens the calendar on today's date.
@@ -105,7 +105,7 @@ namespace EVNENIX
                         }
                     }
                     break;
-                case PoleWlasne.TypPolaWlasnego.Currency:
+                case PoleWlasne.TypPolaWlasnego.Kwota:
      
                     Keyboard subKbCur = Forms.Keyboard;
                     // An empty amount starts the keypad at 1; the last argument is the number of
@@ -132,7 +132,7 @@ namespace EVNENIX
                         }
                     }
                     break;
-                case PoleWlasne.TypPolaWlasnego.Int:
+                case PoleWlasne.TypPolaWlasnego.Liczba:
                     Keyboard subKbInt = Forms.Keyboard;
                     // The last argument caps the entry at 9 digits. Any accepted number, zero
                     // included, marks the field as set.
@@ -150,7 +150,7 @@ namespace EVNENIX
                         }
                     }
                     break;
-                case PoleWlasne.TypPolaWlasnego.Text:
+                case PoleWlasne.TypPolaWlasnego.Teskt:
                     Keyboard subKbTxt = Forms.Keyboard;
                     if (subKbTxt.ShowDialogString("Tekst:", oldWartosc.Length == 0 ? string.Empty : oldWartosc.ToString(), 255, KeyboardType.LETTERS, false) == DialogResult.OK)
                     {

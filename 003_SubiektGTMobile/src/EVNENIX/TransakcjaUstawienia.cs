@@ -122,7 +122,7 @@ namespace EVNENIX
 
             // Receipts are shown as always net; the net/gross choice is hidden, but Zapisz still
             // reads rbCeny, which keeps the document's own value.
-            if (dokEnum == Obiekty.DokumentEnum.PaganonGotowkowy || dokEnum == Obiekty.DokumentEnum.PaganonFiskalny)
+            if (dokEnum == Obiekty.DokumentEnum.PZ || dokEnum == Obiekty.DokumentEnum.WZ)
             {
                 lbLiczonyOdNetto.Visible = false;
                 rbCeny.Visible = false;
@@ -212,13 +212,13 @@ namespace EVNENIX
                 // Types with no case here need no extra permission and fall through to -1.
                 switch (rodzajDok.DokEnum)
                 {
-                    case Obiekty.DokumentEnum.Faktura: idUprawnienia = 1102; break;
-                    case Obiekty.DokumentEnum.PaganonFiskalny: idUprawnienia = 1155; break;
-                    case Obiekty.DokumentEnum.PaganonGotowkowy: idUprawnienia = 1165; break;
-                    case Obiekty.DokumentEnum.Rezerwacja: idUprawnienia = 1116; break;
-                    case Obiekty.DokumentEnum.ZamowienieOdbiorcy: idUprawnienia = 1117; break;
-                    case Obiekty.DokumentEnum.ZamowienieOdOdbiorcy: idUprawnienia = 1104; break;
-                    case Obiekty.DokumentEnum.Zaliczka: idUprawnienia = 1142; break;
+                    case Obiekty.DokumentEnum.FS: idUprawnienia = 1102; break;
+                    case Obiekty.DokumentEnum.WZ: idUprawnienia = 1155; break;
+                    case Obiekty.DokumentEnum.PZ: idUprawnienia = 1165; break;
+                    case Obiekty.DokumentEnum.PA: idUprawnienia = 1116; break;
+                    case Obiekty.DokumentEnum.PAi: idUprawnienia = 1117; break;
+                    case Obiekty.DokumentEnum.RS: idUprawnienia = 1104; break;
+                    case Obiekty.DokumentEnum.ZK: idUprawnienia = 1142; break;
                 }
 
                 if (idUprawnienia != -1)

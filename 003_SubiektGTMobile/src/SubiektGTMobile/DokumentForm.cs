@@ -168,7 +168,7 @@ namespace SubiektGTMobile
             lbPodtytul.Text = dok.Podtytul;
             lbUwagi.Text = dok.Uwagi;
             lbOdebralMag.Visible = false;
-            if (dokEnum == DokumentEnum.FV)
+            if (dokEnum == DokumentEnum.ZK)
             {
                 lbOdebralMag.Visible = true;
                 lbOdebralMagTytul.Visible = true;
@@ -195,7 +195,7 @@ namespace SubiektGTMobile
                 panelFakLewy.Visible = false;
                 panelFakPrawy.Visible = false;
             }
-            else if (dokEnum == DokumentEnum.FS || dokEnum == DokumentEnum.RW || dokEnum == DokumentEnum.MM)
+            else if (dokEnum == DokumentEnum.FS || dokEnum == DokumentEnum.RS || dokEnum == DokumentEnum.WZ)
             {
                 lbOdebralMag.Visible = true;
                 lbOdebralMagTytul.Visible = true;

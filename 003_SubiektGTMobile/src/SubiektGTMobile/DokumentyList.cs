@@ -76,22 +76,22 @@ namespace SubiektGTMobile
                                         {
                                             switch (e.Status)
                                             {
-                                                case StatusEnum.DRUK:
+                                                case StatusEnum.drukuje:
                                                     EVNENIX.Forms.TransparentMessageBox.ShowMessageBox(this, e.Info, true, "Przerwij");
                                                     break;
-                                                case StatusEnum.GOTOWA:
+                                                case StatusEnum.przygotowuje:
                                                     EVNENIX.Forms.TransparentMessageBox.ShowMessageBox(this, e.Info, false, null);
                                                     break;
-                                                case StatusEnum.BLAD:
+                                                case StatusEnum.koniecBlad:
                                                     EVNENIX.Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Błąd: " + e.Info, 1, "Ok", null);
                                                     break;
-                                                case StatusEnum.BRAK:
+                                                case StatusEnum.koniecOk:
                                                     EVNENIX.Forms.TransparentMessageBox.HideMessageBox();
                                                     break;
-                                                case StatusEnum.ANULOWANIE:
+                                                case StatusEnum.przerwano:
                                                     EVNENIX.Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Przerwano", 1, "Ok", null);
                                                     break;
-                                                case StatusEnum.PRZERYWANIE:
+                                                case StatusEnum.trwaPrzerywanie:
                                                     EVNENIX.Forms.TransparentMessageBox.ShowMessageBox(this, "Trwa przerywanie...", false, null);
                                                     break;
 
@@ -444,7 +444,7 @@ namespace SubiektGTMobile
                 // Otwarcie dokumentu na którym operacja została wywołana
                 var row = grid.SelectedDataRow;
                 // Receipts (Paragon) cannot be settled here.
-                if (row != null && (Obiekty.DokumentEnum)Obiekty.Dokument.GetDokEnum((int)grid.SelectedDataRow[9], (int)grid.SelectedDataRow[10]) == Obiekty.DokumentEnum.Paragon)
+                if (row != null && (Obiekty.DokumentEnum)Obiekty.Dokument.GetDokEnum((int)grid.SelectedDataRow[9], (int)grid.SelectedDataRow[10]) == Obiekty.DokumentEnum.PA)
                 {
                     EVNENIX.Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Operacja \"Rozlicz\" nie jest dostępna dla dokumentów typu \"Paragon\".", 1, "Ok", null);
                     return;
@@ -558,7 +558,7 @@ namespace SubiektGTMobile
                     return;
                 }
 
-                if ((int)EVNENIX.AppCode.DataProvider.ConnProvider.ConnectionState != (int)EVNENIX.AppCode.ConnectionStateEnum.ONLINE)
+                if ((int)EVNENIX.AppCode.DataProvider.ConnProvider.ConnectionState != (int)EVNENIX.AppCode.ConnectionStateEnum.CONNECTED)
                 {
                     EVNENIX.Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Problem z połączeniem. Dokumenty nie zostały zapisane.", 1, "Ok", null);
                     return;
@@ -722,7 +722,7 @@ namespace SubiektGTMobile
                     return;
                 }
 
-                if ((int)EVNENIX.AppCode.DataProvider.ConnProvider.ConnectionState != (int)EVNENIX.AppCode.ConnectionStateEnum.ONLINE)
+                if ((int)EVNENIX.AppCode.DataProvider.ConnProvider.ConnectionState != (int)EVNENIX.AppCode.ConnectionStateEnum.CONNECTED)
                 {
                     EVNENIX.Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Problem z połączeniem. Dokument nie został zapisany.", 1, "Ok", null);
                     return;
@@ -823,21 +823,21 @@ namespace SubiektGTMobile
                     int uprawnienie = 0;
                     switch ((Obiekty.DokumentEnum)doc.GetDokEnum())
                     {
-                        case Obiekty.DokumentEnum.FakturaVAT:
-                        case Obiekty.DokumentEnum.RachunekNiestandardowy:
+                        case Obiekty.DokumentEnum.FS:
+                        case Obiekty.DokumentEnum.RS:
                             uprawnienie = 1106;
                             break;
-                        case Obiekty.DokumentEnum.Paragon:
-                        case Obiekty.DokumentEnum.FakturaUproszczona:
+                        case Obiekty.DokumentEnum.PA:
+                        case Obiekty.DokumentEnum.PAi:
                             uprawnienie = 1120;
                             break;
-                        case Obiekty.DokumentEnum.FakturaKorygujaca:
+                        case Obiekty.DokumentEnum.PZ:
                             uprawnienie = 1169;
                             break;
-                        case Obiekty.DokumentEnum.WydanieZewnetrzne:
+                        case Obiekty.DokumentEnum.WZ:
                             uprawnienie = 1160;
                             break;
-                        case Obiekty.DokumentEnum.ZamowienieOdbiorcy:
+                        case Obiekty.DokumentEnum.ZK:
                             uprawnienie = 1144;
                             break;
                     }
@@ -1076,7 +1076,7 @@ namespace SubiektGTMobile
             // Sprawdzanie, czy jest wybrany dokument typu ZO
             int typ = (int)grid.SelectedRow[9];
             int podtyp = (int)grid.SelectedRow[10];
-            if ((Obiekty.DokumentEnum)Obiekty.Dokument.GetDokEnum(typ, podtyp) != Obiekty.DokumentEnum.ZamowienieOdbiorcy)
+            if ((Obiekty.DokumentEnum)Obiekty.Dokument.GetDokEnum(typ, podtyp) != Obiekty.DokumentEnum.ZK)
             {
                 EVNENIX.Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Realizować można jedynie zamówienia od klientów.", 1, "Ok", null);
                 return;
@@ -1103,19 +1103,19 @@ namespace SubiektGTMobile
                     int uprawnienie = -1;
                     switch (rodzaj.DokEnum)
                     {
-                        case Obiekty.DokumentEnum.FakturaVAT:
+                        case Obiekty.DokumentEnum.FS:
                             uprawnienie = 1102; // Uprawnienie
                             break;
-                        case Obiekty.DokumentEnum.Paragon:
+                        case Obiekty.DokumentEnum.PA:
                             uprawnienie = 1116; // Uprawnienie
                             break;
-                        case Obiekty.DokumentEnum.FakturaUproszczona:
+                        case Obiekty.DokumentEnum.PAi:
                             uprawnienie = 1117; // Uprawnienie
                             break;
-                        case Obiekty.DokumentEnum.WydanieZewnetrzne:
+                        case Obiekty.DokumentEnum.WZ:
                             uprawnienie = 1155; // Uprawnienie
                             break;
-                        case Obiekty.DokumentEnum.RachunekNiestandardowy:
+                        case Obiekty.DokumentEnum.RS:
                             uprawnienie = 1104; // Uprawnienie
                             break;
                         default:
@@ -1140,7 +1140,7 @@ namespace SubiektGTMobile
                     EVNENIX.AppCode.DataProvider.DokAPI.UstawPolaWlasne(doc);
 
                     // A Paragon is issued without a contractor or recipient.
-                    if (rodzaj.DokEnum == Obiekty.DokumentEnum.Paragon)
+                    if (rodzaj.DokEnum == Obiekty.DokumentEnum.PA)
                     {
                         doc.KontrahentId = -1;
                         doc.NazwaPelnaKontrahenta = string.Empty;
@@ -1197,9 +1197,9 @@ namespace SubiektGTMobile
                     // credit.
                     switch (rodzaj.DokEnum)
                     {
-                        case Obiekty.DokumentEnum.FakturaVAT:
-                        case Obiekty.DokumentEnum.FakturaUproszczona:
-                        case Obiekty.DokumentEnum.RachunekNiestandardowy:
+                        case Obiekty.DokumentEnum.FS:
+                        case Obiekty.DokumentEnum.PAi:
+                        case Obiekty.DokumentEnum.RS:
                             if (khDlaDoku == null || !khDlaDoku.KredytKupiecki)
                             {
                                 gotowka = SubiektGTMobile.AppCode.Calculator.OgolemBrutto;
@@ -1219,11 +1219,11 @@ namespace SubiektGTMobile
                                 }
                             }
                             break;
-                        case Obiekty.DokumentEnum.Paragon:
+                        case Obiekty.DokumentEnum.PA:
                             gotowka = SubiektGTMobile.AppCode.Calculator.OgolemBrutto;
                             kredyt = 0;
                             break;
-                        case Obiekty.DokumentEnum.WydanieZewnetrzne:
+                        case Obiekty.DokumentEnum.WZ:
                             // A WZ records the net total as its cash amount.
                             gotowka = SubiektGTMobile.AppCode.Calculator.OgolemNetto;
                             kredyt = 0;
@@ -1475,7 +1475,7 @@ namespace SubiektGTMobile
                     // The wait is at most 50 × 200 ms, about 10 seconds. It ends early once the
                     // connection is back online or once the user presses "Przerwij", which sets
                     // stop.
-                    for (int a = 0; a < 50 && (int)EVNENIX.AppCode.DataProvider.ConnProvider.ConnectionState != (int)EVNENIX.AppCode.ConnectionStateEnum.ONLINE; a++)
+                    for (int a = 0; a < 50 && (int)EVNENIX.AppCode.DataProvider.ConnProvider.ConnectionState != (int)EVNENIX.AppCode.ConnectionStateEnum.CONNECTED; a++)
                     {
                         if (stop)
                             break;

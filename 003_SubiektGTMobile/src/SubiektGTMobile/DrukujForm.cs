@@ -38,27 +38,27 @@ namespace SubiektGTMobile
 			{
 				switch (e.Status)
 				{
-					case Wydruki.StatusEnum.Gotowy:
+					case Wydruki.StatusEnum.oczekuje:
 						return;
-					case Wydruki.StatusEnum.ZbieraDane:
+					case Wydruki.StatusEnum.drukuje:
 						Forms.TransparentMessageBox.ShowMessageBox(this, e.Info, true, "Przerwij");
 						break;
-					case Wydruki.StatusEnum.Waliduje:
+					case Wydruki.StatusEnum.przygotowuje:
 						Forms.TransparentMessageBox.ShowMessageBox(this, e.Info, false);
 						break;
-					case Wydruki.StatusEnum.Bład:
+					case Wydruki.StatusEnum.koniecBlad:
 						Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Błąd: " + e.Info, 1);
 						break;
-					case Wydruki.StatusEnum.Zakończony:
+					case Wydruki.StatusEnum.koniecOk:
 						Forms.TransparentMessageBox.HideMessageBox();
                         // Completion is the only status that closes the form; it also detaches
                         // this handler.
                         this.Zamknij(true);
 						break;
-					case Wydruki.StatusEnum.Przerwany:
+					case Wydruki.StatusEnum.przerwano:
 						Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Przerwano", 1);
 						break;
-					case Wydruki.StatusEnum.Przerywanie:
+					case Wydruki.StatusEnum.trwaPrzerywanie:
 						Forms.TransparentMessageBox.ShowMessageBox(this, "Trwa przerywanie...", false);
 						break;
 				}
@@ -72,7 +72,7 @@ namespace SubiektGTMobile
 
 		public DialogResult ShowDialogKP(int kpId, string email)
 		{
-			return this.ShowDialog(-1, kpId, email, Obiekty.DokumentEnum.KasaPrzyjmie);
+			return this.ShowDialog(-1, kpId, email, Obiekty.DokumentEnum.KP);
 		}
 
 		private DialogResult ShowDialog(int? dokId, int? kpId, string email, Obiekty.DokumentEnum dokenum)
@@ -134,7 +134,7 @@ namespace SubiektGTMobile
             // that placeholder.
             DataProvider.WydrAPI.SetWzorzecDomyslny(this.dokenum, this.cbWzorzec.FieldValue.StartsWith("[") ? "" : this.cbWzorzec.FieldValue);
 
-            if (this.rbEmail.CurrentItemId != (int)Settings.MailEnum.NieWysylaj && 
+            if (this.rbEmail.CurrentItemId != (int)Settings.MailEnum.nieWysylaj && 
                 !Regex.IsMatch(this.btbMail.FieldValue, Globals.emailPattern))
             {
                 Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Niepoprawny format adresu\ne-mail.", 1);
@@ -142,12 +142,12 @@ namespace SubiektGTMobile
             }
             else
             {
-                if (this.rbEmail.CurrentItemId == (int)Settings.MailEnum.WyslijPrzezSerwer)
+                if (this.rbEmail.CurrentItemId == (int)Settings.MailEnum.wyslijSerwer)
                 {
                     // Only a document already saved to the trading system has a positive id; a
                     // pending one carries zero or less and cannot be sent by the server.
-                    if ((this.dokenum == Obiekty.DokumentEnum.KasaPrzyjmie && this.kpId.HasValue && this.kpId.Value <= 0) ||
-                        (this.dokenum != Obiekty.DokumentEnum.KasaPrzyjmie && this.dokId.HasValue && this.dokId.Value <= 0))
+                    if ((this.dokenum == Obiekty.DokumentEnum.KP && this.kpId.HasValue && this.kpId.Value <= 0) ||
+                        (this.dokenum != Obiekty.DokumentEnum.KP && this.dokId.HasValue && this.dokId.Value <= 0))
                     {
                         Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Wysyłać przez Serwer można tylko dokumenty, które zostały zapisane do systemu handlowego.", 1);
                         return;
@@ -181,7 +181,7 @@ namespace SubiektGTMobile
             // Reads the settings just saved above, so the decision follows what the user picked on
             // this screen. When nothing is to be printed, opened, saved or mailed from the device,
             // the form closes without starting a job.
-            if (Settings.Wydruki_drukuj || Settings.Wydruki_otworz || Settings.Wydruki_zapisz || (Settings.WysylanieMailem == Settings.MailEnum.WyslijPrzezPDA))
+            if (Settings.Wydruki_drukuj || Settings.Wydruki_otworz || Settings.Wydruki_zapisz || (Settings.WysylanieMailem == Settings.MailEnum.wyslijPDA))
 			{
 				this.Drukowanie();
 			}
@@ -195,7 +195,7 @@ namespace SubiektGTMobile
         {
             try
             {
-                string mail = this.rbEmail.CurrentItemId == (int)Settings.MailEnum.WyslijPrzezPDA ? this.btbMail.FieldValue : null;
+                string mail = this.rbEmail.CurrentItemId == (int)Settings.MailEnum.wyslijPDA ? this.btbMail.FieldValue : null;
                 // Parsing throws on a non-numeric value; the exception is caught below and shown
                 // as a message.
                 Settings.LiczbaKopii = int.Parse(this.btbLiczbaKopii.FieldValue);
@@ -210,7 +210,7 @@ namespace SubiektGTMobile
 
                 if (this.kpId.HasValue)
                 {
-                    DataProvider.WydrAPI.RozpocznijDrukowanie(this.kpId.Value, Obiekty.DokumentEnum.KasaPrzyjmie, akcja, Settings.Wydruki_zapisz, mail);
+                    DataProvider.WydrAPI.RozpocznijDrukowanie(this.kpId.Value, Obiekty.DokumentEnum.KP, akcja, Settings.Wydruki_zapisz, mail);
                 }
                 else
                 {

@@ -125,7 +125,7 @@ namespace SubiektGTMobile
             int liczbaStawekVat = 6; 
             int liczbaOpakowan = 25;
 
-            Obiekty.Dokument dok = GenerujDokument(Obiekty.DokumentEnum.FakturaSprzedazy, liczbaPozycji, liczbaStawekVat, liczbaOpakowan);
+            Obiekty.Dokument dok = GenerujDokument(Obiekty.DokumentEnum.FS, liczbaPozycji, liczbaStawekVat, liczbaOpakowan);
 
             WzorzecWydruku wzorzec = Wzorce.Instancja.FS[2];
 

@@ -131,7 +131,7 @@ namespace SubiektGTMobile
             cb.Owner = this;
             // Passes the three modes as their display strings; the choice is turned back into the
             // enum on OK.
-            cb.ShowDialog("Tryb listy towarów", new object[] { Settings.TowaryModeToString(Settings.TowaryModeEnum.HierarchiaPlaska), Settings.TowaryModeToString(Settings.TowaryModeEnum.HierarchiaRozwiniecia), Settings.TowaryModeToString(Settings.TowaryModeEnum.Hierarchia) }, false);
+            cb.ShowDialog("Tryb listy towarów", new object[] { Settings.TowaryModeToString(Settings.TowaryModeEnum.ilosci), Settings.TowaryModeToString(Settings.TowaryModeEnum.peneNazwy), Settings.TowaryModeToString(Settings.TowaryModeEnum.ceny) }, false);
             if (cb.DialogResult == DialogResult.OK)
             {
                 this.cbTrybyGrida.FieldValue = cb.Value;

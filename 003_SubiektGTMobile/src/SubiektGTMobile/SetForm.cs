@@ -23,7 +23,7 @@ namespace SubiektGTMobile
             InitializeComponent();
             this.SetTitle("Konfiguracja");
             // Document definitions are offered only when the trading system type is SubiektGT.
-            btDef.Visible = EVNENIX.AppCode.Globals.TypSystemHandlowego == EVNENIX.AppCode.Globals.TypSystemuHandlowegoEnum.SubiektGT;
+            btDef.Visible = EVNENIX.AppCode.Globals.TypSystemHandlowego == EVNENIX.AppCode.Globals.TypSystemuHandlowegoEnum.GT;
         }
 
         private void btPowrot_MouseDown(object sender, MouseEventArgs e)

@@ -71,8 +71,8 @@ namespace SubiektGTMobile
         {
             switch (e.Status)
             {
-                case StatusZakonczeniaSynchronizacjiEnum.bladSynchronizacji_programZostalUruchomiony:
-                case StatusZakonczeniaSynchronizacjiEnum.nieudanaSynchronizacja_programZostalUruchomiony:
+                case StatusZakonczeniaSynchronizacjiEnum.start:
+                case StatusZakonczeniaSynchronizacjiEnum.trwa:
                     {
                         var opcjaPrzerwij = "Przerwij";
 
@@ -80,7 +80,7 @@ namespace SubiektGTMobile
                     }
                     break;
 
-                case StatusZakonczeniaSynchronizacjiEnum.bladSynchronizacji:
+                case StatusZakonczeniaSynchronizacjiEnum.blad:
                     {
                         if (TransparentMessageBox.ShowDialogMessageBox(this, e.Info, 2, "Szczegóły", "Zamknij")
                             == DialogResult.OK)
@@ -134,7 +134,7 @@ namespace SubiektGTMobile
                     }
                     break;
 
-                case StatusZakonczeniaSynchronizacjiEnum.koniecSynchronizacji:
+                case StatusZakonczeniaSynchronizacjiEnum.ok:
                     SetStatus(e.TypSynchronizacji);
                     TransparentMessageBox.HideMessageBox();
 
@@ -156,11 +156,11 @@ namespace SubiektGTMobile
                     }
                     break;
 
-                case StatusZakonczeniaSynchronizacjiEnum.nieudanaSynchronizacja:
+                case StatusZakonczeniaSynchronizacjiEnum.przerywany:
                     TransparentMessageBox.ShowMessageBox(this, e.Info, false, null);
                     break;
 
-                case StatusZakonczeniaSynchronizacjiEnum.przerwaniePrzezUzytkownika:
+                case StatusZakonczeniaSynchronizacjiEnum.przerwane:
                     {
                         TransparentMessageBox.HideMessageBox();
 
@@ -224,16 +224,16 @@ namespace SubiektGTMobile
             string tmp = data.Equals(DateTime.MinValue) ? "Ostatnio: ---" : "Ostatnio: " + data.ToString("d-MM-yyyy H:mm");
             this.lbKh.Text = tmp;
 
-            this.pbKh.Visible = Settings.Synchronizacja_khStatus != StatusZakonczeniaSynchronizacjiEnum.brakSynchronizacji;
+            this.pbKh.Visible = Settings.Synchronizacja_khStatus != StatusZakonczeniaSynchronizacjiEnum.nieWykonane;
             switch (Settings.Synchronizacja_khStatus)
             {
-                case StatusZakonczeniaSynchronizacjiEnum.koniecSynchronizacji:
+                case StatusZakonczeniaSynchronizacjiEnum.ok:
                     this.pbKh.Image = global::SubiektGTMobile.Properties.Resources.tak;
                     break;
-                case StatusZakonczeniaSynchronizacjiEnum.bladSynchronizacji:
+                case StatusZakonczeniaSynchronizacjiEnum.blad:
                     this.pbKh.Image = global::SubiektGTMobile.Properties.Resources.blad;
                     break;
-                case StatusZakonczeniaSynchronizacjiEnum.przerwaniePrzezUzytkownika:
+                case StatusZakonczeniaSynchronizacjiEnum.przerwane:
                     this.pbKh.Image = global::SubiektGTMobile.Properties.Resources.przerwane;
                     break;
             }
@@ -242,16 +242,16 @@ namespace SubiektGTMobile
             tmp = data.Equals(DateTime.MinValue) ? "Ostatnio: ---" : "Ostatnio: " + data.ToString("d-MM-yyyy H:mm");
             this.lbTw.Text = tmp;
 
-            this.pbTw.Visible = Settings.Synchronizacja_twStatus != StatusZakonczeniaSynchronizacjiEnum.brakSynchronizacji;
+            this.pbTw.Visible = Settings.Synchronizacja_twStatus != StatusZakonczeniaSynchronizacjiEnum.nieWykonane;
             switch (Settings.Synchronizacja_twStatus)
             {
-                case StatusZakonczeniaSynchronizacjiEnum.koniecSynchronizacji:
+                case StatusZakonczeniaSynchronizacjiEnum.ok:
                     this.pbTw.Image = global::SubiektGTMobile.Properties.Resources.tak;
                     break;
-                case StatusZakonczeniaSynchronizacjiEnum.bladSynchronizacji:
+                case StatusZakonczeniaSynchronizacjiEnum.blad:
                     this.pbTw.Image = global::SubiektGTMobile.Properties.Resources.blad;
                     break;
-                case StatusZakonczeniaSynchronizacjiEnum.przerwaniePrzezUzytkownika:
+                case StatusZakonczeniaSynchronizacjiEnum.przerwane:
                     this.pbTw.Image = global::SubiektGTMobile.Properties.Resources.przerwane;
                     break;
             }
@@ -260,16 +260,16 @@ namespace SubiektGTMobile
             tmp = data.Equals(DateTime.MinValue) ? "Ostatnio: ---" : "Ostatnio: " + data.ToString("d-MM-yyyy H:mm");
             this.lbDok.Text = tmp;
 
-            this.pbDok.Visible = Settings.Synchronizacja_docStatus != StatusZakonczeniaSynchronizacjiEnum.brakSynchronizacji;
+            this.pbDok.Visible = Settings.Synchronizacja_docStatus != StatusZakonczeniaSynchronizacjiEnum.nieWykonane;
             switch (Settings.Synchronizacja_docStatus)
             {
-                case StatusZakonczeniaSynchronizacjiEnum.koniecSynchronizacji:
+                case StatusZakonczeniaSynchronizacjiEnum.ok:
                     this.pbDok.Image = global::SubiektGTMobile.Properties.Resources.tak;
                     break;
-                case StatusZakonczeniaSynchronizacjiEnum.bladSynchronizacji:
+                case StatusZakonczeniaSynchronizacjiEnum.blad:
                     this.pbDok.Image = global::SubiektGTMobile.Properties.Resources.blad;
                     break;
-                case StatusZakonczeniaSynchronizacjiEnum.przerwaniePrzezUzytkownika:
+                case StatusZakonczeniaSynchronizacjiEnum.przerwane:
                     this.pbDok.Image = global::SubiektGTMobile.Properties.Resources.przerwane;
                     break;
             }
@@ -338,13 +338,13 @@ namespace SubiektGTMobile
             {
                 switch (status)
                 {
-                    case StatusZakonczeniaSynchronizacjiEnum.bladSynchronizacji:
+                    case StatusZakonczeniaSynchronizacjiEnum.blad:
                         pb.Image = global::SubiektGTMobile.Properties.Resources.blad;
                         break;
-                    case StatusZakonczeniaSynchronizacjiEnum.koniecSynchronizacji:
+                    case StatusZakonczeniaSynchronizacjiEnum.ok:
                         pb.Image = global::SubiektGTMobile.Properties.Resources.tak;
                         break;
-                    case StatusZakonczeniaSynchronizacjiEnum.przerwaniePrzezUzytkownika:
+                    case StatusZakonczeniaSynchronizacjiEnum.przerwane:
                         pb.Image = global::SubiektGTMobile.Properties.Resources.przerwane;
                         break;
                 }

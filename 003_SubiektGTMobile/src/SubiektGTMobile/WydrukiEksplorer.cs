@@ -48,24 +48,24 @@ namespace SubiektGTMobile
             {
                 switch (e.Status)
                 {
-                    case Wydruki.StatusEnum.DrukowaniePrzerwane:
+                    case Wydruki.StatusEnum.drukuje:
                         // Only this progress box gets the "Przerwij" button; pressing it reaches
                         // MessageBoxButtonClicked, which asks WydrAPI to stop printing.
                         TransparentMessageBox.ShowMessageBox(this, e.Info, true, "Przerwij");
                         break;
-                    case Wydruki.StatusEnum.DrukowaniePostep:
+                    case Wydruki.StatusEnum.przygotowuje:
                         TransparentMessageBox.ShowMessageBox(this, e.Info, false, null);
                         break;
-                    case Wydruki.StatusEnum.Error:
+                    case Wydruki.StatusEnum.koniecBlad:
                         TransparentMessageBox.ShowDialogMessageBox(this, "Błąd: " + e.Info, 1, "Ok", null);
                         break;
-                    case Wydruki.StatusEnum.DrukowanieZakonczone:
+                    case Wydruki.StatusEnum.koniecOk:
                         TransparentMessageBox.HideMessageBox();
                         break;
-                    case Wydruki.StatusEnum.DrukowaniePrzerwaneOK:
+                    case Wydruki.StatusEnum.przerwano:
                         TransparentMessageBox.ShowDialogMessageBox(this, "Przerwano", 1, "Ok", null);
                         break;
-                    case Wydruki.StatusEnum.DrukowanieInicjalizowanePrzerwanie:
+                    case Wydruki.StatusEnum.trwaPrzerywanie:
                         TransparentMessageBox.ShowMessageBox(this, "Trwa przerywanie...",false,null);
                         break;
                 }

@@ -60,12 +60,12 @@ namespace SubiektGTMobile
             {
                 switch (e.Status)
                 {
-                    case StatusEnum.Ostrzezenie:          { EVNENIX.Forms.TransparentMessageBox.ShowMessageBox(this, e.Info, true, "Przerwij"); break; }
-                    case StatusEnum.Komunikat:            { EVNENIX.Forms.TransparentMessageBox.ShowMessageBox(this, e.Info, false, null); break; }
-                    case StatusEnum.Blad:                 { EVNENIX.Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Błąd: " + e.Info, PrzyciskOk, "Ok"); break; }
-                    case StatusEnum.ZamknijKomunikat:     { EVNENIX.Forms.TransparentMessageBox.HideMessageBox(); break; }
-                    case StatusEnum.PrzerwanoDrukowanie:  { EVNENIX.Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Przerwano", PrzyciskOk, "Ok"); break; }
-                    case StatusEnum.TrwaPrzerywanie:      { EVNENIX.Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Trwa przerywanie...", PrzyciskOk, "Ok"); break; }
+                    case StatusEnum.drukuje:          { EVNENIX.Forms.TransparentMessageBox.ShowMessageBox(this, e.Info, true, "Przerwij"); break; }
+                    case StatusEnum.przygotowuje:            { EVNENIX.Forms.TransparentMessageBox.ShowMessageBox(this, e.Info, false, null); break; }
+                    case StatusEnum.koniecBlad:                 { EVNENIX.Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Błąd: " + e.Info, PrzyciskOk, "Ok"); break; }
+                    case StatusEnum.koniecOk:     { EVNENIX.Forms.TransparentMessageBox.HideMessageBox(); break; }
+                    case StatusEnum.przerwano:  { EVNENIX.Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Przerwano", PrzyciskOk, "Ok"); break; }
+                    case StatusEnum.trwaPrzerywanie:      { EVNENIX.Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Trwa przerywanie...", PrzyciskOk, "Ok"); break; }
                 }
             }));
         }
@@ -257,7 +257,7 @@ namespace SubiektGTMobile
             }
             else if (sender == btbCPI)            
             {
-                cmb.ShowDialog("CPI", new object[] { Konfiguracja.CPIEnum.jeden5, Konfiguracja.CPIEnum.dwa }, false);
+                cmb.ShowDialog("CPI", new object[] { Konfiguracja.CPIEnum.CPI17, Konfiguracja.CPIEnum.CPI20 }, false);
                 if (cmb.DialogResult == DialogResult.OK)
                 {
                     btbCPI.FieldValue = cmb.Value;

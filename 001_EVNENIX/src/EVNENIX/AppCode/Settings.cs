@@ -450,26 +450,26 @@ namespace EVNENIX.AppCode
         /// </summary>
         static Settings()
         {
-            DefiniowalneId.Add(DokumentEnum.ZwRezerwacja, 0);
-            DefiniowalneId.Add(DokumentEnum.WyDokument_Sprzedaz, 0);
-            DefiniowalneId.Add(DokumentEnum.WyDokumentMag_Przychod, 0);
-            DefiniowalneId.Add(DokumentEnum.WyDokumentMag_Rozchod, 0);
-            DefiniowalneId.Add(DokumentEnum.ZwZamowienieSprzedazy, 0);
-            DefiniowalneId.Add(DokumentEnum.WyReklamacja, 0);
-            DefiniowalneId.Add(DokumentEnum.WyDokument_Zwrot, 0);
-            TransakcjaSettings_Widok.Add(DokumentEnum.ZwRezerwacja, new DokWidok() 
+            DefiniowalneId.Add(DokumentEnum.FS, 0);
+            DefiniowalneId.Add(DokumentEnum.RS, 0);
+            DefiniowalneId.Add(DokumentEnum.PA, 0);
+            DefiniowalneId.Add(DokumentEnum.PAi, 0);
+            DefiniowalneId.Add(DokumentEnum.ZK, 0);
+            DefiniowalneId.Add(DokumentEnum.PZ, 0);
+            DefiniowalneId.Add(DokumentEnum.WZ, 0);
+            TransakcjaSettings_Widok.Add(DokumentEnum.FS, new DokWidok() 
                 { cenaBrutto = false, wartoscBrutto = true, ogolemBrutto = true });
-            TransakcjaSettings_Widok.Add(DokumentEnum.WyDokument_Sprzedaz, new DokWidok() 
+            TransakcjaSettings_Widok.Add(DokumentEnum.RS, new DokWidok() 
                 { cenaBrutto = false, wartoscBrutto = true, ogolemBrutto = true });
-            TransakcjaSettings_Widok.Add(DokumentEnum.WyDokumentMag_Przychod, new DokWidok() 
+            TransakcjaSettings_Widok.Add(DokumentEnum.PA, new DokWidok() 
                 { cenaBrutto = false, wartoscBrutto = true, ogolemBrutto = true });
-            TransakcjaSettings_Widok.Add(DokumentEnum.WyDokumentMag_Rozchod, new DokWidok() 
+            TransakcjaSettings_Widok.Add(DokumentEnum.PAi, new DokWidok() 
                 { cenaBrutto = false, wartoscBrutto = true, ogolemBrutto = true });
-            TransakcjaSettings_Widok.Add(DokumentEnum.ZwZamowienieSprzedazy, new DokWidok() 
+            TransakcjaSettings_Widok.Add(DokumentEnum.ZK, new DokWidok() 
                 { cenaBrutto = false, wartoscBrutto = true, ogolemBrutto = true });
-            TransakcjaSettings_Widok.Add(DokumentEnum.WyReklamacja, new DokWidok() 
+            TransakcjaSettings_Widok.Add(DokumentEnum.PZ, new DokWidok() 
                 { cenaBrutto = false, wartoscBrutto = false, ogolemBrutto = false });
-            TransakcjaSettings_Widok.Add(DokumentEnum.WyDokument_Zwrot, new DokWidok() 
+            TransakcjaSettings_Widok.Add(DokumentEnum.WZ, new DokWidok() 
                 { cenaBrutto = false, wartoscBrutto = false, ogolemBrutto = false });
             
 
@@ -494,21 +494,21 @@ namespace EVNENIX.AppCode
                 Wydruki_path = p + "\\Moje dokumenty\\" + Globals.NazwaAplikacji + "\\";
             }
 
-            poziomyCeny.Add(DokumentEnum.ZwRezerwacja, -1);
-            poziomyCeny.Add(DokumentEnum.WyDokument_Sprzedaz, -1);
-            poziomyCeny.Add(DokumentEnum.WyDokumentMag_Przychod, -1);
-            poziomyCeny.Add(DokumentEnum.WyDokumentMag_Rozchod, -1);
-            poziomyCeny.Add(DokumentEnum.ZwZamowienieSprzedazy, -1);
-            poziomyCeny.Add(DokumentEnum.WyReklamacja, -1);
-            poziomyCeny.Add(DokumentEnum.WyDokument_Zwrot, -1);
+            poziomyCeny.Add(DokumentEnum.FS, -1);
+            poziomyCeny.Add(DokumentEnum.RS, -1);
+            poziomyCeny.Add(DokumentEnum.PA, -1);
+            poziomyCeny.Add(DokumentEnum.PAi, -1);
+            poziomyCeny.Add(DokumentEnum.ZK, -1);
+            poziomyCeny.Add(DokumentEnum.PZ, -1);
+            poziomyCeny.Add(DokumentEnum.WZ, -1);
             // Only five document types get an entry here, and SaveToFile and ReadFromFile handle
             // exactly those five. Adding a type here also needs matching writes and reads at the
             // same position in the file.
-            poziomCeny_OdCenNetto.Add(DokumentEnum.ZwRezerwacja, true);
-            poziomCeny_OdCenNetto.Add(DokumentEnum.WyDokument_Sprzedaz, false);
-            poziomCeny_OdCenNetto.Add(DokumentEnum.WyDokumentMag_Przychod, false);
-            poziomCeny_OdCenNetto.Add(DokumentEnum.WyDokumentMag_Rozchod, false);
-            poziomCeny_OdCenNetto.Add(DokumentEnum.ZwZamowienieSprzedazy, true);
+            poziomCeny_OdCenNetto.Add(DokumentEnum.FS, true);
+            poziomCeny_OdCenNetto.Add(DokumentEnum.RS, false);
+            poziomCeny_OdCenNetto.Add(DokumentEnum.PA, false);
+            poziomCeny_OdCenNetto.Add(DokumentEnum.PAi, false);
+            poziomCeny_OdCenNetto.Add(DokumentEnum.ZK, true);
         }
         #endregion
         #endregion
@@ -544,9 +544,9 @@ namespace EVNENIX.AppCode
             bw.Write(MoiKontrahenci_cecha);
             bw.Write(Historia_Kh);
             bw.Write(Historia_Tw);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.ZwRezerwacja].cenaBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.ZwRezerwacja].ogolemBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.ZwRezerwacja].wartoscBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.FS].cenaBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.FS].ogolemBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.FS].wartoscBrutto);
             bw.Write(TransakcjaSettings_szybkaSprzedaz);
             bw.Write(TransakcjaSettings_rabat);
             bw.Write(TransakcjaSettings_pytajORabat);
@@ -624,24 +624,24 @@ namespace EVNENIX.AppCode
             bw.Write(Grid_naGorzeNazwa);
             bw.Write(DokumentFind_dokPodtyp);
             //Dodatkowe widoki
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.WyDokument_Sprzedaz].cenaBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.WyDokument_Sprzedaz].ogolemBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.WyDokument_Sprzedaz].wartoscBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.WyDokumentMag_Przychod].cenaBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.WyDokumentMag_Przychod].ogolemBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.WyDokumentMag_Przychod].wartoscBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.WyDokumentMag_Rozchod].cenaBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.WyDokumentMag_Rozchod].ogolemBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.WyDokumentMag_Rozchod].wartoscBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.ZwZamowienieSprzedazy].cenaBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.ZwZamowienieSprzedazy].ogolemBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.ZwZamowienieSprzedazy].wartoscBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.WyReklamacja].cenaBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.WyReklamacja].ogolemBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.WyReklamacja].wartoscBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.WyDokument_Zwrot].cenaBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.WyDokument_Zwrot].ogolemBrutto);
-            bw.Write(TransakcjaSettings_Widok[DokumentEnum.WyDokument_Zwrot].wartoscBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.RS].cenaBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.RS].ogolemBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.RS].wartoscBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.PA].cenaBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.PA].ogolemBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.PA].wartoscBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.PAi].cenaBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.PAi].ogolemBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.PAi].wartoscBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.ZK].cenaBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.ZK].ogolemBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.ZK].wartoscBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.PZ].cenaBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.PZ].ogolemBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.PZ].wartoscBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.WZ].cenaBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.WZ].ogolemBrutto);
+            bw.Write(TransakcjaSettings_Widok[DokumentEnum.WZ].wartoscBrutto);
             bw.Write(Wydruki_czcionka);
 
             //09.2007
@@ -654,18 +654,18 @@ namespace EVNENIX.AppCode
             bw.Write(Synchronizacja_PobieranieNaglowkowDokumentow_DataOd.Month);
             bw.Write(Synchronizacja_PobieranieNaglowkowDokumentow_DataOd.Day);
             bw.Write(Online_PoWlaczeniu);
-            bw.Write(poziomyCeny[DokumentEnum.ZwRezerwacja]);
-            bw.Write(poziomyCeny[DokumentEnum.WyDokument_Sprzedaz]);
-            bw.Write(poziomyCeny[DokumentEnum.WyDokumentMag_Przychod]);
-            bw.Write(poziomyCeny[DokumentEnum.WyDokumentMag_Rozchod]);
-            bw.Write(poziomyCeny[DokumentEnum.ZwZamowienieSprzedazy]);
-            bw.Write(poziomyCeny[DokumentEnum.WyReklamacja]);
-            bw.Write(poziomyCeny[DokumentEnum.WyDokument_Zwrot]);
-            bw.Write(poziomCeny_OdCenNetto[DokumentEnum.ZwRezerwacja]);
-            bw.Write(poziomCeny_OdCenNetto[DokumentEnum.WyDokument_Sprzedaz]);
-            bw.Write(poziomCeny_OdCenNetto[DokumentEnum.WyDokumentMag_Przychod]);
-            bw.Write(poziomCeny_OdCenNetto[DokumentEnum.WyDokumentMag_Rozchod]);
-            bw.Write(poziomCeny_OdCenNetto[DokumentEnum.ZwZamowienieSprzedazy]);
+            bw.Write(poziomyCeny[DokumentEnum.FS]);
+            bw.Write(poziomyCeny[DokumentEnum.RS]);
+            bw.Write(poziomyCeny[DokumentEnum.PA]);
+            bw.Write(poziomyCeny[DokumentEnum.PAi]);
+            bw.Write(poziomyCeny[DokumentEnum.ZK]);
+            bw.Write(poziomyCeny[DokumentEnum.PZ]);
+            bw.Write(poziomyCeny[DokumentEnum.WZ]);
+            bw.Write(poziomCeny_OdCenNetto[DokumentEnum.FS]);
+            bw.Write(poziomCeny_OdCenNetto[DokumentEnum.RS]);
+            bw.Write(poziomCeny_OdCenNetto[DokumentEnum.PA]);
+            bw.Write(poziomCeny_OdCenNetto[DokumentEnum.PAi]);
+            bw.Write(poziomCeny_OdCenNetto[DokumentEnum.ZK]);
             bw.Write(PoziomyCen_UzyjDomyslnej);
             bw.Write(PobierzStanyOsobno);
             bw.Write(FontNaWydruku);
@@ -703,13 +703,13 @@ namespace EVNENIX.AppCode
             //05.2008 //metoda (2) kompaktowania - bez ściągania najmłodszych
             bw.Write((int)CompactCzyShrink);
             //06.2008
-            bw.Write(DefiniowalneId[DokumentEnum.ZwRezerwacja]);
-            bw.Write(DefiniowalneId[DokumentEnum.WyDokument_Sprzedaz]);
-            bw.Write(DefiniowalneId[DokumentEnum.WyDokumentMag_Przychod]);
-            bw.Write(DefiniowalneId[DokumentEnum.WyDokumentMag_Rozchod]);
-            bw.Write(DefiniowalneId[DokumentEnum.ZwZamowienieSprzedazy]);
-            bw.Write(DefiniowalneId[DokumentEnum.WyReklamacja]);
-            bw.Write(DefiniowalneId[DokumentEnum.WyDokument_Zwrot]);
+            bw.Write(DefiniowalneId[DokumentEnum.FS]);
+            bw.Write(DefiniowalneId[DokumentEnum.RS]);
+            bw.Write(DefiniowalneId[DokumentEnum.PA]);
+            bw.Write(DefiniowalneId[DokumentEnum.PAi]);
+            bw.Write(DefiniowalneId[DokumentEnum.ZK]);
+            bw.Write(DefiniowalneId[DokumentEnum.PZ]);
+            bw.Write(DefiniowalneId[DokumentEnum.WZ]);
             //9.2008 - FIND WYSWIETLAJ TYLKO PRZETERMINOWANE
             bw.Write(DokumentFind_przeterminowane);
 
@@ -796,9 +796,9 @@ namespace EVNENIX.AppCode
             Historia_Kh = br.ReadInt32();
             Historia_Tw = br.ReadInt32();
             //Transakcja - abstrakcja polozen
-            TransakcjaSettings_Widok[DokumentEnum.ZwRezerwacja].cenaBrutto = br.ReadBoolean();
-            TransakcjaSettings_Widok[DokumentEnum.ZwRezerwacja].ogolemBrutto = br.ReadBoolean();
-            TransakcjaSettings_Widok[DokumentEnum.ZwRezerwacja].wartoscBrutto = br.ReadBoolean();
+            TransakcjaSettings_Widok[DokumentEnum.FS].cenaBrutto = br.ReadBoolean();
+            TransakcjaSettings_Widok[DokumentEnum.FS].ogolemBrutto = br.ReadBoolean();
+            TransakcjaSettings_Widok[DokumentEnum.FS].wartoscBrutto = br.ReadBoolean();
             TransakcjaSettings_szybkaSprzedaz = br.ReadBoolean();
             TransakcjaSettings_rabat = br.ReadInt32();
             TransakcjaSettings_pytajORabat = br.ReadBoolean();
@@ -897,24 +897,24 @@ namespace EVNENIX.AppCode
                 Grid_naGorzeNazwa = br.ReadBoolean();
                 DokumentFind_dokPodtyp = br.ReadInt32();
                 //Dodatkowe widoki
-                TransakcjaSettings_Widok[DokumentEnum.WyDokument_Sprzedaz].cenaBrutto = br.ReadBoolean();
-                TransakcjaSettings_Widok[DokumentEnum.WyDokument_Sprzedaz].ogolemBrutto = br.ReadBoolean();
-                TransakcjaSettings_Widok[DokumentEnum.WyDokument_Sprzedaz].wartoscBrutto = br.ReadBoolean();
-                TransakcjaSettings_Widok[DokumentEnum.WyDokumentMag_Przychod].cenaBrutto = br.ReadBoolean();
-                TransakcjaSettings_Widok[DokumentEnum.WyDokumentMag_Przychod].ogolemBrutto = br.ReadBoolean();
-                TransakcjaSettings_Widok[DokumentEnum.WyDokumentMag_Przychod].wartoscBrutto = br.ReadBoolean();
-                TransakcjaSettings_Widok[DokumentEnum.WyDokumentMag_Rozchod].cenaBrutto = br.ReadBoolean();
-                TransakcjaSettings_Widok[DokumentEnum.WyDokumentMag_Rozchod].ogolemBrutto = br.ReadBoolean();
-                TransakcjaSettings_Widok[DokumentEnum.WyDokumentMag_Rozchod].wartoscBrutto = br.ReadBoolean();
-                TransakcjaSettings_Widok[DokumentEnum.ZwZamowienieSprzedazy].cenaBrutto = br.ReadBoolean();
-                TransakcjaSettings_Widok[DokumentEnum.ZwZamowienieSprzedazy].ogolemBrutto = br.ReadBoolean();
-                TransakcjaSettings_Widok[DokumentEnum.ZwZamowienieSprzedazy].wartoscBrutto = br.ReadBoolean();
-                TransakcjaSettings_Widok[DokumentEnum.WyReklamacja].cenaBrutto = br.ReadBoolean();
-                TransakcjaSettings_Widok[DokumentEnum.WyReklamacja].ogolemBrutto = br.ReadBoolean();
-                TransakcjaSettings_Widok[DokumentEnum.WyReklamacja].wartoscBrutto = br.ReadBoolean();
-                TransakcjaSettings_Widok[DokumentEnum.WyDokument_Zwrot].cenaBrutto = br.ReadBoolean();
-                TransakcjaSettings_Widok[DokumentEnum.WyDokument_Zwrot].ogolemBrutto = br.ReadBoolean();
-                TransakcjaSettings_Widok[DokumentEnum.WyDokument_Zwrot].wartoscBrutto = br.ReadBoolean();
+                TransakcjaSettings_Widok[DokumentEnum.RS].cenaBrutto = br.ReadBoolean();
+                TransakcjaSettings_Widok[DokumentEnum.RS].ogolemBrutto = br.ReadBoolean();
+                TransakcjaSettings_Widok[DokumentEnum.RS].wartoscBrutto = br.ReadBoolean();
+                TransakcjaSettings_Widok[DokumentEnum.PA].cenaBrutto = br.ReadBoolean();
+                TransakcjaSettings_Widok[DokumentEnum.PA].ogolemBrutto = br.ReadBoolean();
+                TransakcjaSettings_Widok[DokumentEnum.PA].wartoscBrutto = br.ReadBoolean();
+                TransakcjaSettings_Widok[DokumentEnum.PAi].cenaBrutto = br.ReadBoolean();
+                TransakcjaSettings_Widok[DokumentEnum.PAi].ogolemBrutto = br.ReadBoolean();
+                TransakcjaSettings_Widok[DokumentEnum.PAi].wartoscBrutto = br.ReadBoolean();
+                TransakcjaSettings_Widok[DokumentEnum.ZK].cenaBrutto = br.ReadBoolean();
+                TransakcjaSettings_Widok[DokumentEnum.ZK].ogolemBrutto = br.ReadBoolean();
+                TransakcjaSettings_Widok[DokumentEnum.ZK].wartoscBrutto = br.ReadBoolean();
+                TransakcjaSettings_Widok[DokumentEnum.PZ].cenaBrutto = br.ReadBoolean();
+                TransakcjaSettings_Widok[DokumentEnum.PZ].ogolemBrutto = br.ReadBoolean();
+                TransakcjaSettings_Widok[DokumentEnum.PZ].wartoscBrutto = br.ReadBoolean();
+                TransakcjaSettings_Widok[DokumentEnum.WZ].cenaBrutto = br.ReadBoolean();
+                TransakcjaSettings_Widok[DokumentEnum.WZ].ogolemBrutto = br.ReadBoolean();
+                TransakcjaSettings_Widok[DokumentEnum.WZ].wartoscBrutto = br.ReadBoolean();
 
             }
             catch { }
@@ -939,18 +939,18 @@ namespace EVNENIX.AppCode
             try
             {
                 Online_PoWlaczeniu = br.ReadBoolean();
-                poziomyCeny[DokumentEnum.ZwRezerwacja] = br.ReadInt32();
-                poziomyCeny[DokumentEnum.WyDokument_Sprzedaz] = br.ReadInt32();
-                poziomyCeny[DokumentEnum.WyDokumentMag_Przychod] = br.ReadInt32();
-                poziomyCeny[DokumentEnum.WyDokumentMag_Rozchod] = br.ReadInt32();
-                poziomyCeny[DokumentEnum.ZwZamowienieSprzedazy] = br.ReadInt32();
-                poziomyCeny[DokumentEnum.WyReklamacja] = br.ReadInt32();
-                poziomyCeny[DokumentEnum.WyDokument_Zwrot] = br.ReadInt32();
-                poziomCeny_OdCenNetto[DokumentEnum.ZwRezerwacja] = br.ReadBoolean();
-                poziomCeny_OdCenNetto[DokumentEnum.WyDokument_Sprzedaz] = br.ReadBoolean();
-                poziomCeny_OdCenNetto[DokumentEnum.WyDokumentMag_Przychod] = br.ReadBoolean();
-                poziomCeny_OdCenNetto[DokumentEnum.WyDokumentMag_Rozchod] = br.ReadBoolean();
-                poziomCeny_OdCenNetto[DokumentEnum.ZwZamowienieSprzedazy] = br.ReadBoolean();
+                poziomyCeny[DokumentEnum.FS] = br.ReadInt32();
+                poziomyCeny[DokumentEnum.RS] = br.ReadInt32();
+                poziomyCeny[DokumentEnum.PA] = br.ReadInt32();
+                poziomyCeny[DokumentEnum.PAi] = br.ReadInt32();
+                poziomyCeny[DokumentEnum.ZK] = br.ReadInt32();
+                poziomyCeny[DokumentEnum.PZ] = br.ReadInt32();
+                poziomyCeny[DokumentEnum.WZ] = br.ReadInt32();
+                poziomCeny_OdCenNetto[DokumentEnum.FS] = br.ReadBoolean();
+                poziomCeny_OdCenNetto[DokumentEnum.RS] = br.ReadBoolean();
+                poziomCeny_OdCenNetto[DokumentEnum.PA] = br.ReadBoolean();
+                poziomCeny_OdCenNetto[DokumentEnum.PAi] = br.ReadBoolean();
+                poziomCeny_OdCenNetto[DokumentEnum.ZK] = br.ReadBoolean();
                 PoziomyCen_UzyjDomyslnej = br.ReadBoolean();
                 PobierzStanyOsobno = br.ReadBoolean();
 
@@ -1007,13 +1007,13 @@ namespace EVNENIX.AppCode
             //06.2008
             try
             {
-                DefiniowalneId[DokumentEnum.ZwRezerwacja] = br.ReadInt32();
-                DefiniowalneId[DokumentEnum.WyDokument_Sprzedaz] = br.ReadInt32();
-                DefiniowalneId[DokumentEnum.WyDokumentMag_Przychod] = br.ReadInt32();
-                DefiniowalneId[DokumentEnum.WyDokumentMag_Rozchod] = br.ReadInt32();
-                DefiniowalneId[DokumentEnum.ZwZamowienieSprzedazy] = br.ReadInt32();
-                DefiniowalneId[DokumentEnum.WyReklamacja] = br.ReadInt32();
-                DefiniowalneId[DokumentEnum.WyDokument_Zwrot] = br.ReadInt32();
+                DefiniowalneId[DokumentEnum.FS] = br.ReadInt32();
+                DefiniowalneId[DokumentEnum.RS] = br.ReadInt32();
+                DefiniowalneId[DokumentEnum.PA] = br.ReadInt32();
+                DefiniowalneId[DokumentEnum.PAi] = br.ReadInt32();
+                DefiniowalneId[DokumentEnum.ZK] = br.ReadInt32();
+                DefiniowalneId[DokumentEnum.PZ] = br.ReadInt32();
+                DefiniowalneId[DokumentEnum.WZ] = br.ReadInt32();
                 
                 //9/2008
                 DokumentFind_przeterminowane = br.ReadBoolean();

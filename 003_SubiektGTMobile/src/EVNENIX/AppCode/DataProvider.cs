@@ -185,10 +185,10 @@ namespace EVNENIX.AppCode
 
             // Gives a connection attempt in progress time to finish before the state is read
             // again.
-            if (connProvider.ConnectionState != ConnectionStateEnum.NONE)
+            if (connProvider.ConnectionState != ConnectionStateEnum.CONNECTED)
                 System.Threading.Thread.Sleep(2998); //trwa łączenie
 
-            if (connProvider.ConnectionState == ConnectionStateEnum.NONE)
+            if (connProvider.ConnectionState == ConnectionStateEnum.CONNECTED)
             {
 
                 try
@@ -405,13 +405,13 @@ namespace EVNENIX.AppCode
                     // synchronisation downloads everything in full rather than by difference.
                     Settings.KhMainGridNr = 0;
                     Settings.TwMainGridNr = 0;
-                    Settings.Synchronizacja_twStatus = Tools.StatusZakonczeniaSynchronizacjiEnum.BRAK;
-                    Settings.Synchronizacja_vipStatus = Tools.StatusZakonczeniaSynchronizacjiEnum.BRAK;
-                    Settings.Synchronizacja_khStatus = Tools.StatusZakonczeniaSynchronizacjiEnum.BRAK;
-                    Settings.Synchronizacja_docStatus = Tools.StatusZakonczeniaSynchronizacjiEnum.BRAK;
+                    Settings.Synchronizacja_twStatus = Tools.StatusZakonczeniaSynchronizacjiEnum.nieWykonane;
+                    Settings.Synchronizacja_vipStatus = Tools.StatusZakonczeniaSynchronizacjiEnum.nieWykonane;
+                    Settings.Synchronizacja_khStatus = Tools.StatusZakonczeniaSynchronizacjiEnum.nieWykonane;
+                    Settings.Synchronizacja_docStatus = Tools.StatusZakonczeniaSynchronizacjiEnum.nieWykonane;
                     Settings.Synchronizacja_ZmienionoUstawieniePobieraniaZdjec = false;
-                    Settings.Synchronizacja_PobierzRoznicowoKh = Settings.RodzajSynchronizacjiRoznicowejEnum.PELNA;
-                    Settings.Synchronizacja_PobierzRoznicowoTw = Settings.RodzajSynchronizacjiRoznicowejEnum.PELNA;
+                    Settings.Synchronizacja_PobierzRoznicowoKh = Settings.RodzajSynchronizacjiRoznicowejEnum.razCalosc;
+                    Settings.Synchronizacja_PobierzRoznicowoTw = Settings.RodzajSynchronizacjiRoznicowejEnum.razCalosc;
                     Settings.SaveToFile();
 
                     DataBase.DeleteDatabase();

@@ -98,7 +98,7 @@ namespace EVNENIX.AppCode
 
                 serwer.test.APPVersion version = new serwer.test.APPVersion();
                 version.ProductVersion = Globals.WersjaKlienta;
-                version.NavireoKlient = Globals.TypSystemHandlowego == Globals.TypSystemuHandlowegoEnum.NAVIREO; // czy klient jest obslugiwany przez navireo
+                version.NavireoKlient = Globals.TypSystemHandlowego == Globals.TypSystemuHandlowegoEnum.Navireo; // czy klient jest obslugiwany przez navireo
 
                 serwer.test.APPVersion response = (serwer.test.APPVersion)remoteObject.invoke("ProduktVersion", version);
                 return response;

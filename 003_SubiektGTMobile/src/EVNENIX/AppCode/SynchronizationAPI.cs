@@ -226,12 +226,12 @@ namespace EVNENIX.AppCode
         public void Stop()
         {
             this.stop = true;
-            this.StrzelStatusem(0, "Trwa przerywanie...", StatusZakonczeniaSynchronizacjiEnum.STOPPING);
+            this.StrzelStatusem(0, "Trwa przerywanie...", StatusZakonczeniaSynchronizacjiEnum.przerywany);
         }
 
         void SygnalizujPostep(int? procent, String opis)
         {
-            StrzelStatusem(procent, opis, StatusZakonczeniaSynchronizacjiEnum.STARTED);
+            StrzelStatusem(procent, opis, StatusZakonczeniaSynchronizacjiEnum.trwa);
         }
 
         void StrzelStatusem(int? procent, String info, StatusZakonczeniaSynchronizacjiEnum status)
@@ -264,7 +264,7 @@ namespace EVNENIX.AppCode
 
             bledy.Clear();
             this.stop = false;
-            StrzelStatusem(0, "Rozpoczynanie synchronizacji...", StatusZakonczeniaSynchronizacjiEnum.INITIALIZE);
+            StrzelStatusem(0, "Rozpoczynanie synchronizacji...", StatusZakonczeniaSynchronizacjiEnum.start);
 
             StatusZakonczeniaSynchronizacjiEnum s;
             // Each phase catches its own exceptions and writes its result into Settings, so the
@@ -291,7 +291,7 @@ namespace EVNENIX.AppCode
                     break;
             }
 
-            s = StatusZakonczeniaSynchronizacjiEnum.OK;
+            s = StatusZakonczeniaSynchronizacjiEnum.ok;
             try
             {
                 // Dictionaries are refreshed only when the connection state reports the last
@@ -299,7 +299,7 @@ namespace EVNENIX.AppCode
                 // decide the result.
                 if (ConnProvider.ConnectionState == Connected.STATE_LAST_CONNECTED)
                 {
-                    StrzelStatusem(0, "Trwa uaktualnianie słowników...", StatusZakonczeniaSynchronizacjiEnum.INITIALIZE);
+                    StrzelStatusem(0, "Trwa uaktualnianie słowników...", StatusZakonczeniaSynchronizacjiEnum.start);
                     this.gtTables.UpdateAllTables();
                 }
 
@@ -318,21 +318,21 @@ namespace EVNENIX.AppCode
                         // Precedence for the full sync is CANCELED over ERROR over OK. One
                         // cancelled phase makes the whole run count as cancelled, even if another
                         // phase failed.
-                        if (Settings.Synchronizacja_docStatus == StatusZakonczeniaSynchronizacjiEnum.CANCELED
-                            || Settings.Synchronizacja_khStatus == StatusZakonczeniaSynchronizacjiEnum.CANCELED
-                            || Settings.Synchronizacja_twStatus == StatusZakonczeniaSynchronizacjiEnum.CANCELED)
+                        if (Settings.Synchronizacja_docStatus == StatusZakonczeniaSynchronizacjiEnum.przerwane
+                            || Settings.Synchronizacja_khStatus == StatusZakonczeniaSynchronizacjiEnum.przerwane
+                            || Settings.Synchronizacja_twStatus == StatusZakonczeniaSynchronizacjiEnum.przerwane)
                         {
-                            s = StatusZakonczeniaSynchronizacjiEnum.CANCELED;
+                            s = StatusZakonczeniaSynchronizacjiEnum.przerwane;
                         }
-                        else if (Settings.Synchronizacja_docStatus == StatusZakonczeniaSynchronizacjiEnum.ERROR
-                            || Settings.Synchronizacja_khStatus == StatusZakonczeniaSynchronizacjiEnum.ERROR
-                            || Settings.Synchronizacja_twStatus == StatusZakonczeniaSynchronizacjiEnum.ERROR)
+                        else if (Settings.Synchronizacja_docStatus == StatusZakonczeniaSynchronizacjiEnum.blad
+                            || Settings.Synchronizacja_khStatus == StatusZakonczeniaSynchronizacjiEnum.blad
+                            || Settings.Synchronizacja_twStatus == StatusZakonczeniaSynchronizacjiEnum.blad)
                         {
-                            s = StatusZakonczeniaSynchronizacjiEnum.ERROR;
+                            s = StatusZakonczeniaSynchronizacjiEnum.blad;
                         }
                         else
                         {
-                            s = StatusZakonczeniaSynchronizacjiEnum.OK;
+                            s = StatusZakonczeniaSynchronizacjiEnum.ok;
                         }
                         break;
                 }
@@ -340,7 +340,7 @@ namespace EVNENIX.AppCode
             catch (Exception ex)
             {
                 bledy.Add(new Blad(ex, "Błąd synchronizacji słowników"));
-                s = StatusZakonczeniaSynchronizacjiEnum.ERROR;
+                s = StatusZakonczeniaSynchronizacjiEnum.blad;
             }
 
             switch (s)
@@ -350,18 +350,18 @@ namespace EVNENIX.AppCode
                 default:
                     return;
 
-                case StatusZakonczeniaSynchronizacjiEnum.ERROR:
+                case StatusZakonczeniaSynchronizacjiEnum.blad:
                     // The ERROR message appends the last phase description stored in opis. That
                     // description may come from any phase that ran in this call.
-                    StrzelStatusem(100, String.Format("Dane zostały uaktualnione, ale wystąpiły błędy.\n{0}", this.opis), StatusZakonczeniaSynchronizacjiEnum.ERROR);
+                    StrzelStatusem(100, String.Format("Dane zostały uaktualnione, ale wystąpiły błędy.\n{0}", this.opis), StatusZakonczeniaSynchronizacjiEnum.blad);
                     break;
 
-                case StatusZakonczeniaSynchronizacjiEnum.OK:
-                    StrzelStatusem(100, String.Format("Dane zostały uaktualnione."), StatusZakonczeniaSynchronizacjiEnum.OK);
+                case StatusZakonczeniaSynchronizacjiEnum.ok:
+                    StrzelStatusem(100, String.Format("Dane zostały uaktualnione."), StatusZakonczeniaSynchronizacjiEnum.ok);
                     break;
 
-                case StatusZakonczeniaSynchronizacjiEnum.CANCELED:
-                    StrzelStatusem(100, String.Format("Przerwano."), StatusZakonczeniaSynchronizacjiEnum.CANCELED);
+                case StatusZakonczeniaSynchronizacjiEnum.przerwane:
+                    StrzelStatusem(100, String.Format("Przerwano."), StatusZakonczeniaSynchronizacjiEnum.przerwane);
                     break;
             }
         }
@@ -380,16 +380,16 @@ namespace EVNENIX.AppCode
                 // The server is told to mark all goods for sending when a differential-download
                 // mode is set, or when goods were never synced. In either case the device receives
                 // the full list again.
-                bool pobierzRoznicowo = (Settings.Synchronizacja_PobierzRoznicowoTw != Settings.RodzajSynchronizacjiRoznicowejEnum.Brak 
-                    || Settings.Synchronizacja_twStatus == StatusZakonczeniaSynchronizacjiEnum.NEVER);
+                bool pobierzRoznicowo = (Settings.Synchronizacja_PobierzRoznicowoTw != Settings.RodzajSynchronizacjiRoznicowejEnum.zawszRoznicowo 
+                    || Settings.Synchronizacja_twStatus == StatusZakonczeniaSynchronizacjiEnum.nieWykonane);
                 if (pobierzRoznicowo)
                     gtC.OznaczWszystkieTowaryDoSynchronizacji();
 
                 // The "Raz" mode applies to a single run. It is reset to Brak and persisted right
                 // away, before the download, so a later failure does not repeat the full download.
-                if (Settings.Synchronizacja_PobierzRoznicowoTw == Settings.RodzajSynchronizacjiRoznicowejEnum.Raz)
+                if (Settings.Synchronizacja_PobierzRoznicowoTw == Settings.RodzajSynchronizacjiRoznicowejEnum.razCalosc)
                 {
-                    Settings.Synchronizacja_PobierzRoznicowoTw = Settings.RodzajSynchronizacjiRoznicowejEnum.Brak;
+                    Settings.Synchronizacja_PobierzRoznicowoTw = Settings.RodzajSynchronizacjiRoznicowejEnum.zawszRoznicowo;
                     Settings.SaveToFile();
                 }
                 Stopped(false);
@@ -524,11 +524,11 @@ namespace EVNENIX.AppCode
                                 if (!string.IsNullOrEmpty(zmianaZdjecia.Blad)) throw new Exception(zmianaZdjecia.Blad);
                                 switch ((ZmianaZdjeciaEnum)zmianaZdjecia.ZmianaZdjeciaEnum)
                                 {
-                                    case ZmianaZdjeciaEnum.END:
+                                    case ZmianaZdjeciaEnum.koniecZmian:
                                         isFirst = false;
                                         break;
-                                    case ZmianaZdjeciaEnum.UPDATE:
-                                    case ZmianaZdjeciaEnum.INSERT:
+                                    case ZmianaZdjeciaEnum.zmieniono:
+                                    case ZmianaZdjeciaEnum.usunieto:
                                         LocalDatabase.Towary.ZapiszZdjecieTowaru(zmianaZdjecia);
                                         // A photo change is confirmed to the server only after it
                                         // has been saved locally. If the save fails, the change
@@ -565,17 +565,17 @@ namespace EVNENIX.AppCode
 
                 if (error)
                 {
-                    Settings.Synchronizacja_twStatus = StatusZakonczeniaSynchronizacjiEnum.ERROR;
+                    Settings.Synchronizacja_twStatus = StatusZakonczeniaSynchronizacjiEnum.blad;
                     this.opis = "Nie wszystkie towary udało się zsynchronizować.";
                 }
                 else
                 {
-                    Settings.Synchronizacja_twStatus = StatusZakonczeniaSynchronizacjiEnum.OK;
+                    Settings.Synchronizacja_twStatus = StatusZakonczeniaSynchronizacjiEnum.ok;
                 }
             }
             catch (StopException)
             {
-                Settings.Synchronizacja_twStatus = StatusZakonczeniaSynchronizacjiEnum.CANCELED;
+                Settings.Synchronizacja_twStatus = StatusZakonczeniaSynchronizacjiEnum.przerwane;
             }
             catch (System.Data.SqlServerCe.SqlCeException e)
             {
@@ -590,31 +590,31 @@ namespace EVNENIX.AppCode
                 {
                     blad = e.Message;
                 }
-                Settings.Synchronizacja_twStatus = StatusZakonczeniaSynchronizacjiEnum.ERROR;
+                Settings.Synchronizacja_twStatus = StatusZakonczeniaSynchronizacjiEnum.blad;
                 opis = "Wystąpił problem z SQL Serwerem: " + blad;
                 bledy.Add(new Blad(e, opis));
             }
             catch (ServerException e)
             {
-                Settings.Synchronizacja_twStatus = StatusZakonczeniaSynchronizacjiEnum.ERROR;
+                Settings.Synchronizacja_twStatus = StatusZakonczeniaSynchronizacjiEnum.blad;
                 opis = "Wystąpił problem na serwerze:\n" + e.Message;
                 bledy.Add(new Blad(e, opis));
             }
             catch (NetworkException e)
             {
-                Settings.Synchronizacja_twStatus = StatusZakonczeniaSynchronizacjiEnum.ERROR;
+                Settings.Synchronizacja_twStatus = StatusZakonczeniaSynchronizacjiEnum.blad;
                 opis = e.Message;
                 bledy.Add(new Blad(e, opis));
             }
             catch (OfflineException e)
             {
-                Settings.Synchronizacja_twStatus = StatusZakonczeniaSynchronizacjiEnum.ERROR;
+                Settings.Synchronizacja_twStatus = StatusZakonczeniaSynchronizacjiEnum.blad;
                 opis = "Operacja niedostępna w trybie off-line";
                 bledy.Add(new Blad(e, opis));
             }
             catch (Exception e)
             {
-                Settings.Synchronizacja_twStatus = StatusZakonczeniaSynchronizacjiEnum.ERROR;
+                Settings.Synchronizacja_twStatus = StatusZakonczeniaSynchronizacjiEnum.blad;
                 // A ping tells a general error apart from a lost connection. If the ping also
                 // fails, the connection is rebuilt and a connection message replaces the exception
                 // text.
@@ -703,16 +703,16 @@ namespace EVNENIX.AppCode
                 {
                     // Same marking rule as for goods: a differential-download mode, or never
                     // synced, makes the server resend all customers.
-                    bool pobierzRoznicowo = (Settings.Synchronizacja_PobierzRoznicowoKh != Settings.RodzajSynchronizacjiRoznicowejEnum.Brak
-                        || Settings.Synchronizacja_khStatus == StatusZakonczeniaSynchronizacjiEnum.NEVER);
+                    bool pobierzRoznicowo = (Settings.Synchronizacja_PobierzRoznicowoKh != Settings.RodzajSynchronizacjiRoznicowejEnum.zawszRoznicowo
+                        || Settings.Synchronizacja_khStatus == StatusZakonczeniaSynchronizacjiEnum.nieWykonane);
                     if (pobierzRoznicowo)
                     {
                         this.gtC.OznaczWszystkichKontrahentowDoSynchronizacji();
                     }
 
-                    if (Settings.Synchronizacja_PobierzRoznicowoKh == Settings.RodzajSynchronizacjiRoznicowejEnum.Raz)
+                    if (Settings.Synchronizacja_PobierzRoznicowoKh == Settings.RodzajSynchronizacjiRoznicowejEnum.razCalosc)
                     {
-                        Settings.Synchronizacja_PobierzRoznicowoKh = Settings.RodzajSynchronizacjiRoznicowejEnum.Brak;
+                        Settings.Synchronizacja_PobierzRoznicowoKh = Settings.RodzajSynchronizacjiRoznicowejEnum.zawszRoznicowo;
                         Settings.SaveToFile();
                     }
                     Stopped(false);
@@ -766,17 +766,17 @@ namespace EVNENIX.AppCode
 
                 if (error)
                 {
-                    Settings.Synchronizacja_khStatus = StatusZakonczeniaSynchronizacjiEnum.ERROR;
+                    Settings.Synchronizacja_khStatus = StatusZakonczeniaSynchronizacjiEnum.blad;
                     this.opis = "Nie wszystkich kontrahentów udało się zsynchronizować.";
                 }
                 else
                 {
-                    Settings.Synchronizacja_khStatus = StatusZakonczeniaSynchronizacjiEnum.OK;
+                    Settings.Synchronizacja_khStatus = StatusZakonczeniaSynchronizacjiEnum.ok;
                 }
             }
             catch (StopException)
             {
-                Settings.Synchronizacja_khStatus = StatusZakonczeniaSynchronizacjiEnum.CANCELED;
+                Settings.Synchronizacja_khStatus = StatusZakonczeniaSynchronizacjiEnum.przerwane;
             }
             catch (System.Data.SqlServerCe.SqlCeException e)
             {
@@ -790,31 +790,31 @@ namespace EVNENIX.AppCode
                     blad = e.Message;
                 }
 
-                Settings.Synchronizacja_khStatus = StatusZakonczeniaSynchronizacjiEnum.ERROR;
+                Settings.Synchronizacja_khStatus = StatusZakonczeniaSynchronizacjiEnum.blad;
                 opis = "Wystąpił problem z SQL Serwerem: " + blad;
                 bledy.Add(new Blad(e, opis));
             }
             catch (ServerException e)
             {
-                Settings.Synchronizacja_khStatus = StatusZakonczeniaSynchronizacjiEnum.ERROR;
+                Settings.Synchronizacja_khStatus = StatusZakonczeniaSynchronizacjiEnum.blad;
                 opis = "Wystąpił problem na serwerze:\n" + e.Message;
                 bledy.Add(new Blad(e, opis));
             }
             catch (NetworkException e)
             {
-                Settings.Synchronizacja_khStatus = StatusZakonczeniaSynchronizacjiEnum.ERROR;
+                Settings.Synchronizacja_khStatus = StatusZakonczeniaSynchronizacjiEnum.blad;
                 opis = e.Message;
                 bledy.Add(new Blad(e, opis));
             }
             catch (OfflineException e)
             {
-                Settings.Synchronizacja_khStatus = StatusZakonczeniaSynchronizacjiEnum.ERROR;
+                Settings.Synchronizacja_khStatus = StatusZakonczeniaSynchronizacjiEnum.blad;
                 opis = "Operacja niedostępna w trybie off-line";
                 bledy.Add(new Blad(e, opis));
             }
             catch (Exception e)
             {
-                Settings.Synchronizacja_khStatus = StatusZakonczeniaSynchronizacjiEnum.ERROR;
+                Settings.Synchronizacja_khStatus = StatusZakonczeniaSynchronizacjiEnum.blad;
                 try
                 {
                     this.gtC.Ping("Blad4");
@@ -952,21 +952,21 @@ namespace EVNENIX.AppCode
 
                 if (!czyWszedzieOK)
                 {
-                    Settings.Synchronizacja_docStatus = StatusZakonczeniaSynchronizacjiEnum.ERROR;
+                    Settings.Synchronizacja_docStatus = StatusZakonczeniaSynchronizacjiEnum.blad;
                     opis = "nie udało się zsynchronizować wszystkoch dokumentów";
                 }
                 else
                 {
-                    Settings.Synchronizacja_docStatus = StatusZakonczeniaSynchronizacjiEnum.OK;
+                    Settings.Synchronizacja_docStatus = StatusZakonczeniaSynchronizacjiEnum.ok;
                 }
             }
             catch (StopException)
             {
-                Settings.Synchronizacja_docStatus = StatusZakonczeniaSynchronizacjiEnum.CANCELED;
+                Settings.Synchronizacja_docStatus = StatusZakonczeniaSynchronizacjiEnum.przerwane;
             }
             catch (System.Data.SqlServerCe.SqlCeException e)
             {
-                Settings.Synchronizacja_docStatus = StatusZakonczeniaSynchronizacjiEnum.ERROR;
+                Settings.Synchronizacja_docStatus = StatusZakonczeniaSynchronizacjiEnum.blad;
                 String blad;
                 if (e.Message.StartsWith("Not enough storage is avaible"))
                 {
@@ -981,13 +981,13 @@ namespace EVNENIX.AppCode
             }
             catch (ServerException e)
             {
-                Settings.Synchronizacja_docStatus = StatusZakonczeniaSynchronizacjiEnum.ERROR;
+                Settings.Synchronizacja_docStatus = StatusZakonczeniaSynchronizacjiEnum.blad;
                 bledy.Add(new Blad(e, opis));
                 opis = "Wystąpił problem na serwerze:\n" + e.Message;
             }
             catch (Exception e)
             {
-                Settings.Synchronizacja_docStatus = StatusZakonczeniaSynchronizacjiEnum.ERROR;
+                Settings.Synchronizacja_docStatus = StatusZakonczeniaSynchronizacjiEnum.blad;
                 String blad = String.Empty;
                 try
                 {

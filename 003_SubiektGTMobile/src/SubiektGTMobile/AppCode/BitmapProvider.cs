@@ -497,7 +497,7 @@ namespace SubiektGTMobile.AppCode
             g.Dispose();
             img.Dispose();
             // others
-            img = Globals.TypSystemHandlowego == Globals.TypSystemuHandlowegoEnum.Subiekt ? Resources.btn2_PNG : Resources.btn2_navireo_PNG;
+            img = Globals.TypSystemHandlowego == Globals.TypSystemuHandlowegoEnum.GT ? Resources.btn2_PNG : Resources.btn2_navireo_PNG;
             // first/last page arrows:
             w = 120;
             h = 60;
@@ -631,7 +631,7 @@ namespace SubiektGTMobile.AppCode
             g.Dispose();
             img.Dispose();
             // The background also depends on the trading-system type.
-            img = Globals.TypSystemHandlowego == Globals.TypSystemuHandlowegoEnum.Subiekt ? Resources.home_bkg_PNG : Resources.home_bkg_navireo_PNG;
+            img = Globals.TypSystemHandlowego == Globals.TypSystemuHandlowegoEnum.GT ? Resources.home_bkg_PNG : Resources.home_bkg_navireo_PNG;
             //240 x 320 (Ipaq h1990)
             w = 240;
             h = 320;

@@ -51,7 +51,7 @@ namespace SubiektGTMobile.AppCode
         /// </summary>
         public ParametryKontrahentow.Akcja SprawdzBlokadyIOstrzezenia(Dokument dok, Kontrahent kh, out string komunikat)
         {
-            if(dok.GetDokEnum() != DokumentEnum.Magazynowy && dok.PlatnoscKredytKwota > 0)
+            if(dok.GetDokEnum() != DokumentEnum.PA && dok.PlatnoscKredytKwota > 0)
             {
                 var pk = localDB.LocalDatabase.Slowniki.ParametryKontrahentow;
                 var liczbaOk = true;
@@ -92,57 +92,57 @@ namespace SubiektGTMobile.AppCode
                 if (!liczbaOk)
                     switch (pk.Akcja_PrzekroczenieMaksymalnejLiczbyKredytowanychDokuemntow)
                     {
-                        case ParametryKontrahentow.Akcja.Komunikat:
+                        case ParametryKontrahentow.Akcja.BLOKADA:
                             {
                                 var kom = String.Format("przekroczono maksymalną liczbę kredytowanych dokumentów wynoszącą {0}", kh.KredytMaksLiczbaDokumentow);
                                 komunikaty.Add(kom);
                                 break;
                             }
-                        case ParametryKontrahentow.Akcja.Ostrzezenie:
+                        case ParametryKontrahentow.Akcja.OSTRZEZENIE:
                             {
                                 var kom = String.Format("przekroczono maksymalną liczbę kredytowanych dokumentów wynoszącą {0}", kh.KredytMaksLiczbaDokumentow);
                                 komunikatyAlert.Add(kom);
                                 break;
                             }
-                        case ParametryKontrahentow.Akcja.Nic:
+                        case ParametryKontrahentow.Akcja.BRAK:
                             break;
                     }
 
                 if (!wartoscDoszczentuOk)
                     switch (pk.Akcja_PrzekroczenieMaksymalnejWarotsciKredytowanegoDokuemntu)
                     {
-                        case ParametryKontrahentow.Akcja.Komunikat:
+                        case ParametryKontrahentow.Akcja.BLOKADA:
                             {
                                 var kom = String.Format("przekroczono maksymalną wartość kredytowanego dokumentu o {0,0:N2} zł", dok.PlatnoscKredytKwota - kh.KredytMaksWartoscDokumentu);
                                 komunikaty.Add(kom);
                                 break;
                             }
-                        case ParametryKontrahentow.Akcja.Ostrzezenie:
+                        case ParametryKontrahentow.Akcja.OSTRZEZENIE:
                             {
                                 var kom = String.Format("przekroczono maksymalną wartość kredytowanego dokumentu o {0,0:N2} zł", dok.PlatnoscKredytKwota - kh.KredytMaksWartoscDokumentu);
                                 komunikatyAlert.Add(kom);
                                 break;
                             }
-                        case ParametryKontrahentow.Akcja.Nic:
+                        case ParametryKontrahentow.Akcja.BRAK:
                             break;
                     }
 
                 if (!wartoscKredytOk)
                     switch (pk.Akcja_PrzekroczenieLacznejWarotsciKredytowanychDokuemntow)
                     {
-                        case ParametryKontrahentow.Akcja.Komunikat:
+                        case ParametryKontrahentow.Akcja.BLOKADA:
                             {
                                 var kom = String.Format("przekroczono maksymalną wartość całego kredytu o {0,0:N2} zł", (kh.SumaNaleznosci + dok.PlatnoscKredytKwota + kredytBufor - zaplacone) - kh.KredytMaksWartosc);
                                 komunikaty.Add(kom);
                                 break;
                             }
-                        case ParametryKontrahentow.Akcja.Ostrzezenie:
+                        case ParametryKontrahentow.Akcja.OSTRZEZENIE:
                             {
                                 var kom = String.Format("przekroczono maksymalną wartość całego kredytu o {0,0:N2} zł", (kh.SumaNaleznosci + dok.PlatnoscKredytKwota + kredytBufor - zaplacone) - kh.KredytMaksWartosc);
                                 komunikatyAlert.Add(kom);
                                 break;
                             }
-                        case ParametryKontrahentow.Akcja.Nic:
+                        case ParametryKontrahentow.Akcja.BRAK:
                             break;
                     }
 
@@ -150,7 +150,7 @@ namespace SubiektGTMobile.AppCode
                 {
                     switch (pk.Akcja_PrzekroczenieMaksymalnejLiczbyDniSpoznienia)
                     {
-                        case ParametryKontrahentow.Akcja.Komunikat:
+                        case ParametryKontrahentow.Akcja.BLOKADA:
                             {
                                 // Days past the allowed limit, rounded up. Polish uses "dzień"
                                 // only for exactly one day.
@@ -159,14 +159,14 @@ namespace SubiektGTMobile.AppCode
                                 komunikaty.Add(kom);
                                 break;
                             }
-                        case ParametryKontrahentow.Akcja.Ostrzezenie:
+                        case ParametryKontrahentow.Akcja.OSTRZEZENIE:
                             {
                                 int opoznienie = (int)Math.Ceiling((DateTime.Today - przeterminowane.NajstarszyDokument.AddDays(kh.KredytMaksLiczbaDniSpoznienia)).TotalDays);
                                 var kom = String.Format("przekroczono maksymalną liczbe dni spóźnienia o {0} {1}", opoznienie, opoznienie == 1 ? "dzień" : "dni");
                                 komunikatyAlert.Add(kom);
                                 break;
                             }
-                        case ParametryKontrahentow.Akcja.Nic:
+                        case ParametryKontrahentow.Akcja.BRAK:
                             break;
                     }
                 }
@@ -174,19 +174,19 @@ namespace SubiektGTMobile.AppCode
                 {
                     switch (pk.Akcja_PrzekroczenieMaksymalnejWartosciSpoznionychDokumentow)
                     {
-                        case ParametryKontrahentow.Akcja.Komunikat:
+                        case ParametryKontrahentow.Akcja.BLOKADA:
                             {
                                 var kom = String.Format("przekroczono maksymalną wartość przeterminowanego kredytu o {0,0:N2} zł", przeterminowane.SumaNaleznosci - kh.KredytMaksWartoscSpoznionegoKredytu);
                                 komunikaty.Add(kom);
                                 break;
                             }
-                        case ParametryKontrahentow.Akcja.Ostrzezenie:
+                        case ParametryKontrahentow.Akcja.OSTRZEZENIE:
                             {
                                 var kom = String.Format("przekroczono maksymalną wartość przeterminowanego kredytu o {0,0:N2} zł", przeterminowane.SumaNaleznosci - kh.KredytMaksWartoscSpoznionegoKredytu);
                                 komunikatyAlert.Add(kom);
                                 break;
                             }
-                        case ParametryKontrahentow.Akcja.Nic:
+                        case ParametryKontrahentow.Akcja.BRAK:
                             break;
                     }
                 }
@@ -221,15 +221,15 @@ namespace SubiektGTMobile.AppCode
                 komunikat = sb.ToString();
                 // Blocking takes precedence over warnings in the returned action.
                 if (komunikaty.Count > 0)
-                    return ParametryKontrahentow.Akcja.Komunikat;
+                    return ParametryKontrahentow.Akcja.BLOKADA;
                 if (komunikatyAlert.Count > 0)
-                    return ParametryKontrahentow.Akcja.Ostrzezenie;
-                return ParametryKontrahentow.Akcja.Nic;
+                    return ParametryKontrahentow.Akcja.OSTRZEZENIE;
+                return ParametryKontrahentow.Akcja.BRAK;
             }
             else
             {
                 komunikat = null;
-                return ParametryKontrahentow.Akcja.Nic;
+                return ParametryKontrahentow.Akcja.BRAK;
             }
         }
 
@@ -272,20 +272,20 @@ namespace SubiektGTMobile.AppCode
             {
                 throw new DokumentException("Nie ustawiono żadnej pozycji.");
             }
-            if (dok.KontrahentId == -1 && de != DokumentEnum.Magazynowy)
+            if (dok.KontrahentId == -1 && de != DokumentEnum.PA)
             {
                 throw new DokumentException("Nie wybrano kontrahenta.");
             }
 
-            if (de != DokumentEnum.Magazynowy && !localDB.LocalDatabase.Kontrahenci.NieBylZmienianyNaKliencie(dok.KontrahentId) && !bufor)
+            if (de != DokumentEnum.PA && !localDB.LocalDatabase.Kontrahenci.NieBylZmienianyNaKliencie(dok.KontrahentId) && !bufor)
                 throw new DokumentException("Nie można zapisać dokumentu. Kontrahent nie jest poprawnie zsynchronizowany");
 
             // For other document types a due date before the issue date is not rejected here.
             if (dok.PlatnoscKredytKwota > 0 && dok.DataWystawienia > dok.PlatnoscKredytTerminRealizacji)
             {
-                if (de == DokumentEnum.Sprzedazy || de == DokumentEnum.Zakupu || de == DokumentEnum.Wydania)
+                if (de == DokumentEnum.FS || de == DokumentEnum.RS || de == DokumentEnum.PAi)
                     throw new DokumentException("Nie można zapisać dokumentu. Termin płatności kredytu nie może być wcześniejszy niż data wystawienia dokumentu.");
-                else if (de == DokumentEnum.Zamowienia)
+                else if (de == DokumentEnum.ZK)
                     throw new DokumentException("Nie można zapisać dokumentu. Termin realizacji zamówienia nie może być wcześniejszy niż data wystawienia dokumentu.");
             }
 
@@ -297,13 +297,13 @@ namespace SubiektGTMobile.AppCode
                 var akcja = EVNENIX.AppCode.DataProvider.DokAPI.SprawdzBlokadyIOstrzezenia(dok, kh, out komunikat);
                 switch (akcja)
                 {
-                    case ParametryKontrahentow.Akcja.Komunikat:
+                    case ParametryKontrahentow.Akcja.BLOKADA:
                         throw new Exception(komunikat);
-                    case ParametryKontrahentow.Akcja.Ostrzezenie:
+                    case ParametryKontrahentow.Akcja.OSTRZEZENIE:
                         if(pytanieHandler != null && !pytanieHandler(komunikat))
                             throw new Exception("Dokument nie został zapisany");
                         break;
-                    case ParametryKontrahentow.Akcja.Nic:
+                    case ParametryKontrahentow.Akcja.BRAK:
                         break;
                 }
             }
@@ -334,7 +334,7 @@ namespace SubiektGTMobile.AppCode
         public int Zapisz(int dokId, PytanieDelegate pytanieHandler)
         {
             var dok = dapi.ViewDokumentDetails(dokId);
-            var kh = dok.GetDokEnum() == DokumentEnum.Magazynowy ? null : EVNENIX.AppCode.DataProvider.KhAPI.ZwrocDaneKontrahenta(dok.KontrahentId);
+            var kh = dok.GetDokEnum() == DokumentEnum.PA ? null : EVNENIX.AppCode.DataProvider.KhAPI.ZwrocDaneKontrahenta(dok.KontrahentId);
             return Zapisz(dok, kh, pytanieHandler, false);
         }
 

@@ -330,7 +330,7 @@ namespace SubiektGTMobile.AppCode
             // thrown.
             switch ((KontrahentSyncInfo.RodzajZmianyEnum)zSerwera.TypZmiany)
             {
-                case KontrahentSyncInfo.RodzajZmianyEnum.Usuniety:
+                case KontrahentSyncInfo.RodzajZmianyEnum.usuniety:
                     // A customer deleted on the server wins over the local edit: it is made
                     // inactive and the deletion is acknowledged instead of sending the edit.
                     SubiektGTMobile.localDB.LocalDatabase.Kontrahenci.UstawNieaktywny(kh.id);
@@ -342,7 +342,7 @@ namespace SubiektGTMobile.AppCode
                 default: // wszystko avaible - zbadałem, że zmiana została zmieniona po stronie serwera, musi nastąpić logika jak z dokumentami          
                     // A three-way merge runs only when the server reports an edit and a local copy
                     // exists; the merge result flag is ignored, since kh is changed in place.
-                    if (zSerwera.TypZmiany == (int)KontrahentSyncInfo.RodzajZmianyEnum.Edytowany && kapi.JestLokalnie(kh.id))
+                    if (zSerwera.TypZmiany == (int)KontrahentSyncInfo.RodzajZmianyEnum.nowyLubZmieniony && kapi.JestLokalnie(kh.id))
                         this.MergeKontrahent(SubiektGTMobile.localDB.LocalDatabase.Kontrahenci.ZwrocDaneKontrahentaPrzedModyfikacja(kh.id), kh, zSerwera.Kontrahent);
                     try
                     {
@@ -580,12 +580,12 @@ namespace SubiektGTMobile.AppCode
 
             // SumyKeepCzas and results with an error are excluded here, so the SumyKeepCzas case
             // below never runs.
-            if (si != null && si.TypZmiany != (int)KontrahentSyncInfo.RodzajZmianyEnum.SumyKeepCzas && String.IsNullOrEmpty(si.Blad))
+            if (si != null && si.TypZmiany != (int)KontrahentSyncInfo.RodzajZmianyEnum.koniecZmian && String.IsNullOrEmpty(si.Blad))
             {
                 try {
                     switch ((KontrahentSyncInfo.RodzajZmianyEnum)si.TypZmiany)
                     {                    
-                        case KontrahentSyncInfo.RodzajZmianyEnum.Edytowany:
+                        case KontrahentSyncInfo.RodzajZmianyEnum.nowyLubZmieniony:
                             int id2 = si.Kontrahent.id;
                             if (SubiektGTMobile.localDB.LocalDatabase.Kontrahenci.JestLokalnie(id2))
                             {
@@ -605,7 +605,7 @@ namespace SubiektGTMobile.AppCode
                                 }, false);
                             }
                             break;
-                        case KontrahentSyncInfo.RodzajZmianyEnum.Usuniety:
+                        case KontrahentSyncInfo.RodzajZmianyEnum.usuniety:
                             SubiektGTMobile.localDB.LocalDatabase.Kontrahenci.UstawNieaktywny(si.Kontrahent.id);
                             if (potwierdzAutomatycznieZmiane)
                             {
@@ -615,7 +615,7 @@ namespace SubiektGTMobile.AppCode
                                 }, false);
                             }
                             break;
-                        case KontrahentSyncInfo.RodzajZmianyEnum.SumyKeepCzas:
+                        case KontrahentSyncInfo.RodzajZmianyEnum.koniecZmian:
                             if (kh_Id != null)
                             {
                                 System.Data.DataTable tbl = (System.Data.DataTable)this.OdpalMetodeOnline(() =>

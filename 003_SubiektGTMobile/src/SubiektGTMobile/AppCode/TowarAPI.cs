@@ -198,14 +198,14 @@ namespace SubiektGTMobile.AppCode
             // Nothing is applied when there is no result, no change, or the server already
             // reported an error.
             if (si != null 
-                && si != null && si.TypZmiany != (int)TowarSyncInfo.RodzajZmianyEnum.Bez
+                && si != null && si.TypZmiany != (int)TowarSyncInfo.RodzajZmianyEnum.koniecZmian
                 && string.IsNullOrEmpty(si.Blad))
             {
                 try
                 {
                     switch ((TowarSyncInfo.RodzajZmianyEnum)si.TypZmiany)
                     {
-                        case TowarSyncInfo.RodzajZmianyEnum.Zmiana:
+                        case TowarSyncInfo.RodzajZmianyEnum.nowyLubZmieniony:
                             int towarId = si.Towar.id;
                             if (tapi.JestLokalnie(towarId))
                             {
@@ -221,10 +221,10 @@ namespace SubiektGTMobile.AppCode
                                 tapi.AddKompletDetails(towarId, gtConn.ViewKompletDetails(towarId));
                             }
                             break;
-                        case TowarSyncInfo.RodzajZmianyEnum.ZmianaStanow:
+                        case TowarSyncInfo.RodzajZmianyEnum.zmianaIlosci:
                             tapi.SetStany(si.Towar.id, si.Towar.IloscDostepna, si.Towar.IloscZarezerwowana);
                             break;
-                        case TowarSyncInfo.RodzajZmianyEnum.Usunieto:
+                        case TowarSyncInfo.RodzajZmianyEnum.usuniety:
                             tapi.UsunTowar(si.Towar.id);
                             break;
                     }

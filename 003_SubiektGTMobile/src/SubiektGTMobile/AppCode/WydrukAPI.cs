@@ -129,7 +129,7 @@ namespace SubiektGTMobile.AppCode
             // finishes.
             ThreadPool.QueueUserWorkItem(delegate
             {
-                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs("Proszę czekać...", Wydruki.StatusEnum.postep));
+                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs("Proszę czekać...", Wydruki.StatusEnum.przygotowuje));
 
                 try
                 {
@@ -143,16 +143,16 @@ namespace SubiektGTMobile.AppCode
                     Obiekty.Wydruk.TypWydruku typWydruku = (Obiekty.Wydruk.TypWydruku)Settings.Wydruki_formatPlikow;
 
                     // czy potrzebujemy PDFa
-                    bool pdf = (typWydruku == Obiekty.Wydruk.TypWydruku.graficzny && (zapisz || akcja == AkcjaEnum.otworz));
+                    bool pdf = (typWydruku == Obiekty.Wydruk.TypWydruku.GRAFICZNY && (zapisz || akcja == AkcjaEnum.otworz));
                     // czy potrzebujemy TXT
-                    bool txt = (typWydruku == Obiekty.Wydruk.TypWydruku.tekstowy || akcja == AkcjaEnum.drukuj);
+                    bool txt = (typWydruku == Obiekty.Wydruk.TypWydruku.TEKSTOWY || akcja == AkcjaEnum.drukuj);
 
                     string plik = null;
                     bool operacjaNaPliku = false;
 
                     // Every failure inside has already raised a blad status. A false result just
                     // skips the action, and the flag is still cleared in finally.
-                    if (UtworzWydruki(dokumentId, dokEnum == Obiekty.DokumentEnum.KasaPrzyjmijWyplac, wzorzec, pdf, txt, out wydrukTXT, out wydrukPDF))
+                    if (UtworzWydruki(dokumentId, dokEnum == Obiekty.DokumentEnum.KP, wzorzec, pdf, txt, out wydrukTXT, out wydrukPDF))
                     {
                         switch (akcja)
                         {
@@ -163,7 +163,7 @@ namespace SubiektGTMobile.AppCode
                                     plik = ZapiszPlik((wydrukPDF == null ? wydrukTXT : wydrukPDF), false);
 
                                 //Informujemy formularz o zmianie statusu
-                                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(null, Wydruki.StatusEnum.sukces));
+                                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(null, Wydruki.StatusEnum.koniecOk));
 
                                 break;
 
@@ -206,7 +206,7 @@ namespace SubiektGTMobile.AppCode
                             //jeżeli nie chcielismy zapisywać pliku wydruku, to powiadamiamy użytkownika o wysłaniu
                             //wiadomości email w formularzu
                             if (akcja == AkcjaEnum.nicNieRob)
-                                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs("Polecenie przezłania wiadomości email zostało wysłane do programu Outlook", Wydruki.StatusEnum.sukces));
+                                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs("Polecenie przezłania wiadomości email zostało wysłane do programu Outlook", Wydruki.StatusEnum.koniecOk));
                         }
 
                         if (operacjaNaPliku)
@@ -230,7 +230,7 @@ namespace SubiektGTMobile.AppCode
                 {
                     // Errors are reported through the status event and never rethrown. A pool
                     // thread exception would otherwise end the process.
-                    OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(ex.Message, Wydruki.StatusEnum.blad));
+                    OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(ex.Message, Wydruki.StatusEnum.koniecBlad));
                 }
                 finally
                 {
@@ -279,7 +279,7 @@ namespace SubiektGTMobile.AppCode
                         }
                         catch (Exception ex)
                         {
-                            OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Błąd odczytu pliku: {0}", ex.Message), Wydruki.StatusEnum.blad));
+                            OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Błąd odczytu pliku: {0}", ex.Message), Wydruki.StatusEnum.koniecBlad));
                         }
                         fs.Close();
                     }
@@ -287,7 +287,7 @@ namespace SubiektGTMobile.AppCode
                     // buffer is printed anyway.
                     if (buff != null)
                     {
-                        Obiekty.Wydruk w = new Obiekty.Wydruk(null, buff, Obiekty.Wydruk.TypWydruku.tekstowy, String.Empty);
+                        Obiekty.Wydruk w = new Obiekty.Wydruk(null, buff, Obiekty.Wydruk.TypWydruku.TEKSTOWY, String.Empty);
                         BiezacaDrukarka.RozpocznijDrukowanie(w.Tekst_Get(), Settings.LiczbaKopii);
                     }
                     break;
@@ -312,7 +312,7 @@ namespace SubiektGTMobile.AppCode
 
             ThreadPool.QueueUserWorkItem(delegate
             {
-                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs("Trwa pobieranie wydruków z serwera...", Wydruki.StatusEnum.postep));
+                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs("Trwa pobieranie wydruków z serwera...", Wydruki.StatusEnum.przygotowuje));
                 try
                 {
                     // The server builds one combined text printout for all ids. Offline raises
@@ -320,7 +320,7 @@ namespace SubiektGTMobile.AppCode
                     // for many documents.
                     Obiekty.Wydruk w = (Obiekty.Wydruk)OdpalMetodeOnline(delegate()
                     {
-                        return gtC.GetFiles(dokId, (byte)Obiekty.Wydruk.TypWydruku.tekstowy, false);
+                        return gtC.GetFiles(dokId, (byte)Obiekty.Wydruk.TypWydruku.TEKSTOWY, false);
                     });
 
                     // Numer carries the server's message about documents that could not be
@@ -333,11 +333,11 @@ namespace SubiektGTMobile.AppCode
                 }
                 catch (RunFunction.OfflineException)
                 {
-                    OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs("Wiele dokumentów jednocześnie można drukować tylko we trybie on-line na wzorcach z systemu handlowego.", Wydruki.StatusEnum.blad));
+                    OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs("Wiele dokumentów jednocześnie można drukować tylko we trybie on-line na wzorcach z systemu handlowego.", Wydruki.StatusEnum.koniecBlad));
                 }
                 catch (Exception ex)
                 {
-                    OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Błąd: {0}", ex.Message), Wydruki.StatusEnum.blad));
+                    OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Błąd: {0}", ex.Message), Wydruki.StatusEnum.koniecBlad));
                 }
                 finally
                 {
@@ -369,7 +369,7 @@ namespace SubiektGTMobile.AppCode
 
             ThreadPool.QueueUserWorkItem(delegate
             {
-                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs("Trwa tworzenie wydruków...", Wydruki.StatusEnum.postep));
+                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs("Trwa tworzenie wydruków...", Wydruki.StatusEnum.przygotowuje));
                 try
                 {
                     // KP batches are generated locally and need no connection. They print one
@@ -378,7 +378,7 @@ namespace SubiektGTMobile.AppCode
                 }
                 catch (Exception ex)
                 {
-                    OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Błąd: {0}", ex.Message), Wydruki.StatusEnum.blad));
+                    OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Błąd: {0}", ex.Message), Wydruki.StatusEnum.koniecBlad));
                 }
                 finally
                 {
@@ -479,17 +479,17 @@ namespace SubiektGTMobile.AppCode
                 {
                     // The byte sent tells the server whether to produce the text or the graphics
                     // form.
-                    return gtC.GetFile(dokumentId, (tekstowy ? (byte)Obiekty.Wydruk.TypWydruku.tekstowy : (byte)Obiekty.Wydruk.TypWydruku.graficzny), kp);
+                    return gtC.GetFile(dokumentId, (tekstowy ? (byte)Obiekty.Wydruk.TypWydruku.TEKSTOWY : (byte)Obiekty.Wydruk.TypWydruku.GRAFICZNY), kp);
                 });
             }
             catch (RunFunction.OfflineException)
             {
-                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs("Wzorzec z systemu handlowego można wykorzystać tylko we trybie on-line.", Wydruki.StatusEnum.blad));
+                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs("Wzorzec z systemu handlowego można wykorzystać tylko we trybie on-line.", Wydruki.StatusEnum.koniecBlad));
                 return null;
             }
             catch (Exception ex)
             {
-                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Błąd: {0}", ex.Message), Wydruki.StatusEnum.blad));
+                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Błąd: {0}", ex.Message), Wydruki.StatusEnum.koniecBlad));
                 return null;
             }
         }
@@ -506,7 +506,7 @@ namespace SubiektGTMobile.AppCode
             }
             catch (Exception ex)
             {
-                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Nie udało się zapisać pliku wydruku: {0}", ex.Message), Wydruki.StatusEnum.blad));
+                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Nie udało się zapisać pliku wydruku: {0}", ex.Message), Wydruki.StatusEnum.koniecBlad));
                 return null;
             }
         }
@@ -516,13 +516,13 @@ namespace SubiektGTMobile.AppCode
             try
             {
                 DocFilesManager.OpenFileInExternalApplication(plik);
-                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Plik został otwarty."), Wydruki.StatusEnum.sukces));
+                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Plik został otwarty."), Wydruki.StatusEnum.koniecOk));
             }
             catch (Exception ex)
             {
                 // The message wording depends on whether the file was meant to be kept, so the
                 // user knows it is saved even though opening failed.
-                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("{0} {1}", (zapiszPlik ? "Plik został zapisany, ale wystąpił błąd przy otwieraniu pliku:" : "Błąd przy otwieraniu pliku:"), ex.Message), Wydruki.StatusEnum.blad));
+                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("{0} {1}", (zapiszPlik ? "Plik został zapisany, ale wystąpił błąd przy otwieraniu pliku:" : "Błąd przy otwieraniu pliku:"), ex.Message), Wydruki.StatusEnum.koniecBlad));
             }
         }
 
@@ -539,11 +539,11 @@ namespace SubiektGTMobile.AppCode
             //nie mozemy użyć wzorca z systemu handlowego, gdy dokument nie został jeszcze do niego zapisany
             if (dokumentId < 0)
             {
-                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs("Nie można użyć wzorca z systemu handlowego, ponieważ dokument nie został jeszcze do niego zapisany.", Wydruki.StatusEnum.blad));
+                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs("Nie można użyć wzorca z systemu handlowego, ponieważ dokument nie został jeszcze do niego zapisany.", Wydruki.StatusEnum.koniecBlad));
                 return false;
             }
 
-            OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs("Trwa pobieranie wydruku z serwera...", Wydruki.StatusEnum.postep));
+            OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs("Trwa pobieranie wydruku z serwera...", Wydruki.StatusEnum.przygotowuje));
 
             // The graphics form is fetched first. If it fails, the text form is never requested.
             if (graficzny)
@@ -586,7 +586,7 @@ namespace SubiektGTMobile.AppCode
                 }
                 catch (Exception ex)
                 {
-                    OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Wystąpił błąd przy pobieraniu dokumentu: {0}", ex.Message), Wydruki.StatusEnum.blad));
+                    OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Wystąpił błąd przy pobieraniu dokumentu: {0}", ex.Message), Wydruki.StatusEnum.koniecBlad));
                     return false;
                 }
 
@@ -599,7 +599,7 @@ namespace SubiektGTMobile.AppCode
                 }
                 catch (Exception ex)
                 {
-                    OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Wystąpił błąd przy pobieraniu danych odbiorcy: {0}", ex.Message), Wydruki.StatusEnum.blad));
+                    OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Wystąpił błąd przy pobieraniu danych odbiorcy: {0}", ex.Message), Wydruki.StatusEnum.koniecBlad));
                     return false;
                 }
 
@@ -609,7 +609,7 @@ namespace SubiektGTMobile.AppCode
                 }
                 catch (Exception ex)
                 {
-                    OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Wystąpił błąd przy tworzeniu wydruku: {0}", ex.Message), Wydruki.StatusEnum.blad));
+                    OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Wystąpił błąd przy tworzeniu wydruku: {0}", ex.Message), Wydruki.StatusEnum.koniecBlad));
                     return false;
                 }
 
@@ -624,7 +624,7 @@ namespace SubiektGTMobile.AppCode
                 }
                 catch (Exception ex)
                 {
-                    OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Wystąpił błąd przy pobieraniu dokumentu: {0}", ex.Message), Wydruki.StatusEnum.blad));
+                    OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Wystąpił błąd przy pobieraniu dokumentu: {0}", ex.Message), Wydruki.StatusEnum.koniecBlad));
                     return false;
                 }
 
@@ -634,7 +634,7 @@ namespace SubiektGTMobile.AppCode
                 }
                 catch (Exception ex)
                 {
-                    OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Wystąpił błąd przy tworzeniu wydruku: {0}", ex.Message), Wydruki.StatusEnum.blad));
+                    OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Wystąpił błąd przy tworzeniu wydruku: {0}", ex.Message), Wydruki.StatusEnum.koniecBlad));
                     return false;
                 }
 
@@ -642,7 +642,7 @@ namespace SubiektGTMobile.AppCode
                 // example, a system number of 15 gives "KP 15".
                 wydrukTXT.Numer = (String.IsNullOrEmpty(kasadok.NumerKP) ? "KP " + kasadok.ZwrocNrSystemowyCzysty() : kasadok.NumerKP);
             }
-            wydrukTXT.Type = (byte)Obiekty.Wydruk.TypWydruku.tekstowy;
+            wydrukTXT.Type = (byte)Obiekty.Wydruk.TypWydruku.TEKSTOWY;
 
             return true;
         }
@@ -664,7 +664,7 @@ namespace SubiektGTMobile.AppCode
             }
             catch (Exception ex)
             {
-                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Błąd przy tworzeniu wydruku: {0}", ex.Message), Wydruki.StatusEnum.blad));
+                OdpalZmianeStatusu(this, new Wydruki.StatusEventArgs(String.Format("Błąd przy tworzeniu wydruku: {0}", ex.Message), Wydruki.StatusEnum.koniecBlad));
                 return false;
             }
         }

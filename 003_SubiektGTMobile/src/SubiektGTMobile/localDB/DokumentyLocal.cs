@@ -358,7 +358,7 @@ namespace SubiektGTMobile.localDB
                 pw.Wymagane = (bool)r["Wymagane"];
                 switch (pw.TypEnum())
                 {
-                    case PoleWlasne.TypPolaWlasnego.Czas:
+                    case PoleWlasne.TypPolaWlasnego.Data:
                         if (r["Data"] != DBNull.Value)
                         {
                             pw.WartoscCzas = (DateTime)r["Data"];
@@ -411,7 +411,7 @@ namespace SubiektGTMobile.localDB
                             pw.Ustawione = true;
                         }
                         break;
-                    case PoleWlasne.TypPolaWlasnego.Tekstowa:
+                    case PoleWlasne.TypPolaWlasnego.Teskt:
                         if (r["Tekst"] != DBNull.Value)
                         {
                             pw.WartoscTekst = r["Tekst"].ToString();
@@ -508,7 +508,7 @@ namespace SubiektGTMobile.localDB
         /// </summary>
         public bool AllSynchronized()
         {
-            DataTable docs = db.RunSqlQuery("select count(dok_Id) from dok__Dokument where dok_Id<>0 and (statusOffline=@B or statusOffline=@C)", new Parameter("@B", (int)StatusDokumentuOffline.NIE_ZAMKNIĘTY), new Parameter("@C", (int)StatusDokumentuOffline.ZAMKNIĘTY));
+            DataTable docs = db.RunSqlQuery("select count(dok_Id) from dok__Dokument where dok_Id<>0 and (statusOffline=@B or statusOffline=@C)", new Parameter("@B", (int)StatusDokumentuOffline.NIE_ZAMKNIĘTY), new Parameter("@C", (int)StatusDokumentuOffline.WYSŁANY));
             DataTable kps = db.RunSqlQuery("select count(dok_Nr) from dok__KP");
             if (docs == null || kps == null)
                 return true;
@@ -563,7 +563,7 @@ namespace SubiektGTMobile.localDB
         public DataTable FindDokuments(System.DateTime odData, System.DateTime doData, int khId, int dokTyp, int dokPodtyp, bool naleznosci, bool przeterminowane,bool tylkoMoje,int sortujWg)
         {
             StringBuilder sb = new StringBuilder("select dok_Id AS Id, symbol AS NrPelny, dok_DataWyst AS DataWyst, " +
-                                    "nazwaPelnaKontrahenta AS NazwaPelna, platnoscRazem AS Wartosc, pozostaloDoZaplatyKwota AS PozostaloDoZaplaty, platnoscKredytTerminRealizacji AS TerminPl, kontrahentId AS KhId, moj, typDokumentu AS Typ, podtypDokumentu AS Podtyp, (CASE ISNULL(flg_Numer) WHEN 1 THEN '-1' ELSE flg_Numer END) AS Flaga from dok__Dokument left join fl_FlagiWlasne ON FlagaId=flg_Id where dok_Id>0 and (statusOffline=" + (int)StatusDokumentuOffline.ZAMKNIĘTY + " OR statusOffline=2 OR statusOffline=3");
+                                    "nazwaPelnaKontrahenta AS NazwaPelna, platnoscRazem AS Wartosc, pozostaloDoZaplatyKwota AS PozostaloDoZaplaty, platnoscKredytTerminRealizacji AS TerminPl, kontrahentId AS KhId, moj, typDokumentu AS Typ, podtypDokumentu AS Podtyp, (CASE ISNULL(flg_Numer) WHEN 1 THEN '-1' ELSE flg_Numer END) AS Flaga from dok__Dokument left join fl_FlagiWlasne ON FlagaId=flg_Id where dok_Id>0 and (statusOffline=" + (int)StatusDokumentuOffline.WYSŁANY + " OR statusOffline=2 OR statusOffline=3");
             if (naleznosci)
             {
                 sb.Append(") AND pozostaloDoZaplatyKwota<>0");
@@ -614,7 +614,7 @@ namespace SubiektGTMobile.localDB
         {
 
             StringBuilder sb = new StringBuilder("select dok_Nr AS Id, numerNaleznosci AS NrPelny, data AS DataWyst, " +
-                                    "nazwaPelnaKontrahenta AS Nazwa, wartoscPoczatkowaWaluta AS Wartosc, kontrahentId AS KhId  from dok__KP where dok_Nr>0 AND (statusOffline=" + (int)StatusDokumentuOffline.ZAMKNIĘTY + " OR statusOffline=2" +
+                                    "nazwaPelnaKontrahenta AS Nazwa, wartoscPoczatkowaWaluta AS Wartosc, kontrahentId AS KhId  from dok__KP where dok_Nr>0 AND (statusOffline=" + (int)StatusDokumentuOffline.WYSŁANY + " OR statusOffline=2" +
                                     ") AND data BETWEEN '");
             sb.Append(odData.ToString("yyyy-MM-dd"));
             sb.Append("' AND '");
@@ -631,7 +631,7 @@ namespace SubiektGTMobile.localDB
         public System.Collections.Generic.List<string> PobierzGUIDDokumentowDoPotwierdzenia()
         {
             System.Collections.Generic.List<string> ret = new System.Collections.Generic.List<string>();
-            DataTable dt = db.RunSqlQuery("select guid from dok__Dokument where dok_Id<>0 and statusOffline=@status", new Parameter("@status", (int)StatusDokumentuOffline.ZAMKNIĘTY));
+            DataTable dt = db.RunSqlQuery("select guid from dok__Dokument where dok_Id<>0 and statusOffline=@status", new Parameter("@status", (int)StatusDokumentuOffline.WYSŁANY));
             foreach (DataRow r in dt.Rows)
                 ret.Add((string)r[0]);
             return ret;
@@ -640,7 +640,7 @@ namespace SubiektGTMobile.localDB
         public System.Collections.Generic.List<string> PobierzGuidKPDoPotwierdzenia()
         {
             System.Collections.Generic.List<string> ret = new System.Collections.Generic.List<string>();
-            DataTable dt = db.RunSqlQuery("select guid from dok__KP where statusOffline=@status", new Parameter("@status", (int)StatusDokumentuOffline.ZAMKNIĘTY));
+            DataTable dt = db.RunSqlQuery("select guid from dok__KP where statusOffline=@status", new Parameter("@status", (int)StatusDokumentuOffline.WYSŁANY));
             foreach (DataRow r in dt.Rows)
                 ret.Add((string)r[0]);
             return ret;
@@ -1027,7 +1027,7 @@ namespace SubiektGTMobile.localDB
         /// </summary>
         public Hashtable GetKwotyPozostale()
         {
-            DataTable dt = db.RunSqlQuery("select dok_Id,pozostaloDoZaplatyKwota from dok__Dokument where dok_Id<>0 and moj=1 and (statusOffline=2 or statusOffline=" + (int)StatusDokumentuOffline.ZAMKNIĘTY + ")");
+            DataTable dt = db.RunSqlQuery("select dok_Id,pozostaloDoZaplatyKwota from dok__Dokument where dok_Id<>0 and moj=1 and (statusOffline=2 or statusOffline=" + (int)StatusDokumentuOffline.WYSŁANY + ")");
             Hashtable ret = new Hashtable();
             foreach (DataRow r in dt.Rows)
             {
@@ -1038,7 +1038,7 @@ namespace SubiektGTMobile.localDB
 
         public DataTable GetMojeDokIds()
         {
-            return db.RunSqlQuery("select dok_Id from dok__Dokument where dok_Id<>0 and moj=1 and (statusOffline=2 or statusOffline=" + (int)StatusDokumentuOffline.ZAMKNIĘTY + ")");
+            return db.RunSqlQuery("select dok_Id from dok__Dokument where dok_Id<>0 and moj=1 and (statusOffline=2 or statusOffline=" + (int)StatusDokumentuOffline.WYSŁANY + ")");
         }
 
         /// <summary>
@@ -1046,7 +1046,7 @@ namespace SubiektGTMobile.localDB
         /// </summary>
         public Hashtable GetTimestamps()
         {
-            DataTable dt = db.RunSqlQuery("select dok_Id, timestamp from dok__Dokument where dok_Id<>0 and moj=1 and (statusOffline=2 or statusOffline=" + (int)StatusDokumentuOffline.ZAMKNIĘTY + ")");
+            DataTable dt = db.RunSqlQuery("select dok_Id, timestamp from dok__Dokument where dok_Id<>0 and moj=1 and (statusOffline=2 or statusOffline=" + (int)StatusDokumentuOffline.WYSŁANY + ")");
             Hashtable ret = new Hashtable();
             foreach (DataRow r in dt.Rows)
             {

@@ -88,15 +88,15 @@ namespace SubiektGTMobile.localDB
             int grupaId = -1;
             switch (dokenum)
             {
-                case Obiekty.DokumentEnum.PrimaFaktura:
-                case Obiekty.DokumentEnum.PrimaRachunek:
+                case Obiekty.DokumentEnum.FS:
+                case Obiekty.DokumentEnum.RS:
                     grupaId = 4; break;
-                case Obiekty.DokumentEnum.SalonFaktura:
-                case Obiekty.DokumentEnum.SalonRachunek:
+                case Obiekty.DokumentEnum.PA:
+                case Obiekty.DokumentEnum.PAi:
                     grupaId = 6; break;
-                case Obiekty.DokumentEnum.ParagonImienny: grupaId = 8; break;
-                case Obiekty.DokumentEnum.WydanieZewnetrzne: grupaId = 12; break;
-                case Obiekty.DokumentEnum.PrzyjecieZewnetrzne: grupaId = 13; break;
+                case Obiekty.DokumentEnum.ZK: grupaId = 8; break;
+                case Obiekty.DokumentEnum.WZ: grupaId = 12; break;
+                case Obiekty.DokumentEnum.PZ: grupaId = 13; break;
             }
             // Only these document kinds have a flag group. Any other kind gives null instead of an
             // empty table, so callers must check for null.
@@ -110,15 +110,15 @@ namespace SubiektGTMobile.localDB
             int grupaId = -1;
             switch (dokenum)
             {
-                case Obiekty.DokumentEnum.PrimaFaktura:
-                case Obiekty.DokumentEnum.PrimaRachunek:
+                case Obiekty.DokumentEnum.FS:
+                case Obiekty.DokumentEnum.RS:
                     grupaId = 4; break;
-                case Obiekty.DokumentEnum.SalonFaktura:
-                case Obiekty.DokumentEnum.SalonRachunek:
+                case Obiekty.DokumentEnum.PA:
+                case Obiekty.DokumentEnum.PAi:
                     grupaId = 6; break;
-                case Obiekty.DokumentEnum.ParagonImienny: grupaId = 8; break;
-                case Obiekty.DokumentEnum.WydanieZewnetrzne: grupaId = 12; break;
-                case Obiekty.DokumentEnum.PrzyjecieZewnetrzne: grupaId = 13; break;
+                case Obiekty.DokumentEnum.ZK: grupaId = 8; break;
+                case Obiekty.DokumentEnum.WZ: grupaId = 12; break;
+                case Obiekty.DokumentEnum.PZ: grupaId = 13; break;
             }
             if (grupaId == -1) return null;
             DataTable dt = db.RunSqlQuery("select flg_Text,flg_Id,flg_Numer,flg_IdGrupy,flg_Domyslna,flg_DomyslnyKomentarz from fl_FlagiWlasne where flg_IdGrupy=" + grupaId + " and flg_Domyslna=1");
@@ -761,13 +761,13 @@ namespace SubiektGTMobile.localDB
         public Dictionary<Obiekty.DokumentEnum, Dictionary<int, string>> DokumentyDefiniowalne()
         {
             Dictionary<Obiekty.DokumentEnum, Dictionary<int, string>> slownik = new Dictionary<Obiekty.DokumentEnum, Dictionary<int, string>>();
-            slownik.Add(Obiekty.DokumentEnum.PrimaFaktura, new Dictionary<int, string>());
-            slownik.Add(Obiekty.DokumentEnum.PrimaRachunek, new Dictionary<int, string>());
-            slownik.Add(Obiekty.DokumentEnum.SalonFaktura, new Dictionary<int, string>());
-            slownik.Add(Obiekty.DokumentEnum.SalonRachunek, new Dictionary<int, string>());
-            slownik.Add(Obiekty.DokumentEnum.ParagonImienny, new Dictionary<int, string>());
-            slownik.Add(Obiekty.DokumentEnum.PrzyjecieZewnetrzne, new Dictionary<int, string>());
-            slownik.Add(Obiekty.DokumentEnum.WydanieZewnetrzne, new Dictionary<int, string>());
+            slownik.Add(Obiekty.DokumentEnum.FS, new Dictionary<int, string>());
+            slownik.Add(Obiekty.DokumentEnum.RS, new Dictionary<int, string>());
+            slownik.Add(Obiekty.DokumentEnum.PA, new Dictionary<int, string>());
+            slownik.Add(Obiekty.DokumentEnum.PAi, new Dictionary<int, string>());
+            slownik.Add(Obiekty.DokumentEnum.ZK, new Dictionary<int, string>());
+            slownik.Add(Obiekty.DokumentEnum.PZ, new Dictionary<int, string>());
+            slownik.Add(Obiekty.DokumentEnum.WZ, new Dictionary<int, string>());
             DataTable dt = db.RunSqlQuery("select dd_Id, dd_Skrot, dd_DokTyp, dd_DokPodtyp from dok_Definiowalne");
             foreach (DataRow row in dt.Rows)
             {

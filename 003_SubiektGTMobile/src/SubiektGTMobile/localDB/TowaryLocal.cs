@@ -331,13 +331,13 @@ namespace SubiektGTMobile.localDB
             List<Parameter> parametry = new List<Parameter>();
             // Fetching 601 rows is how the code detects truncation without a separate count query.
             System.Text.StringBuilder query = new System.Text.StringBuilder("SELECT top (601) tw_Symbol AS Symbol,tw_Nazwa AS Nazwa,iloscDostepna AS Dostepne,iloscZarezerwowana AS Rezerwacja,tw_Id AS Id, ");
-            query.Append(Settings.Grid_Towary_Mode == Settings.TowaryModeEnum.plusCena ? (brutto == true ? "brutto" : "netto") : "0");
+            query.Append(Settings.Grid_Towary_Mode == Settings.TowaryModeEnum.ceny ? (brutto == true ? "brutto" : "netto") : "0");
             // ISNULL yields 1 for a missing flag, so items with no flag get '-1' in the Flaga
             // column.
             query.Append(" AS Cena, (CASE ISNULL(flg_Numer) WHEN 1 THEN '-1' ELSE flg_Numer END) AS Flaga");
             // The poziomCeny condition sits in the WHERE clause, so in price mode only goods that
             // have a price at that level are listed.
-            if (Settings.Grid_Towary_Mode == Settings.TowaryModeEnum.plusCena)
+            if (Settings.Grid_Towary_Mode == Settings.TowaryModeEnum.ceny)
             {
                 query.Append(@" from tw__Towar left join tw_Ceny on tw_Id=tw_IdObiektu left join fl_FlagiWlasne ON tw_FlagaId=flg_Id where zablokowany=0 and mobilny=1 and poziomCeny=");
                 query.Append(poziomCen);
@@ -505,9 +505,9 @@ namespace SubiektGTMobile.localDB
             System.Text.StringBuilder query = new System.Text.StringBuilder("select tw_Symbol AS Symbol,tw_Nazwa AS Nazwa,iloscDostepna AS Dostepne,iloscZarezerwowana AS Rezerwacja,tw_Id AS Id, ");
             // Here the net or gross choice comes from settings, and the price level is
             // Settings.Grid_PoziomCenyId. FindTowar takes both as arguments.
-            query.Append(Settings.Grid_Towary_Mode == Settings.TowaryModeEnum.plusCena ? (Settings.Grid_CenaNetto ? "netto" : "brutto") : "0");
+            query.Append(Settings.Grid_Towary_Mode == Settings.TowaryModeEnum.ceny ? (Settings.Grid_CenaNetto ? "netto" : "brutto") : "0");
             query.Append(" AS Cena, (CASE ISNULL(flg_Numer) WHEN 1 THEN '-1' ELSE flg_Numer END) AS Flaga");
-            if (Settings.Grid_Towary_Mode == Settings.TowaryModeEnum.plusCena)
+            if (Settings.Grid_Towary_Mode == Settings.TowaryModeEnum.ceny)
             {
                 query.Append(" from tw__Towar left join tw_Ceny on tw_Id=tw_IdObiektu left join fl_FlagiWlasne ON tw_FlagaId=flg_Id where zablokowany=0 AND accessTimestamp > @czas and mobilny=1 and poziomCeny=");
                 query.Append(Settings.Grid_PoziomCenyId);

@@ -50,7 +50,7 @@ namespace SubiektGTMobile.online
             int cenytyp;
             switch (table)
             {
-                case TableEnum.dok_Parametry:
+                case TableEnum.ParametryDokumentow:
                     db.RunSQLNonQuery("delete from dok_Parametry");
                     foreach (DataRow XmlRow in data.Rows)
                     {
@@ -69,7 +69,7 @@ namespace SubiektGTMobile.online
                             new Parameter("@DefiniowalnyId", (int)XmlRow["DefiniowalnyId"]));
                     }
                     break;
-                case TableEnum.dok_Numeracja:
+                case TableEnum.Numeracja:
                     db.RunSQLNonQuery("delete from dok_Numeracja");
                     foreach (DataRow XmlRow in data.Rows)
                     {
@@ -83,7 +83,7 @@ namespace SubiektGTMobile.online
                             new Parameter("@DefiniowalnyId", (int)XmlRow["DefiniowalnyId"]));
                     }
                     break;
-                case TableEnum.sl_GrupaTw:
+                case TableEnum.TowaryGrupy:
                     db.RunSQLNonQuery("delete from sl_GrupaTw");
                     foreach (DataRow XmlRow in data.Rows)
                     {
@@ -92,7 +92,7 @@ namespace SubiektGTMobile.online
                             new Parameter("@nazwa", (string)XmlRow[1]));
                     }
                     break;
-                case TableEnum.sl_TowarNazwyWlasne:
+                case TableEnum.TowaryNazwyWlasne:
                     db.RunSQLNonQuery("delete from sl_TowarNazwyWlasne");
                     foreach (DataRow XmlRow in data.Rows)
                     {
@@ -101,7 +101,7 @@ namespace SubiektGTMobile.online
                             new Parameter("@nazwa", (string)XmlRow[1]));
                     }
                     break;
-                case TableEnum.sl_Panstwo:
+                case TableEnum.Panstwa:
                     db.RunSQLNonQuery("delete from sl_Panstwo");
                     foreach (DataRow XmlRow in data.Rows)
                     {
@@ -110,7 +110,7 @@ namespace SubiektGTMobile.online
                             new Parameter("@nazwa", (string)XmlRow[1]));
                     }
                     break;
-                case TableEnum.sl_PoziomyCen:
+                case TableEnum.TowaryPoziomyCen:
                     db.RunSQLNonQuery("delete from sl_PoziomyCen");
                     foreach (DataRow XmlRow in data.Rows)
                     {
@@ -119,7 +119,7 @@ namespace SubiektGTMobile.online
                             new Parameter("@nazwa", (string)XmlRow[1]));
                     }
                     break;
-                case TableEnum.sl_StawkaVAT:
+                case TableEnum.StawkiVAT:
                     db.RunSQLNonQuery("delete from sl_StawkaVAT");
                     foreach (DataRow XmlRow in data.Rows)
                     {
@@ -132,7 +132,7 @@ namespace SubiektGTMobile.online
                             new Parameter("@vat_Symbol", XmlRow["Symbol"]));
                     }
                     break;
-                case TableEnum.sl_Rabat:
+                case TableEnum.Rabaty:
                     db.RunSQLNonQuery("delete from sl_Rabat");
                     foreach (DataRow XmlRow in data.Rows)
                     {
@@ -143,7 +143,7 @@ namespace SubiektGTMobile.online
                             );
                     }
                     break;
-                case TableEnum.sl_Wojewodztwo:
+                case TableEnum.Wojewodztwa:
                     db.RunSQLNonQuery("delete from sl_Wojewodztwo");
                     foreach (DataRow XmlRow in data.Rows)
                     {
@@ -152,7 +152,7 @@ namespace SubiektGTMobile.online
                             new Parameter("@nazwa", (string)XmlRow[1]));
                     }
                     break;
-                case TableEnum.sl_CechaKh:
+                case TableEnum.KontrahenciCechy:
                     db.RunSQLNonQuery("delete from sl_CechaKh");
                     foreach (DataRow XmlRow in data.Rows)
                     {
@@ -161,7 +161,7 @@ namespace SubiektGTMobile.online
                             new Parameter("@nazwa", (string)XmlRow[1]));
                     }
                     break;
-                case TableEnum.sl_GrupaKh:
+                case TableEnum.KontrahenciGrupy:
                     db.RunSQLNonQuery("delete from sl_GrupaKh");
                     foreach (DataRow XmlRow in data.Rows)
                     {
@@ -170,7 +170,7 @@ namespace SubiektGTMobile.online
                             new Parameter("@nazwa", (string)XmlRow[1]));
                     }
                     break;
-                case TableEnum.sl_RodzajKontaktu:
+                case TableEnum.RodzajeKontaktow:
                     db.RunSQLNonQuery("delete from sl_RodzajKontaktu");
                     foreach (DataRow XmlRow in data.Rows)
                     {
@@ -179,7 +179,7 @@ namespace SubiektGTMobile.online
                             new Parameter("@nazwa", (string)XmlRow[1]));
                     }
                     break;
-                case TableEnum.sl_CechyTw:
+                case TableEnum.TowaryCechy:
                     db.RunSQLNonQuery("delete from sl_CechyTw");
                     foreach (DataRow XmlRow in data.Rows)
                     {
@@ -188,7 +188,7 @@ namespace SubiektGTMobile.online
                             new Parameter("@nazwa", (string)XmlRow[1]));
                     }
                     break;
-                case TableEnum.sl_Kategorie:
+                case TableEnum.Kategorie:
                     db.RunSQLNonQuery("delete from sl_Kategorie");
                     foreach (DataRow XmlRow in data.Rows)
                     {
@@ -202,7 +202,7 @@ namespace SubiektGTMobile.online
                     db.RunSQLNonQuery("insert into sl_Kategorie (kat_Id,kat_Nazwa) values (-1,'(brak)')");
                     break;
 
-                case TableEnum.pd__Dane:
+                case TableEnum.DanePodmiotu:
 
                     db.RunSQLNonQuery("DELETE FROM pd__Dane");
 
@@ -261,7 +261,7 @@ namespace SubiektGTMobile.online
 
                 // The delete and all inserts form one transaction. A failure partway keeps the
                 // previous permission list intact, not an empty or partial one.
-                case TableEnum.pd__Uprawnienia:
+                case TableEnum.Uprawnienia:
                     db.BeginTransaction();
                     try
                     {
@@ -282,7 +282,7 @@ namespace SubiektGTMobile.online
                     }
                     break;
 
-                case TableEnum.kh_Parametry:
+                case TableEnum.KontrahenciParametry:
                     db.RunSQLNonQuery("DELETE FROM kh_Parametry");
 
                     // Only the first row is used. An empty table throws after kh_Parametry has
@@ -306,7 +306,7 @@ namespace SubiektGTMobile.online
                         );
                     break;
 
-                case TableEnum.dok_Promocja:
+                case TableEnum.Promocje:
                     db.RunSQLNonQuery("DELETE FROM dok_Promocja");
                     foreach (DataRow XmlRow in data.Rows)
                     {
@@ -326,7 +326,7 @@ namespace SubiektGTMobile.online
                     }
                     break;
 
-                case TableEnum.dok_PromocjaKontrahent:
+                case TableEnum.PromocjeKontrahenci:
                     db.RunSQLNonQuery("DELETE FROM dok_PromocjaKontrahent");
                     foreach (DataRow XmlRow in data.Rows)
                     {
@@ -338,7 +338,7 @@ namespace SubiektGTMobile.online
                     }
                     break;
 
-                case TableEnum.dok_PromocjaTowar:
+                case TableEnum.PromocjeTowary:
                     db.RunSQLNonQuery("DELETE FROM dok_PromocjaTowar");
                     foreach (DataRow XmlRow in data.Rows)
                     {
@@ -350,7 +350,7 @@ namespace SubiektGTMobile.online
                     }
                     break;
 
-                case TableEnum.dok_Definiowalne:
+                case TableEnum.Definiowalne:
                     db.RunSQLNonQuery("DELETE FROM dok_Definiowalne");
 
                     List<int> ids = new List<int>();
@@ -372,29 +372,29 @@ namespace SubiektGTMobile.online
                     // server is set back to 0. Ids that are still present stay as they are. These
                     // checks run after the whole list has been read, so an empty table resets all
                     // seven types.
-                    if (!ids.Contains(Settings.DefiniowalneId[DokumentEnum.dok_WZ]))
-                        Settings.DefiniowalneId[DokumentEnum.dok_WZ] = 0;
+                    if (!ids.Contains(Settings.DefiniowalneId[DokumentEnum.WZ]))
+                        Settings.DefiniowalneId[DokumentEnum.WZ] = 0;
 
-                    if (!ids.Contains(Settings.DefiniowalneId[DokumentEnum.dok_FS]))
-                        Settings.DefiniowalneId[DokumentEnum.dok_FS] = 0;
+                    if (!ids.Contains(Settings.DefiniowalneId[DokumentEnum.FS]))
+                        Settings.DefiniowalneId[DokumentEnum.FS] = 0;
 
-                    if (!ids.Contains(Settings.DefiniowalneId[DokumentEnum.dok_PA]))
-                        Settings.DefiniowalneId[DokumentEnum.dok_PA] = 0;
+                    if (!ids.Contains(Settings.DefiniowalneId[DokumentEnum.PA]))
+                        Settings.DefiniowalneId[DokumentEnum.PA] = 0;
 
-                    if (!ids.Contains(Settings.DefiniowalneId[DokumentEnum.dok_ZK]))
-                        Settings.DefiniowalneId[DokumentEnum.dok_ZK] = 0;
+                    if (!ids.Contains(Settings.DefiniowalneId[DokumentEnum.ZK]))
+                        Settings.DefiniowalneId[DokumentEnum.ZK] = 0;
 
-                    if (!ids.Contains(Settings.DefiniowalneId[DokumentEnum.dok_ZD]))
-                        Settings.DefiniowalneId[DokumentEnum.dok_ZD] = 0;
+                    if (!ids.Contains(Settings.DefiniowalneId[DokumentEnum.RS]))
+                        Settings.DefiniowalneId[DokumentEnum.RS] = 0;
 
-                    if (!ids.Contains(Settings.DefiniowalneId[DokumentEnum.dok_MM]))
-                        Settings.DefiniowalneId[DokumentEnum.dok_MM] = 0;
+                    if (!ids.Contains(Settings.DefiniowalneId[DokumentEnum.PAi]))
+                        Settings.DefiniowalneId[DokumentEnum.PAi] = 0;
 
-                    if (!ids.Contains(Settings.DefiniowalneId[DokumentEnum.dok_PZ]))
-                        Settings.DefiniowalneId[DokumentEnum.dok_PZ] = 0;
+                    if (!ids.Contains(Settings.DefiniowalneId[DokumentEnum.PZ]))
+                        Settings.DefiniowalneId[DokumentEnum.PZ] = 0;
                     break;
 
-                case TableEnum.dok_PolaWlasneDefinicje:
+                case TableEnum.PolaWlasneDokumenty:
                     db.RunSQLNonQuery("DELETE FROM dok_PolaWlasneDefinicje");
 
                     foreach (DataRow XmlRow in data.Rows)
@@ -412,15 +412,15 @@ namespace SubiektGTMobile.online
                             new Parameter("@Nazwa", (string)XmlRow["Nazwa"]),
                             new Parameter("@Typ", Typ_),
                             new Parameter("@Wymagane", (bool)XmlRow["Wymagane"]),
-                            new Parameter("@DefTekst", Typ_ == TypPolaWlasnego.tpTekst && domyslna != false ? XmlRow["DefTekst"] : null),
-                            new Parameter("@DefLiczba", Typ_ == TypPolaWlasnego.tpLiczba && domyslna != false ? XmlRow["DefLiczba"] : null),
-                            new Parameter("@DefKwota", Typ_ == TypPolaWlasnego.tpKwota && domyslna != false ? XmlRow["DefKwota"] : null),
-                            new Parameter("@DefData", Typ_ == TypPolaWlasnego.tpDataCzas && domyslna != false ? XmlRow["DefData"] : null)
+                            new Parameter("@DefTekst", Typ_ == TypPolaWlasnego.Teskt && domyslna != false ? XmlRow["DefTekst"] : null),
+                            new Parameter("@DefLiczba", Typ_ == TypPolaWlasnego.Liczba && domyslna != false ? XmlRow["DefLiczba"] : null),
+                            new Parameter("@DefKwota", Typ_ == TypPolaWlasnego.Kwota && domyslna != false ? XmlRow["DefKwota"] : null),
+                            new Parameter("@DefData", Typ_ == TypPolaWlasnego.Data && domyslna != false ? XmlRow["DefData"] : null)
                             );
                     }
                     break;
 
-                case TableEnum.fl_FlagiWlasne:
+                case TableEnum.FlagiWlasne:
                     db.RunSQLNonQuery("DELETE FROM fl_FlagiWlasne");
                     foreach (DataRow XmlRow in data.Rows)
                     {
