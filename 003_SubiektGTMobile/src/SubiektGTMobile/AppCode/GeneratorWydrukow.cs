@@ -50,7 +50,7 @@ namespace SubiektGTMobile.AppCode
             Generuj_Podpisy(wydruk, dok, wzorzec, (string)danePodmiotu["uzytkownik"], ref strona, ref linesCount);
 
             // The returnable-packaging list is printed for every type except faWNPZ and faWNRW.
-            if (dok.GetDokEnum() != DokumentEnum.PZ && dok.GetDokEnum() != DokumentEnum.WZ)
+            if (dok.GetDokEnum() != DokumentEnum.faWNPZ && dok.GetDokEnum() != DokumentEnum.faWNRW)
             {
                 Generuj_Opakowania(wydruk, dok, wzorzec, ref strona, ref linesCount);
             }
@@ -296,7 +296,7 @@ namespace SubiektGTMobile.AppCode
             Calculator.CalculateOgolem(dok);
 
             // faWNPZ and faWNRW get no VAT table. Their total is printed net.
-            if (dok.GetDokEnum() != DokumentEnum.PZ && dok.GetDokEnum() != DokumentEnum.WZ)
+            if (dok.GetDokEnum() != DokumentEnum.faWNPZ && dok.GetDokEnum() != DokumentEnum.faWNRW)
             {
                 doZaplatyTmp.Append("                                Stawka                                             Wartość netto            VAT     Wartość brutto\n");
                 doZaplatyTmp.Append("                                ==================================================================================================\n");
@@ -357,7 +357,7 @@ namespace SubiektGTMobile.AppCode
 
             // The non-short-circuit | has the same effect here as ||, since both sides are plain
             // comparisons.
-            if (dok.GetDokEnum() == DokumentEnum.PZ | dok.GetDokEnum() == DokumentEnum.WZ)
+            if (dok.GetDokEnum() == DokumentEnum.faWNPZ | dok.GetDokEnum() == DokumentEnum.faWNRW)
             {
                 doZaplatyTmp.Append(string.Format("                                                                           Razem do zapłaty:                  {0}\n",
                     Wypelnij(string.Format(Globals.ci_print, "{0,0:N2}", Calculator.OgolemNetto), 20, false)));
@@ -490,10 +490,10 @@ namespace SubiektGTMobile.AppCode
             int localLinesCount = 0;
             StringBuilder doZaplatyTmp = new StringBuilder();
 
-            if (dok.GetDokEnum() != DokumentEnum.PZ && dok.GetDokEnum() != DokumentEnum.WZ)
+            if (dok.GetDokEnum() != DokumentEnum.faWNPZ && dok.GetDokEnum() != DokumentEnum.faWNRW)
             {
                 // An order (faZSPZ) shows its completion date instead of the cash paid.
-                if (dok.GetDokEnum() == DokumentEnum.ZK)
+                if (dok.GetDokEnum() == DokumentEnum.faZSPZ)
                 {
                     doZaplatyTmp.Append(string.Format(" Termin realizacji:    {0}\n",
                         dok.PlatnoscKredytTerminRealizacji.ToString("d-MM-yyyy")));
@@ -505,8 +505,8 @@ namespace SubiektGTMobile.AppCode
                 }
                 ++localLinesCount;
 
-                if (dok.GetDokEnum() == DokumentEnum.FS || dok.GetDokEnum() == DokumentEnum.RS
-                     || dok.GetDokEnum() == DokumentEnum.PA)
+                if (dok.GetDokEnum() == DokumentEnum.faFVVAT || dok.GetDokEnum() == DokumentEnum.faRCPA
+                     || dok.GetDokEnum() == DokumentEnum.faPAPA)
                 {
                     // The remaining amount and the due date appear only when part of the payment
                     // is on credit.
@@ -542,7 +542,7 @@ namespace SubiektGTMobile.AppCode
 
             // On faWNPZ the two signature names swap places: the contractor's name goes under
             // "Wystawił(a)" and the user's under "Odebrał(a)".
-            if (dok.GetDokEnum() != DokumentEnum.PZ)
+            if (dok.GetDokEnum() != DokumentEnum.faWNPZ)
             {
                 doZaplatyTmp.Append(string.Format("{0}                                       {1}\n\n", Wysrodkuj(podmiotUzytkownik, 45), Wysrodkuj(string.IsNullOrEmpty(dok.FSRSZKWZOdebralPZWystawil) ? string.Empty : dok.FSRSZKWZOdebralPZWystawil, 45)));
             }
@@ -553,7 +553,7 @@ namespace SubiektGTMobile.AppCode
 
             // Documents of type faPARG print no "Podpis osoby upoważnionej" captions. Only 4 lines
             // are counted for them.
-            if (dok.GetDokEnum() == DokumentEnum.KP)
+            if (dok.GetDokEnum() == DokumentEnum.faPARG)
             {
                 localLinesCount += 4;
             }
@@ -562,27 +562,27 @@ namespace SubiektGTMobile.AppCode
                 doZaplatyTmp.Append("          Podpis osoby upoważnionej                                                            Podpis osoby upoważnionej\n");
                 switch (dok.GetDokEnum())
                 {
-                    case DokumentEnum.FS:
+                    case DokumentEnum.faFVVAT:
                         doZaplatyTmp.Append("          do wystawienia faktury Vat:                                                          do odbioru faktury Vat:\n\n\n\n");
                         break;
 
-                    case DokumentEnum.RS:
+                    case DokumentEnum.faRCPA:
                         doZaplatyTmp.Append("          do wystawienia rachunku:                                                             do odbioru rachunku:\n\n\n\n");
                         break;
 
-                    case DokumentEnum.PA:
+                    case DokumentEnum.faPAPA:
                         doZaplatyTmp.Append("          do wystawienia paragonu:                                                             do odbioru paragonu:\n\n\n\n");
                         break;
 
-                    case DokumentEnum.PZ:
+                    case DokumentEnum.faWNPZ:
                         doZaplatyTmp.Append("          do wystawienia dokumentu PZ:                                                         do odbioru dokumentu PZ:\n\n\n\n");
                         break;
 
-                    case DokumentEnum.WZ:
+                    case DokumentEnum.faWNRW:
                         doZaplatyTmp.Append("          do wystawienia dokumentu WZ:                                                         do odbioru dokumentu WZ:\n\n\n\n");
                         break;
 
-                    case DokumentEnum.ZK:
+                    case DokumentEnum.faZSPZ:
                         doZaplatyTmp.Append("          do wystawienia zamówienia:                                                           do wystawienia zamówienia:\n\n\n\n");
                         break;
                 }
@@ -651,7 +651,7 @@ namespace SubiektGTMobile.AppCode
             wydruk.Append(string.Format(" {0}                                   Miejsce wystawienia: {1}\n",
                 Wypelnij(txt, 44, true), Wypelnij(dok.MiejsceWystawienia, 28, false)));
 
-            if (typ == DokumentEnum.PZ || typ == DokumentEnum.WZ || typ == DokumentEnum.ZK)
+            if (typ == DokumentEnum.faWNPZ || typ == DokumentEnum.faWNRW || typ == DokumentEnum.faZSPZ)
             {
                 wydruk.Append(string.Format(" {0}                                   Data wystawienia:                      {1}\n", Wypelnij(maBekend ? string.Empty : rachunek, 44, true),
                     Wypelnij(dok.DataWystawienia.ToString("d-MM-yyyy"), 10, false)));
@@ -669,12 +669,12 @@ namespace SubiektGTMobile.AppCode
             string title = string.Format("{0} {1}{2}", string.IsNullOrEmpty(wzorzec.TytulDokumentu) ? dok.Tytul : wzorzec.TytulDokumentu, dok.Symbol.Substring(dok.Symbol.IndexOf(' ') + 1), wzorzec.DrukujOryginalKopia ? "  oryginał/kopia" : string.Empty); ;
             wydruk.Append(string.Format("{0}\n", Wysrodkuj(title, 130)));
 
-            if (typ == DokumentEnum.FS || typ == DokumentEnum.RS || typ == DokumentEnum.PA || typ == DokumentEnum.PZ || typ == DokumentEnum.WZ || typ == DokumentEnum.ZK)
+            if (typ == DokumentEnum.faFVVAT || typ == DokumentEnum.faRCPA || typ == DokumentEnum.faPAPA || typ == DokumentEnum.faWNPZ || typ == DokumentEnum.faWNRW || typ == DokumentEnum.faZSPZ)
             {
                 if (dok.NumerOryginalu != null && dok.NumerOryginalu.Length > 0)
                 {
                     string t = string.Empty;
-                    if (typ == DokumentEnum.PZ || typ == DokumentEnum.WZ)
+                    if (typ == DokumentEnum.faWNPZ || typ == DokumentEnum.faWNRW)
                     {
                         t = string.Format("dokument dostawcy: {0}", dok.NumerOryginalu);
                     }
@@ -697,12 +697,12 @@ namespace SubiektGTMobile.AppCode
             linesCount += 9;
 
             // Sprzedawca nabywca
-            if (typ != DokumentEnum.KP)
+            if (typ != DokumentEnum.faPARG)
             {
                 // On faWNPZ the contractor is the seller and the issuer is the buyer, so both the
                 // names and the address lines below swap sides.
-                string[] sprzedawca = Podziel(typ == DokumentEnum.PZ ? dok.NazwaPelnaKontrahenta : nazwa, 50);
-                string[] nabywca = Podziel(typ == DokumentEnum.PZ ? nazwa : dok.NazwaPelnaKontrahenta, 50);
+                string[] sprzedawca = Podziel(typ == DokumentEnum.faWNPZ ? dok.NazwaPelnaKontrahenta : nazwa, 50);
+                string[] nabywca = Podziel(typ == DokumentEnum.faWNPZ ? nazwa : dok.NazwaPelnaKontrahenta, 50);
 
                 string[] odbiorcaNazwa;
                 // OdbiorcaId -1 means there is no recipient. odbiorcaNazwa stays null and is read
@@ -741,7 +741,7 @@ namespace SubiektGTMobile.AppCode
                     ++linesCount;
                 }
 
-                if (typ == DokumentEnum.PZ)
+                if (typ == DokumentEnum.faWNPZ)
                 {
                     wydruk.Append(string.Format("             {0}                {1}\n",
                         Wypelnij(dok.AdresKontrahenta, 50, true), Wypelnij(adres, 50, true)));
