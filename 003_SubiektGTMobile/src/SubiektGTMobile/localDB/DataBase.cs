@@ -343,7 +343,7 @@ namespace SubiektGTMobile.localDB
                 }
                 catch (Exception Wyjatek)
                 {
-                    if (commit)
+                    if (!commit)
                     {
                         tran.Rollback();
                         tran = null;
@@ -425,7 +425,7 @@ namespace SubiektGTMobile.localDB
             }
         }
 
-        public void createTable(String tableName, String[] columns)
+        public void createTable(String tableName, params String[] columns)
         {
             StringBuilder sql = new StringBuilder(String.Format("CREATE TABLE {0} (", tableName));
             for (int i = 0; i < columns.Length; i++)

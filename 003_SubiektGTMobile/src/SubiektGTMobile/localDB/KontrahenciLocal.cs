@@ -7,7 +7,6 @@ using System.Data;
 using System.Text;
 using Obiekty;
 using EVNENIX.AppCode;
-using EVNENIX.AppCode.Helper;
 
 #endregion
 

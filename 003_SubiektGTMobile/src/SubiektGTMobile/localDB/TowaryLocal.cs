@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Obiekty;
-using TelveVo.Services.DataAccess;
 using EVNENIX.AppCode;
-using TelveVo.Services;
 using System.Data;
 
 namespace SubiektGTMobile.localDB
