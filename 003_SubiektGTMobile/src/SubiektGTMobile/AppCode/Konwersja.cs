@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Data;
 using SubiektGTMobile.localDB;
 using EVNENIX.AppCode;
-using EVNENIX.Forms;
+using static EVNENIX.Forms;
 
 namespace SubiektGTMobile.AppCode
 {

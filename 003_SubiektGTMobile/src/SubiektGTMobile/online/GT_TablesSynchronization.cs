@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EVNENIX.AppCode;
 using System.Data;
-using Obiekty.PoleWlasne;
+using static Obiekty.PoleWlasne;
 using SubiektGTMobile.localDB;
 using Obiekty;
 
