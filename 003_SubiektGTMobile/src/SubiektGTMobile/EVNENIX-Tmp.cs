@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using Wydruki;
 using System.Drawing.Text;
-using Microsoft.WindowsMobile.Status;
 
 namespace SubiektGTMobile
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using EVNENIX.Windows.Forms;
 using Microsoft.WindowsMobile.Status;
 using Obiekty;
 using serwer.test;

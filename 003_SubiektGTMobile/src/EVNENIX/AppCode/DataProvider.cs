@@ -176,7 +176,7 @@ namespace EVNENIX.AppCode
             if (connProvider.ConnectionState == ConnectionStateEnum.BAD_VERSION)
             {
                 DialogResult resp = Forms.TransparentMessageBox.ShowDialogMessageBox(parent, "Wersje klienta i serwera nie są zgodne. Czy chcesz pracować w off-line?",
-                                                                    Allignment.center, "Tak", "Nie");
+                                                                    2, "Tak", "Nie");
                 if (resp != DialogResult.OK)
                     return -1; //bez logowania 
 
@@ -212,7 +212,7 @@ namespace EVNENIX.AppCode
                             if (!ChangePassword(haslo))
                             {
                                 Forms.TransparentMessageBox.ShowDialogMessageBox(parent, "Dostęp do bazy danych jest zablokowany. Należy podać poprzednie hasło używne do logowania.", 
-                                                            Allignment.left, "Ok", null);
+                                                            1, "Ok", null);
                                 Keyboard keyboard = EVNENIX.Forms.Keyboard;
                                 keyboard.Owner = parent;
                                 keyboard.ShowDialogString("Stare hasło", "", 40, KeyboardType.SMALL_LETTERS, true);
@@ -246,7 +246,7 @@ namespace EVNENIX.AppCode
                         }
                         catch (Exception e)
                         {
-                            Forms.TransparentMessageBox.ShowDialogMessageBox(parent, e.Message, Allignment.left, "Ok", null);
+                            Forms.TransparentMessageBox.ShowDialogMessageBox(parent, e.Message, 1, "Ok", null);
                             connProvider.Disconnect();
                             connProvider.TryConnect();
                             return 5;
@@ -300,7 +300,7 @@ namespace EVNENIX.AppCode
                                 }
                                 catch (Exception e)
                                 {
-                                    Forms.TransparentMessageBox.ShowDialogMessageBox(parent, e.Message, Allignment.left, "Ok", null);
+                                    Forms.TransparentMessageBox.ShowDialogMessageBox(parent, e.Message, 1, "Ok", null);
                                     return 5;
                                 }
                                 TempData.Password = haslo;
@@ -396,7 +396,7 @@ namespace EVNENIX.AppCode
             if (UserInfo.DataBaseGUID.Length > 0 && !UserInfo.DataBaseGUID.Equals(subiektGTConnection.dataBaseGUID))
             {
                 Forms.TransparentMessageBox.ShowDialogMessageBox(parent, "Połączyłeś się z innym podmiotem niż ostatnio. Kontynuacja logowania spowoduje wyczyszczenie danych programu " + Globals.NazwaAplikacji + " zapisanych na PDA.\nKontynuować?",
-                                                            Allignment.center, "Tak", "Nie");
+                                                            2, "Tak", "Nie");
                 if (Forms.TransparentMessageBox.DialogResult == DialogResult.OK)
                 {
                     Forms.TransparentMessageBox.ShowMessageBox(parent, "Trwa usuwanie danych...", false, null);

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using SynchronizationAPI;
+using static EVNENIX.AppCode.SynchronizationAPI;
 
 namespace EVNENIX.AppCode
 {

@@ -8,8 +8,8 @@ using SubiektGTMobile;
 using Tools;
 using Obiekty;
 using SubiektGTMobile.localDB;
-using DataProvider;
-using SubiektGTMobile.AppCode.RunFunction;
+using static EVNENIX.AppCode.DataProvider;
+using static SubiektGTMobile.AppCode.RunFunction;
 
 namespace EVNENIX.AppCode
 {
@@ -297,7 +297,7 @@ namespace EVNENIX.AppCode
                 // Dictionaries are refreshed only when the connection state reports the last
                 // connection as live. Offline, this step is skipped and the stored phase statuses
                 // decide the result.
-                if (ConnProvider.ConnectionState == Connected.STATE_LAST_CONNECTED)
+                if (connProvider.ConnectionState == ConnectionStateEnum.CONNECTED)
                 {
                     StrzelStatusem(0, "Trwa uaktualnianie słowników...", StatusZakonczeniaSynchronizacjiEnum.start);
                     this.gtTables.UpdateAllTables();
@@ -401,7 +401,7 @@ namespace EVNENIX.AppCode
                 {
                     // Each call receives the previous item, so the server can move to the next
                     // change. An item that failed leaves twNext null, which ends the loop. So does
-                    // a DEL change, or the counter passing the announced count.
+                    // the koniecZmian marker, or the counter passing the announced count.
                     do
                     {
                         twAktual = twNext;
@@ -443,7 +443,7 @@ namespace EVNENIX.AppCode
                         // device storage from filling up during long downloads.
                         if ((i % 1000) == 0)
                             LocalDatabase.ShrinkLubCompact();
-                    } while (i <= liczbaTowarowDoAktualizacji && twNext != null && twNext.TypZmiany != (byte)TwAPI.TwSyncChange.DEL);
+                    } while (i <= liczbaTowarowDoAktualizacji && twNext != null && twNext.TypZmiany != (byte)TowarSyncInfo.RodzajZmianyEnum.koniecZmian);
                 }
 
                 if (Settings.PobierzStanyOsobno)
@@ -755,12 +755,12 @@ namespace EVNENIX.AppCode
                             }
 
                             // As with goods, a stop here refreshes dictionaries before unwinding,
-                            // and a DEL change or a failed item ends the loop.
+                            // and the koniecZmian marker or a failed item ends the loop.
                             Stopped(true);
                             i++;
                             if ((i % 1000) == 0)
                                 LocalDatabase.ShrinkLubCompact();
-                        } while (i <= liczbaKontrahentowDoAktualizacji && kSyncInfo != null && kSyncInfo.TypZmiany != (byte)KhAPI.KhSyncChange.DEL);
+                        } while (i <= liczbaKontrahentowDoAktualizacji && kSyncInfo != null && kSyncInfo.TypZmiany != (byte)KontrahentSyncInfo.RodzajZmianyEnum.koniecZmian);
                     }    
                 }
 

@@ -454,7 +454,7 @@ namespace SubiektGTMobile.AppCode
         {
             switch (connProvider.ConnectionState)
             {
-                case EVNENIX.AppCode.ConnectionState.Online:
+                case EVNENIX.AppCode.ConnectionStateEnum.CONNECTED:
                     try
                     {
                         return gtC.PotwierdzDokument(guid);
@@ -472,7 +472,7 @@ namespace SubiektGTMobile.AppCode
         {
             switch (connProvider.ConnectionState)
             {
-                case EVNENIX.AppCode.ConnectionState.Online:
+                case EVNENIX.AppCode.ConnectionStateEnum.CONNECTED:
                     try
                     {
                         return gtC.PotwierdzKP(guid);

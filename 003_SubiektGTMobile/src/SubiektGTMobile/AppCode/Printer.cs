@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Threading;
 
-using EVNENIX.Forms;
+using static EVNENIX.Forms;
 using PrintCENET;
 
 namespace SubiektGTMobile.AppCode
@@ -95,13 +95,13 @@ namespace SubiektGTMobile.AppCode
             {
                 try
                 {
-                    EVNENIX.Forms.tmgBox.ShowMessageBox(form, "Trwa przerywanie drukowania...", false, null);
+                    EVNENIX.Forms.TransparentMessageBox.ShowMessageBox(form, "Trwa przerywanie drukowania...", false, null);
                     printingThread.Abort();
                     printingThread = null;
                 }
                 finally
                 {
-                    EVNENIX.Forms.tmgBox.HideMessageBox();
+                    EVNENIX.Forms.TransparentMessageBox.HideMessageBox();
                     FirePrintingFinished(false);
                 }
             }
@@ -118,7 +118,7 @@ namespace SubiektGTMobile.AppCode
             try
             {
                 pCE = new PrintCE();
-                EVNENIX.Forms.tmgBox.ShowMessageBox(form, "Trwa przesyłanie danych do drukarki...", true, "Przerwij");
+                EVNENIX.Forms.TransparentMessageBox.ShowMessageBox(form, "Trwa przesyłanie danych do drukarki...", true, "Przerwij");
                 pCE.SilentMode = true;
                 pCE.Init("XXXX-XXXX-XXXX-XXXX");
                 pCE.MeasureUnit = MeasureUnit.kInches;
@@ -168,7 +168,7 @@ namespace SubiektGTMobile.AppCode
                     {
                         if (strony[i].Length > 0)
                         {
-                            EVNENIX.Forms.tmgBox.ShowMessageBox(form, string.Format("Trwa przesyłanie danych do drukarki...\n\nStrona {0} z {1}\nKopia {2} z {3}", counter++, liczbaStron, p + 1, liczbaKopii), true, "Przerwij");
+                            EVNENIX.Forms.TransparentMessageBox.ShowMessageBox(form, string.Format("Trwa przesyłanie danych do drukarki...\n\nStrona {0} z {1}\nKopia {2} z {3}", counter++, liczbaStron, p + 1, liczbaKopii), true, "Przerwij");
                             pCE.StartPage();
                             pCE.DrawText(strony[i], 0, 0);
                         }
@@ -176,7 +176,7 @@ namespace SubiektGTMobile.AppCode
 
                 }
                 pCE.EndDoc();
-                EVNENIX.Forms.tmgBox.HideMessageBox();
+                EVNENIX.Forms.TransparentMessageBox.HideMessageBox();
                 FirePrintingFinished(true);      
                 if (pCE != null)
                     pCE.UnInit();
@@ -196,7 +196,7 @@ namespace SubiektGTMobile.AppCode
                     pCE.EndDoc();
                     pCE.UnInit();
                 }
-                tmgBox.ShowDialogMessageBox(form, "Wystąpił błąd: \n" + exc.Message, 1, "Ok", null);
+                TransparentMessageBox.ShowDialogMessageBox(form, "Wystąpił błąd: \n" + exc.Message, 1, "Ok", null);
                 FirePrintingFinished(false);      
             }
         }

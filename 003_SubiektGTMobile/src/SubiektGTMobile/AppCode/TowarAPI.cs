@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Data;
 using Obiekty;
-using SubiektGTMobile.Formularze;
 using SubiektGTMobile.localDB;
 using System.Drawing;
 using EVNENIX.AppCode;

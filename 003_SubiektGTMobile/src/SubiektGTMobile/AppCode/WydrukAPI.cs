@@ -10,7 +10,7 @@ using Tools;
 
 using SubiektGTMobile.AppCode;
 using EVNENIX.AppCode;
-using EVNENIX.AppCode.DataProvider;
+using static EVNENIX.AppCode.DataProvider;
 
 using SubiektGTMobile;
 
