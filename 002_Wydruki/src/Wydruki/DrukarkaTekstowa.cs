@@ -71,7 +71,7 @@ namespace Wydruki
         }
         private byte[] ZamienNaByte(string napis)
         {
-            return Encoding.Default.GetBytes(napis);
+            return Encoding.GetEncoding(1250).GetBytes(napis);
         }
         /// <summary>
         /// Zamienia polskie znaki na znaki zgodne ze słownikiem

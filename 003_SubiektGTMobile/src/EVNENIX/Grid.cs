@@ -1890,7 +1890,7 @@ namespace EVNENIX
             // The shared buffer is locked as 16-bit RGB565 so icons can be blended straight into
             // its pixels. It must be unlocked at the end of the method before the buffer is drawn
             // to the screen.
-            BitmapData bufor256data = Grid.bufor.LockBits(this.buforRect, ImageLockMode.ReadWrite, PixelFormat.Format16bppRgb565);
+            BitmapData bufor256data = Grid.bufor.LockBits565(this.buforRect, ImageLockMode.ReadWrite);
             // Arrows are drawn only when there is another page, or when the owner reported more
             // data before the loaded part.
             if(this.pageCount > 1 || this.hasPrev)
@@ -2058,7 +2058,7 @@ namespace EVNENIX
                     }
                 }
             }
-            Grid.bufor.UnlockBits(bufor256data);
+            Grid.bufor.UnlockBits565(bufor256data);
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -2078,7 +2078,7 @@ namespace EVNENIX
             }
             // The shared static buffer is recreated on every paint at the current size, after the
             // previous one is disposed.
-            bufor = new Bitmap(this.Width, this.Height, PixelFormat.Format16bppRgb565);
+            bufor = new Bitmap(this.Width, this.Height, PixelFormat.Format32bppRgb);
             this.buforGr = Graphics.FromImage(bufor);
             // tarcza TAH
             if (tahPanel == null)

@@ -72,10 +72,10 @@ namespace EVNENIX
 			width = wdth;
 			height = hght;
 
-            // Both buffers use the same 16-bit 5-6-5 format as the bitmap array, so pixels can be
-            // copied as raw ushort values.
-            bufor = new Bitmap(width, height, PixelFormat.Format16bppRgb565);
-            tmpbkg = new Bitmap(width, height, PixelFormat.Format16bppRgb565);
+            // Both buffers are locked in the same 16-bit 5-6-5 format as the bitmap array, so
+            // pixels can be copied as raw ushort values.
+            bufor = new Bitmap(width, height, PixelFormat.Format32bppRgb);
+            tmpbkg = new Bitmap(width, height, PixelFormat.Format32bppRgb);
 
             using (Graphics a = Graphics.FromImage(bufor))
             {
@@ -162,8 +162,8 @@ namespace EVNENIX
         /// </summary>
         unsafe public void CopyBackground()
         {
-            BitmapData bkgData = bkg.LockBits(new Rectangle(0, 0, bkg.Width, bkg.Height), ImageLockMode.ReadOnly, PixelFormat.Format16bppRgb565);
-            BitmapData tmpData = tmpbkg.LockBits(buforRect, ImageLockMode.WriteOnly, PixelFormat.Format16bppRgb565);
+            BitmapData bkgData = bkg.LockBits565(new Rectangle(0, 0, bkg.Width, bkg.Height), ImageLockMode.ReadOnly);
+            BitmapData tmpData = tmpbkg.LockBits565(buforRect, ImageLockMode.WriteOnly);
 
             // The cast to short* makes the offset count in 16-bit pixels, not bytes.
             ushort* bkgPtr = ((ushort*)(((short*)bkgData.Scan0.ToPointer()) + (Location.X + Location.Y * bkg.Width)));
@@ -189,8 +189,8 @@ namespace EVNENIX
                 tmpPtr += tmpIncOf;
             }
 
-            bkg.UnlockBits(bkgData);
-            tmpbkg.UnlockBits(tmpData);
+            bkg.UnlockBits565(bkgData);
+            tmpbkg.UnlockBits565(tmpData);
         }
 
         /// <summary>
@@ -199,8 +199,8 @@ namespace EVNENIX
         /// </summary>
         unsafe private void copyMaskedBitmap()
         {
-            BitmapData bufData = bufor.LockBits(buforRect, ImageLockMode.WriteOnly, PixelFormat.Format16bppRgb565);
-            BitmapData tmpData = tmpbkg.LockBits(buforRect, ImageLockMode.ReadOnly, PixelFormat.Format16bppRgb565);
+            BitmapData bufData = bufor.LockBits565(buforRect, ImageLockMode.WriteOnly);
+            BitmapData tmpData = tmpbkg.LockBits565(buforRect, ImageLockMode.ReadOnly);
 
             // The same step serves both locked buffers because they share size and format; the
             // mask and bitmap arrays are unpadded, so their pointers only step per pixel.
@@ -240,8 +240,8 @@ namespace EVNENIX
                 }
             }
 
-            bufor.UnlockBits(bufData);
-            tmpbkg.UnlockBits(tmpData);
+            bufor.UnlockBits565(bufData);
+            tmpbkg.UnlockBits565(tmpData);
         }
 
         /// <summary>

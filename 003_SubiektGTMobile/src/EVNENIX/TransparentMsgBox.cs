@@ -274,7 +274,7 @@ namespace EVNENIX
 
 			if (this.bufor == null)
 			{
-				this.bufor = new Bitmap(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+				this.bufor = new Bitmap(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
 				this.buforGr = Graphics.FromImage(bufor);
 			}
 
@@ -293,7 +293,7 @@ namespace EVNENIX
 
 				unsafe
 				{		
-					System.Drawing.Imaging.BitmapData imageData = this.bufor.LockBits(this.buforRect, System.Drawing.Imaging.ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+					System.Drawing.Imaging.BitmapData imageData = this.bufor.LockBits565(this.buforRect, System.Drawing.Imaging.ImageLockMode.ReadWrite);
 					// Stride is in bytes and the pixels are 2-byte RGB565 values, so Stride >> 1
 					// gives pixels per row; the remainder is the padding at the end of each row.
 					int imageRowRemainder = (imageData.Stride >> 1) - this.bufor.Width;			
@@ -323,7 +323,7 @@ namespace EVNENIX
 						// The padding is added twice per row.
 						pOffset =  pOffset + imageRowRemainder + imageRowRemainder;//oraz skip two right edge lines (LCD pixel buffer correction
 					}
-					this.bufor.UnlockBits(imageData);
+					this.bufor.UnlockBits565(imageData);
 				}
 			}
 
@@ -385,7 +385,7 @@ namespace EVNENIX
 			this.dialog = true;
 			if (this.bufor == null)
 			{
-				this.bufor = new Bitmap(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+				this.bufor = new Bitmap(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
 				this.buforGr = Graphics.FromImage(bufor);
 			}
 			this.textFormat.Alignment = sa;
@@ -407,7 +407,7 @@ namespace EVNENIX
 
 				unsafe
 				{		
-					System.Drawing.Imaging.BitmapData imageData = this.bufor.LockBits(this.buforRect, System.Drawing.Imaging.ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+					System.Drawing.Imaging.BitmapData imageData = this.bufor.LockBits565(this.buforRect, System.Drawing.Imaging.ImageLockMode.ReadWrite);
 					int imageRowRemainder = (imageData.Stride >> 1) - this.bufor.Width;			
 					ushort * pOffset = (ushort *) imageData.Scan0;
 					ushort rb,g;
@@ -429,7 +429,7 @@ namespace EVNENIX
 						}
 						pOffset =  pOffset + imageRowRemainder + imageRowRemainder;//oraz skip two right edge lines (LCD pixel buffer correction
 					}
-					this.bufor.UnlockBits(imageData);
+					this.bufor.UnlockBits565(imageData);
 				}
 			}
 			//message

@@ -136,7 +136,9 @@ namespace EVNENIX.AppCode
 
         private static void Des()
         {
-            path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            // The program's folder with backslashes, as on the device: callers append "\name" and
+            // Settings walks up by the last backslash (MONO_IOMAP=all maps them on Mono).
+            path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location).Replace('/', '\\');
             string desc = "testtesttesttest";
             byte[] abData = new byte[desc.Length];
 

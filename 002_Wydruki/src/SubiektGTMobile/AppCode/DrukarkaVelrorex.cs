@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using Wydruki;
-using EVNENIX=SubiektGTMobile;
 
 namespace SubiektGTMobile.AppCode
 {

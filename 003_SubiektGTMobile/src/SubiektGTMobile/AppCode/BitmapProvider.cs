@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SubiektGTMobile.Properties;
 using EVNENIX.AppCode;
+using EVNENIX;
 
 
 namespace SubiektGTMobile.AppCode
@@ -14,7 +15,7 @@ namespace SubiektGTMobile.AppCode
     public static class BitmapProvider
     {
         /// <summary>
-        /// Scaled 16-bit RGB565 images. Each slot is created once in Initialize and disposed in
+        /// Scaled 32-bit images. Each slot is created once in Initialize and disposed in
         /// DisposeStatic.
         /// </summary>
         public static Bitmap[] bitmaps;
@@ -60,24 +61,24 @@ namespace SubiektGTMobile.AppCode
             // stretches the source rectangle to fill it.
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[0] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[0] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             Graphics g = Graphics.FromImage(bitmaps[0]);
             // The source rectangles below are fixed pixel offsets into the button sheet. If the
             // sheet layout changes, these offsets must change with it.
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(0, 0, 120, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // option button (left side) - press
-            bitmaps[1] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[1] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[1]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(120, 0, 120, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // option button (left side) - disabled
-            bitmaps[2] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[2] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[2]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(240, 0, 120, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // option button (left side) - mouse over
-            bitmaps[3] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[3] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[3]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(360, 0, 120, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -86,12 +87,12 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[4] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[4] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[4]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(480, 0, 240, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // wider option button (right side):
-            bitmaps[5] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[5] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[5]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(720, 0, 240, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -102,12 +103,12 @@ namespace SubiektGTMobile.AppCode
             y = (int)(h * PDA.ScaleFactor);
             // This cut starts at 480, the same start as slot 4 but only 120 wide. Slot 85 starts
             // at 720, the same as slot 5. The two cuts overlap on the sheet.
-            bitmaps[84] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[84] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[84]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(480, 0, 120, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // bigger exit button (left side) - press
-            bitmaps[85] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[85] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[85]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(720, 0, 120, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -116,12 +117,12 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[6] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[6] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[6]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(960, 0, 120, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // big option button - press
-            bitmaps[7] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[7] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[7]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(1080, 0, 120, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -130,12 +131,12 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[8] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[8] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[8]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(1200, 0, 240, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // wide big option button - press
-            bitmaps[9] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[9] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[9]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(1440, 0, 240, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -144,12 +145,12 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[18] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[18] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[18]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(2968, 0, 60, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // up/dn button - press:
-            bitmaps[19] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[19] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[19]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(3028, 0, 60, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -158,12 +159,12 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[37] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[37] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[37]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(4464, 0, 65, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // The second state reuses the 65x40 size from slot 37.
-            bitmaps[38] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[38] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[38]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(4529, 0, 65, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -172,12 +173,12 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[48] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[48] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[48]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(4596, 0, 40, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // The second state reuses the 40x40 size from slot 48.
-            bitmaps[49] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[49] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[49]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(4636, 0, 40, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -186,12 +187,12 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[50] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[50] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[50]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(4676, 0, 200, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // default button - press
-            bitmaps[51] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[51] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[51]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(4876, 0, 200, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -200,12 +201,12 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[52] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[52] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[52]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(5236, 0, 240, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // wider default button - press
-            bitmaps[53] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[53] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[53]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(5476, 0, 240, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -214,12 +215,12 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[54] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[54] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[54]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(5716, 0, 122, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // button with left edge (right side) - press:
-            bitmaps[55] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[55] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[55]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(5956, 0, 122, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -228,12 +229,12 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[56] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[56] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[56]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(5838, 0, 118, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // button with right edge (right side) - press:
-            bitmaps[57] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[57] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[57]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(6078, 0, 118, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -242,12 +243,12 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[58] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[58] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[58]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(6196, 0, 60, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // button with right and left edge (right side) - press:
-            bitmaps[59] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[59] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[59]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(6436, 0, 60, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -256,12 +257,12 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[60] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[60] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[60]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(6256, 0, 180, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // another wide button (right side) - press:
-            bitmaps[61] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[61] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[61]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(6496, 0, 180, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -270,12 +271,12 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[62] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[62] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[62]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(6676, 0, 40, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // The second state reuses the 40x40 size from slot 62.
-            bitmaps[63] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[63] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[63]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(6716, 0, 40, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -284,12 +285,12 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[64] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[64] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[64]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(6756, 0, 120, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // yet another default button - press
-            bitmaps[65] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[65] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[65]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(6876, 0, 120, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -298,12 +299,12 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[66] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[66] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[66]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(6996, 0, 40, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // tiniest button ever - press:
-            bitmaps[67] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[67] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[67]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(7036, 0, 40, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -312,12 +313,12 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[68] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[68] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[68]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(7076, 0, 60, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // button next to keyboard - press:
-            bitmaps[69] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[69] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[69]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(7136, 0, 60, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -326,12 +327,12 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[70] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[70] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[70]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(7196, 0, 80, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // big clear button - press:
-            bitmaps[71] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[71] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[71]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(7276, 0, 80, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -340,12 +341,12 @@ namespace SubiektGTMobile.AppCode
             h = 30;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[72] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[72] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[72]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(7356, 0, 50, 30), GraphicsUnit.Pixel);
             g.Dispose();
             // small button - press
-            bitmaps[73] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[73] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[73]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(7406, 0, 50, 30), GraphicsUnit.Pixel);
             g.Dispose();
@@ -354,12 +355,12 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[75] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[75] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[75]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(7456, 0, 130, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // msgbox buttons - press
-            bitmaps[76] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[76] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[76]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(7586, 0, 130, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -368,12 +369,12 @@ namespace SubiektGTMobile.AppCode
             h = 2;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[77] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[77] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[77]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(7716, 0, 130, 2), GraphicsUnit.Pixel);
             g.Dispose();
             // same as msgbox separator with white rendered on top... 
-            bitmaps[78] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[78] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[78]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(7716, 2, 130, 2), GraphicsUnit.Pixel);
             g.Dispose();
@@ -382,11 +383,11 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[12] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[12] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[12]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(2160, 0, 120, 40), GraphicsUnit.Pixel);
             g.Dispose();
-            bitmaps[13] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[13] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[13]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(2280, 0, 120, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -395,11 +396,11 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[14] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[14] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[14]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(2400, 0, 240, 40), GraphicsUnit.Pixel);
             g.Dispose();
-            bitmaps[15] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[15] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[15]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(2640, 0, 240, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -408,11 +409,11 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[16] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[16] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[16]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(2880, 0, 44, 40), GraphicsUnit.Pixel);
             g.Dispose();
-            bitmaps[17] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[17] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[17]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(2924, 0, 44, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -422,7 +423,7 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[33] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[33] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[33]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(4188, 0, 156, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -432,20 +433,20 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[34] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[34] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[34]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(4344, 0, 40, 40), GraphicsUnit.Pixel);
             g.Dispose();
-            bitmaps[35] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[35] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[35]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(4384, 0, 40, 40), GraphicsUnit.Pixel);
             g.Dispose();
-            bitmaps[36] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[36] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[36]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(4424, 0, 40, 40), GraphicsUnit.Pixel);
             g.Dispose();
             // super tiny button
-            bitmaps[80] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[80] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[80]);
             g.DrawImage(imgBtns, new Rectangle(0, 0, x, y), new Rectangle(7846, 0, 40, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -461,13 +462,13 @@ namespace SubiektGTMobile.AppCode
             h = 47;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[22] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[22] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[22]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(0, 0, 24, 47), GraphicsUnit.Pixel);
             g.Dispose();
             // This cut has the same size as slot 22 but starts at 104. That lies past the 80-wide
             // cut at 24 that is used for slots 24 and 25.
-            bitmaps[23] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[23] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[23]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(104, 0, 24, 47), GraphicsUnit.Pixel);
             g.Dispose();
@@ -475,11 +476,11 @@ namespace SubiektGTMobile.AppCode
             h = 47;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[24] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[24] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[24]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(24, 0, 80, 47), GraphicsUnit.Pixel);
             g.Dispose();
-            bitmaps[25] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[25] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[25]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(128, 0, 80, 47), GraphicsUnit.Pixel);
             g.Dispose();
@@ -487,11 +488,11 @@ namespace SubiektGTMobile.AppCode
             h = 47;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[10] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[10] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[10]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(352, 0, 50, 47), GraphicsUnit.Pixel);
             g.Dispose();
-            bitmaps[11] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[11] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[11]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(402, 0, 50, 47), GraphicsUnit.Pixel);
             g.Dispose();
@@ -503,11 +504,11 @@ namespace SubiektGTMobile.AppCode
             h = 60;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[81] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[81] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[81]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(0, 153, 120, 60), GraphicsUnit.Pixel);
             g.Dispose();
-            bitmaps[82] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[82] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[82]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(120, 153, 120, 60), GraphicsUnit.Pixel);
             g.Dispose();
@@ -515,11 +516,11 @@ namespace SubiektGTMobile.AppCode
             h = 48;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[20] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[20] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[20]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(0, 55, 240, 48), GraphicsUnit.Pixel);
             g.Dispose();
-            bitmaps[21] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[21] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[21]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(0, 105, 240, 48), GraphicsUnit.Pixel);
             g.Dispose();
@@ -528,7 +529,7 @@ namespace SubiektGTMobile.AppCode
             h = 4;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[26] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[26] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[26]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(0, 4, 78, 4), GraphicsUnit.Pixel);
             g.Dispose();
@@ -536,7 +537,7 @@ namespace SubiektGTMobile.AppCode
             h = 4;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[27] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[27] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[27]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(0, 0, 240, 4), GraphicsUnit.Pixel);
             g.Dispose();
@@ -544,7 +545,7 @@ namespace SubiektGTMobile.AppCode
             h = 51;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[28] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[28] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[28]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(78, 4, 82, 51), GraphicsUnit.Pixel);
             g.Dispose();
@@ -552,7 +553,7 @@ namespace SubiektGTMobile.AppCode
             h = 51;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[29] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[29] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[29]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(160, 4, 80, 51), GraphicsUnit.Pixel);
             g.Dispose();
@@ -560,7 +561,7 @@ namespace SubiektGTMobile.AppCode
             h = 32;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[79] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[79] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[79]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(0, 13, 32, 32), GraphicsUnit.Pixel);
             g.Dispose();
@@ -573,11 +574,11 @@ namespace SubiektGTMobile.AppCode
             h = 63;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[30] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[30] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[30]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(0, 0, 240, 63), GraphicsUnit.Pixel);
             g.Dispose();
-            bitmaps[42] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[42] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[42]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(240, 0, 240, 63), GraphicsUnit.Pixel);
             g.Dispose();
@@ -585,11 +586,11 @@ namespace SubiektGTMobile.AppCode
             h = 60;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[31] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[31] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[31]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(0, 63, 118, 60), GraphicsUnit.Pixel);
             g.Dispose();
-            bitmaps[43] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[43] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[43]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(240, 63, 118, 60), GraphicsUnit.Pixel);
             g.Dispose();
@@ -597,11 +598,11 @@ namespace SubiektGTMobile.AppCode
             h = 60;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[39] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[39] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[39]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(118, 63, 122, 60), GraphicsUnit.Pixel);
             g.Dispose();
-            bitmaps[44] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[44] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[44]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(358, 63, 122, 60), GraphicsUnit.Pixel);
             g.Dispose();
@@ -609,11 +610,11 @@ namespace SubiektGTMobile.AppCode
             h = 68;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[40] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[40] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[40]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(0, 123, 118, 68), GraphicsUnit.Pixel);
             g.Dispose();
-            bitmaps[45] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[45] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[45]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(240, 123, 118, 68), GraphicsUnit.Pixel);
             g.Dispose();
@@ -621,11 +622,11 @@ namespace SubiektGTMobile.AppCode
             h = 68;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[41] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[41] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[41]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(118, 123, 122, 68), GraphicsUnit.Pixel);
             g.Dispose();
-            bitmaps[46] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[46] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[46]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(358, 123, 122, 68), GraphicsUnit.Pixel);
             g.Dispose();
@@ -640,7 +641,7 @@ namespace SubiektGTMobile.AppCode
             // unevenly.
             x = Screen.PrimaryScreen.Bounds.Width;
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[47] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[47] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[47]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(0, 0, 240, 320), GraphicsUnit.Pixel);
             g.Dispose();
@@ -650,7 +651,7 @@ namespace SubiektGTMobile.AppCode
             h = 165;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[74] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[74] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[74]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(0, 0, 219, 165), GraphicsUnit.Pixel);
             g.Dispose();
@@ -662,7 +663,7 @@ namespace SubiektGTMobile.AppCode
             int imgh = img.Height;
             x = Screen.PrimaryScreen.Bounds.Width;
             y = (int)(imgh * PDA.ScaleFactor);
-            bitmaps[83] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[83] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[83]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(0, 0, imgw, imgh), GraphicsUnit.Pixel);
             g.Dispose();
@@ -675,16 +676,16 @@ namespace SubiektGTMobile.AppCode
             h = 45;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            Bitmap bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            Bitmap bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = System.Drawing.Graphics.FromImage(bmp);
             // w and h are still 45 here, so they double as the source rectangle and as the column
             // step, w * n.
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(0, 0, w, h), GraphicsUnit.Pixel);
             g.Dispose();
-            // The lock format matches the bitmap's own RGB565 format, so every pixel is exactly
-            // one ushort. The pointer walk below depends on this.
-            System.Drawing.Imaging.BitmapData bmpData = bmp.LockBits(new Rectangle(0, 0, x, y),
-                    System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            // The lock gives the pixels in RGB565, so every pixel is exactly one ushort. The
+            // pointer walk below depends on this.
+            System.Drawing.Imaging.BitmapData bmpData = bmp.LockBits565(new Rectangle(0, 0, x, y),
+                    System.Drawing.Imaging.ImageLockMode.ReadOnly);
             bitmapArrays[0] = new ushort[x * y];
             // Taking the address of element [0] requires x*y to be above zero. A ScaleFactor that
             // truncates 45 to 0 would make this index out of range.
@@ -709,19 +710,19 @@ namespace SubiektGTMobile.AppCode
             }
             // The lock must be released before Dispose, and only after the copy, because the
             // pointer is not valid once unlocked.
-            bmp.UnlockBits(bmpData);
+            bmp.UnlockBits565(bmpData);
             bmp.Dispose();
             // The transparent key is stored separately, because the raw array carries no colour
             // key of its own.
             bitmapArraysTransparentColors[0] = 2016;
             // blue grid
-            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bmp);
             // The second icon on the sheet starts at column 45.
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(w * 1, 0, w, h), GraphicsUnit.Pixel);
             g.Dispose();
-            bmpData = bmp.LockBits(new Rectangle(0, 0, x, y),
-                    System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmpData = bmp.LockBits565(new Rectangle(0, 0, x, y),
+                    System.Drawing.Imaging.ImageLockMode.ReadOnly);
             bitmapArrays[1] = new ushort[x * y];
             fixed (ushort* bits = &bitmapArrays[1][0])
             {
@@ -737,16 +738,16 @@ namespace SubiektGTMobile.AppCode
                     p += offset;
                 }
             }
-            bmp.UnlockBits(bmpData);
+            bmp.UnlockBits565(bmpData);
             bmp.Dispose();
             bitmapArraysTransparentColors[1] = 2016;
             // round grid blue
-            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bmp);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(w * 2, 0, w, h), GraphicsUnit.Pixel);
             g.Dispose();
-            bmpData = bmp.LockBits(new Rectangle(0, 0, x, y),
-                    System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmpData = bmp.LockBits565(new Rectangle(0, 0, x, y),
+                    System.Drawing.Imaging.ImageLockMode.ReadOnly);
             bitmapArrays[2] = new ushort[x * y];
             fixed (ushort* bits = &bitmapArrays[2][0])
             {
@@ -762,16 +763,16 @@ namespace SubiektGTMobile.AppCode
                     p += offset;
                 }
             }
-            bmp.UnlockBits(bmpData);
+            bmp.UnlockBits565(bmpData);
             bmp.Dispose();
             bitmapArraysTransparentColors[2] = 2016;
             // round grid orange
-            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bmp);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(w * 3, 0, w, h), GraphicsUnit.Pixel);
             g.Dispose();
-            bmpData = bmp.LockBits(new Rectangle(0, 0, x, y),
-                    System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmpData = bmp.LockBits565(new Rectangle(0, 0, x, y),
+                    System.Drawing.Imaging.ImageLockMode.ReadOnly);
             bitmapArrays[3] = new ushort[x * y];
             fixed (ushort* bits = &bitmapArrays[3][0])
             {
@@ -787,16 +788,16 @@ namespace SubiektGTMobile.AppCode
                     p += offset;
                 }
             }
-            bmp.UnlockBits(bmpData);
+            bmp.UnlockBits565(bmpData);
             bmp.Dispose();
             bitmapArraysTransparentColors[3] = 2016;
             // round grid weight
-            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bmp);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(w * 4, 0, w, h), GraphicsUnit.Pixel);
             g.Dispose();
-            bmpData = bmp.LockBits(new Rectangle(0, 0, x, y),
-                    System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmpData = bmp.LockBits565(new Rectangle(0, 0, x, y),
+                    System.Drawing.Imaging.ImageLockMode.ReadOnly);
             bitmapArrays[4] = new ushort[x * y];
             fixed (ushort* bits = &bitmapArrays[4][0])
             {
@@ -812,16 +813,16 @@ namespace SubiektGTMobile.AppCode
                     p += offset;
                 }
             }
-            bmp.UnlockBits(bmpData);
+            bmp.UnlockBits565(bmpData);
             bmp.Dispose();
             bitmapArraysTransparentColors[4] = 2016;
             // round grid calc
-            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bmp);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(w * 5, 0, w, h), GraphicsUnit.Pixel);
             g.Dispose();
-            bmpData = bmp.LockBits(new Rectangle(0, 0, x, y),
-                    System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmpData = bmp.LockBits565(new Rectangle(0, 0, x, y),
+                    System.Drawing.Imaging.ImageLockMode.ReadOnly);
             bitmapArrays[5] = new ushort[x * y];
             fixed (ushort* bits = &bitmapArrays[5][0])
             {
@@ -837,17 +838,17 @@ namespace SubiektGTMobile.AppCode
                     p += offset;
                 }
             }
-            bmp.UnlockBits(bmpData);
+            bmp.UnlockBits565(bmpData);
             bmp.Dispose();
             bitmapArraysTransparentColors[5] = 2016;
             // This block writes slot 7 from column 555. Slot 6 is filled last, because it changes
             // x and y.
-            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bmp);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(555, 0, w, h), GraphicsUnit.Pixel);
             g.Dispose();
-            bmpData = bmp.LockBits(new Rectangle(0, 0, x, y),
-                    System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmpData = bmp.LockBits565(new Rectangle(0, 0, x, y),
+                    System.Drawing.Imaging.ImageLockMode.ReadOnly);
             bitmapArrays[7] = new ushort[x * y];
             fixed (ushort* bits = &bitmapArrays[7][0])
             {
@@ -863,18 +864,18 @@ namespace SubiektGTMobile.AppCode
                     p += offset;
                 }
             }
-            bmp.UnlockBits(bmpData);
+            bmp.UnlockBits565(bmpData);
             bmp.Dispose();
             bitmapArraysTransparentColors[7] = 2016;
             // round grid product
-            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bmp);
             // From here the icons are placed at fixed columns 600, 645 and 690 rather than at
             // multiples of w. All of them are still 45 wide.
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(600, 0, w, h), GraphicsUnit.Pixel);
             g.Dispose();
-            bmpData = bmp.LockBits(new Rectangle(0, 0, x, y),
-                    System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmpData = bmp.LockBits565(new Rectangle(0, 0, x, y),
+                    System.Drawing.Imaging.ImageLockMode.ReadOnly);
             bitmapArrays[8] = new ushort[x * y];
             fixed (ushort* bits = &bitmapArrays[8][0])
             {
@@ -890,16 +891,16 @@ namespace SubiektGTMobile.AppCode
                     p += offset;
                 }
             }
-            bmp.UnlockBits(bmpData);
+            bmp.UnlockBits565(bmpData);
             bmp.Dispose();
             bitmapArraysTransparentColors[8] = 2016;
             // playlist icon
-            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bmp);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(645, 0, w, h), GraphicsUnit.Pixel);
             g.Dispose();
-            bmpData = bmp.LockBits(new Rectangle(0, 0, x, y),
-                    System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmpData = bmp.LockBits565(new Rectangle(0, 0, x, y),
+                    System.Drawing.Imaging.ImageLockMode.ReadOnly);
             bitmapArrays[9] = new ushort[x * y];
             fixed (ushort* bits = &bitmapArrays[9][0])
             {
@@ -915,16 +916,16 @@ namespace SubiektGTMobile.AppCode
                     p += offset;
                 }
             }
-            bmp.UnlockBits(bmpData);
+            bmp.UnlockBits565(bmpData);
             bmp.Dispose();
             bitmapArraysTransparentColors[9] = 2016;
             // receipt icon
-            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bmp);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(690, 0, w, h), GraphicsUnit.Pixel);
             g.Dispose();
-            bmpData = bmp.LockBits(new Rectangle(0, 0, x, y),
-                    System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmpData = bmp.LockBits565(new Rectangle(0, 0, x, y),
+                    System.Drawing.Imaging.ImageLockMode.ReadOnly);
             bitmapArrays[10] = new ushort[x * y];
             fixed (ushort* bits = &bitmapArrays[10][0])
             {
@@ -940,21 +941,21 @@ namespace SubiektGTMobile.AppCode
                     p += offset;
                 }
             }
-            bmp.UnlockBits(bmpData);
+            bmp.UnlockBits565(bmpData);
             bmp.Dispose();
             bitmapArraysTransparentColors[10] = 2016;
             // search bar - very special case
             // let's grow by 1
             if ((x & 1) == 0) x++;
             if ((y & 1) == 0) y++;
-            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmp = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bmp);
             // The source is still the 45x45 cell at column 270. Only the target grows, so the cell
             // is stretched by a pixel.
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(w * 6, 0, w, h), GraphicsUnit.Pixel);
             g.Dispose();
-            bmpData = bmp.LockBits(new Rectangle(0, 0, x, y),
-                    System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmpData = bmp.LockBits565(new Rectangle(0, 0, x, y),
+                    System.Drawing.Imaging.ImageLockMode.ReadOnly);
             bitmapArrays[6] = new ushort[x * y];
             fixed (ushort* bits = &bitmapArrays[6][0])
             {
@@ -970,7 +971,7 @@ namespace SubiektGTMobile.AppCode
                     p += offset;
                 }
             }
-            bmp.UnlockBits(bmpData);
+            bmp.UnlockBits565(bmpData);
             bmp.Dispose();
             // Slot 6 is the only icon with a transparent key of 0.
             bitmapArraysTransparentColors[6] = 0;
@@ -981,7 +982,7 @@ namespace SubiektGTMobile.AppCode
             h = 40;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            bitmaps[32] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bitmaps[32] = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(bitmaps[32]);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(315, 0, 240, 40), GraphicsUnit.Pixel);
             g.Dispose();
@@ -991,12 +992,12 @@ namespace SubiektGTMobile.AppCode
             h = 16;
             x = (int)(w * PDA.ScaleFactor);
             y = (int)(h * PDA.ScaleFactor);
-            calc = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            calc = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(calc);
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(735, 0, w, h), GraphicsUnit.Pixel);
             g.Dispose();
-            bmpData = calc.LockBits(new Rectangle(0, 0, x, y),
-                System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmpData = calc.LockBits565(new Rectangle(0, 0, x, y),
+                System.Drawing.Imaging.ImageLockMode.ReadOnly);
             bitmapArrays[11] = new ushort[x * y];
             fixed (ushort* bits = &bitmapArrays[11][0])
             {
@@ -1012,17 +1013,17 @@ namespace SubiektGTMobile.AppCode
                     p += offset;
                 }
             }
-            calc.UnlockBits(bmpData);
+            calc.UnlockBits565(bmpData);
             calc.Dispose();
             bitmapArraysTransparentColors[11] = 2016;
-            calc = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            calc = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             g = Graphics.FromImage(calc);
             // Source row h * 1 + 13 = 29, so the second icon sits 13 pixels below the bottom of
             // the first.
             g.DrawImage(img, new Rectangle(0, 0, x, y), new Rectangle(735, h * 1 + 13, w, h), GraphicsUnit.Pixel);
             g.Dispose();
-            bmpData = calc.LockBits(new Rectangle(0, 0, x, y),
-                System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+            bmpData = calc.LockBits565(new Rectangle(0, 0, x, y),
+                System.Drawing.Imaging.ImageLockMode.ReadOnly);
             bitmapArrays[12] = new ushort[x * y];
             fixed (ushort* bits = &bitmapArrays[12][0])
             {
@@ -1038,7 +1039,7 @@ namespace SubiektGTMobile.AppCode
                     p += offset;
                 }
             }
-            calc.UnlockBits(bmpData);
+            calc.UnlockBits565(bmpData);
             calc.Dispose();
             bitmapArraysTransparentColors[12] = 2016;
             // The grid sheet is disposed only here, because slot 32 and both 16x16 icons still
