@@ -64,13 +64,21 @@ namespace PrintCENET
         }
 
         /// <summary>
-        /// The text is written as given; the position is the page's top left on this printer.
+        /// As the device's text drawing: "&amp;" marks the next character as a mnemonic and "&amp;&amp;"
+        /// prints one "&amp;". The text starts at the page's top left on this printer.
         /// </summary>
         public void DrawText(string text, double x, double y)
         {
             if (dokument == null || strony == 0)
                 throw new InvalidOperationException("Tekst poza stroną.");
-            dokument.Write(text);
+            StringBuilder wydruk = new StringBuilder(text.Length);
+            for (int i = 0; i < text.Length; i++)
+            {
+                if (text[i] == '&' && i + 1 < text.Length)
+                    i++;
+                wydruk.Append(text[i]);
+            }
+            dokument.Write(wydruk.ToString());
         }
 
         public void EndDoc()

@@ -145,9 +145,9 @@ namespace Microsoft.WindowsMobile.PocketOutlook
                 foreach (Recipient r in to)
                     wiadomosc.To.Add(new MailAddress(r.Address, r.Name));
                 wiadomosc.Subject = Subject;
-                wiadomosc.SubjectEncoding = Encoding.UTF8;
+                wiadomosc.SubjectEncoding = new UTF8Encoding(false);
                 wiadomosc.Body = BodyText;
-                wiadomosc.BodyEncoding = Encoding.UTF8;
+                wiadomosc.BodyEncoding = new UTF8Encoding(false);
                 wiadomosc.Priority = MailPriority.Normal;
                 foreach (Attachment a in attachments)
                     wiadomosc.Attachments.Add(new System.Net.Mail.Attachment(a.FileName));
