@@ -1,0 +1,160 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Data.SqlServerCe;
+using System.IO;
+using System.Reflection;
+using EVNENIX.AppCode;
+using Obiekty;
+using SubiektGTMobile.localDB;
+using Xunit;
+
+namespace Testy
+{
+    /// <summary>
+    /// A new database file in a temporary folder, opened by DataBase and built by LocalDatabase.init
+    /// as at the program's login.
+    /// </summary>
+    public class NowaBaza : IDisposable
+    {
+        public readonly string Katalog = Path.Combine(Path.GetTempPath(), "Handlowiec-" + Guid.NewGuid().ToString("N"));
+        public readonly DataBase Db;
+
+        public NowaBaza()
+        {
+            Directory.CreateDirectory(Katalog);
+            // PDA.UninstallPossible writes to the machine's registry.
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Katalog, "rejestr"));
+            // DataBase keeps its file beside the program (PDA.Path); the tests point it here.
+            typeof(DataBase).GetField("nazwaBazy", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Path.Combine(Katalog, "database.sdf"));
+            Db = new DataBase();
+            LocalDatabase.init(Db);
+        }
+
+        public void Dispose()
+        {
+            Db.CloseDatabase();
+            Directory.Delete(Katalog, true);
+        }
+    }
+
+    public class LokalnaBazaTesty : IClassFixture<NowaBaza>
+    {
+        private readonly NowaBaza baza;
+
+        public LokalnaBazaTesty(NowaBaza baza)
+        {
+            this.baza = baza;
+        }
+
+        private static Dokument DoBufora(int khId, decimal kredyt)
+        {
+            Dokument dok = DokumentTesty.Faktura();
+            dok.KontrahentId = khId;
+            dok.GUID = Guid.NewGuid().ToString();
+            dok.PlatnoscKredytKwota = kredyt;
+            dok.PlatnoscGotowkaKwota = 33.62m;
+            dok.WartoscNetto = 120.83m;
+            dok.WartoscBrutto = 133.62m;
+            LocalDatabase.Dokumenty.ZapiszDoBufora(dok);
+            return dok;
+        }
+
+        [Fact]
+        public void Nowy_plik_bazy_a_init_zaklada_tabele()
+        {
+            Assert.True(File.Exists(Path.Combine(baza.Katalog, "database.sdf")));
+            foreach (string tabela in new[] { "sl_StawkaVAT", "tw__Towar", "kh__Kontrahent", "dok__Dokument", "dok_Email", "dok_Promocja" })
+                Assert.True(baza.Db.tableExists(tabela), tabela);
+            Assert.False(baza.Db.tableExists("brak_takiej_tabeli"));
+        }
+
+        [Fact]
+        public void Kontrahent_zapisany_znajduje_sie_po_polskich_literach_innej_wielkosci()
+        {
+            Kontrahent kh = new Kontrahent { Symbol = "ŁĄKA", Nazwa = "Zakład Łódzki", PelnaNazwa = "Zakład Łódzki sp. z o.o.", Miejscowosc = "Łódź" };
+            int id = LocalDatabase.Kontrahenci.DodajNowegoKontrahenta(kh);
+
+            bool ucieto;
+            DataTable t = LocalDatabase.Kontrahenci.ZnajdzKontrahentow("łąka zakŁAD", null, "ŁÓDŹ", null, -2, -1, true, out ucieto);
+
+            Assert.Single(t.Rows);
+            Assert.Equal(id, (int)t.Rows[0]["Id"]);
+            Assert.Equal("ŁĄKA", t.Rows[0]["Symbol"]);
+            Assert.Equal(0, LocalDatabase.Kontrahenci.ZnajdzKontrahentow("łodz", null, null, null, -2, -1, true, out ucieto).Rows.Count);
+        }
+
+        [Fact]
+        public void Dokument_z_bufora_wraca_z_pozycjami_i_kwotami()
+        {
+            Dokument dok = DoBufora(501, 100m);
+
+            Dokument z = LocalDatabase.Dokumenty.ViewDokumentDetails(dok.Dok_Id);
+
+            Assert.True(z.Dok_Id < 0);
+            Assert.Equal("FS 12/2026", z.Symbol);
+            Assert.Equal(2, z.Pozycje.Count);
+            Pozycja p = (Pozycja)z.Pozycje[0];
+            Assert.Equal("Śruba", p.TwNazwa);
+            Assert.Equal(3m, p.Ilosc);
+            Assert.Equal(10.05m, p.CenaBruttoPrzedRabatem);
+            Assert.Equal(15m, p.Rabat);
+            Assert.Equal(133.62m, z.WartoscBrutto);
+            Assert.Equal(120.83m, z.WartoscNetto);
+            Assert.Equal(100m, z.PlatnoscKredytKwota);
+            Assert.Equal(33.62m, z.PlatnoscGotowkaKwota);
+
+            DataRow wiersz = LocalDatabase.Dokumenty.ShowBuforDokumenty().Select("Id = " + dok.Dok_Id)[0];
+            Assert.Equal(-1, wiersz["Flaga"]);
+        }
+
+        [Fact]
+        public void Liczba_jest_int_a_suma_kwot_decimal()
+        {
+            DoBufora(502, 100m);
+            foreach (decimal kwota in new[] { 100m, 50m })
+                LocalDatabase.Dokumenty.ZapiszDoBufora(new KP { KontrahentId = 502, WartoscPoczatkowaWaluta = kwota, Data = DateTime.Today, GUID = Guid.NewGuid().ToString() });
+
+            Assert.True(LocalDatabase.Dokumenty.IsOnDokument(502));
+            Assert.False(LocalDatabase.Dokumenty.IsOnDokument(503));
+            Assert.Equal(150m, LocalDatabase.Dokumenty.KwotaNaKP(502));
+        }
+
+        [Fact]
+        public void Numer_dokumentu_po_najwyzszym_w_bazie_lub_z_numeracji()
+        {
+            baza.Db.RunSQLNonQuery("insert into dok_Numeracja (Typ, Rozszerzenie, Numer, Magazyn, Miesiac, Rok, DefiniowalnyId) values (@typ, 'B', 40, '', 0, 1, 0)",
+                new Parameter("@typ", Dokument.GetTyp(DokumentEnum.WZ)));
+            Assert.Equal(40, LocalDatabase.Slowniki.ParametryNumeracji(DokumentEnum.WZ, 0).Numer);
+
+            Dokument dok = DokumentTesty.Faktura();
+            dok.SetDokTyp(DokumentEnum.WZ);
+            dok.GUID = Guid.NewGuid().ToString();
+            dok.Numer = 57;
+            dok.Rozszerzenie = "B";
+            dok.magazynId = UserInfo.MagID;
+            LocalDatabase.Dokumenty.ZapiszDoBufora(dok);
+
+            Numeracja n = LocalDatabase.Slowniki.ParametryNumeracji(DokumentEnum.WZ, 0);
+            Assert.Equal(58, n.Numer);
+            Assert.Equal("B", n.Rozszerzenie);
+            Assert.True(n.LamPrzezRok);
+            Assert.False(n.LamPrzezMiesiac);
+        }
+
+        [Fact]
+        public void Blad_poza_transakcja_to_SqlCeException_a_w_transakcji_cofa_ja()
+        {
+            DataBase db = baza.Db;
+            Assert.Throws<SqlCeException>(() => db.RunSQLNonQuery("insert into brak_tabeli values (1)"));
+
+            db.BeginTransaction();
+            db.RunSQLNonQuery("insert into dok_IdyZBufora(buf_Id) values (-999)");
+            Assert.Throws<SqlCeException>(() => db.RunSQLNonQuery("insert into brak_tabeli values (1)"));
+            db.CommitTransaction();
+
+            Assert.Equal(0, (int)db.RunSqlQueryScalar("select count(*) from dok_IdyZBufora where buf_Id=-999"));
+        }
+    }
+}
