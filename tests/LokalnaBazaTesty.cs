@@ -144,6 +144,28 @@ namespace Testy
         }
 
         [Fact]
+        public void Przeterminowane_gdy_termin_z_dniami_spoznienia_minal()
+        {
+            int kh = LocalDatabase.Kontrahenci.DodajNowegoKontrahenta(new Kontrahent { Symbol = "SPÓŹN", KredytMaksLiczbaDniSpoznienia = 5 });
+            foreach (int dni in new[] { 10, 3 })
+            {
+                Dokument dok = DokumentTesty.Faktura();
+                dok.Dok_Id = 700 + dni;
+                dok.KontrahentId = kh;
+                dok.GUID = Guid.NewGuid().ToString();
+                dok.PlatnoscKredytKwota = dni * 8m;
+                dok.PlatnoscKredytTerminRealizacji = DateTime.Today.AddDays(-dni);
+                LocalDatabase.Dokumenty.AddOrUpdate(dok.Dok_Id, dok, StatusDokumentuOffline.NIE_ZAMKNIĘTY);
+            }
+
+            PrzeterminowanePlatnosci p = (PrzeterminowanePlatnosci)LocalDatabase.Dokumenty.PrzeterminowaneNaleznosci(kh);
+
+            Assert.Equal(1, p.LiczbaDokumentow);
+            Assert.Equal(80m, p.SumaNaleznosci);
+            Assert.Equal(DateTime.Today.AddDays(-10), p.NajstarszyDokument);
+        }
+
+        [Fact]
         public void Blad_poza_transakcja_to_SqlCeException_a_w_transakcji_cofa_ja()
         {
             DataBase db = baza.Db;

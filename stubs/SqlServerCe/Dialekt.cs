@@ -121,10 +121,11 @@ namespace System.Data.SqlServerCe
         /// <summary>
         /// The statement as SQLite takes it: N'..' literals as plain ones, the one-argument
         /// ISNULL(x) as (x IS NULL), SELECT TOP (n) as LIMIT n, INSERT ... (SELECT ...) without the
-        /// brackets, INT IDENTITY as an autoincrement key, and text columns of new tables
-        /// compared without regard to case, in Polish order.
+        /// brackets, a datetime column plus a number as that many days later, INT IDENTITY as an
+        /// autoincrement key, and text columns of new tables compared without regard to case, in
+        /// Polish order. typKolumny gives the declared type of a (table, column).
         /// </summary>
-        internal static string Przepisz(string sql)
+        internal static string Przepisz(string sql, Func<string, string, Type> typKolumny)
         {
             List<Token> t = Tokeny(sql);
             List<Zmiana> zmiany = new List<Zmiana>();
@@ -141,6 +142,18 @@ namespace System.Data.SqlServerCe
                     {
                         zmiany.Add(new Zmiana { Poczatek = k.Poczatek, Dlugosc = t[i + 1].Koniec - k.Poczatek, Tekst = "((" });
                         zmiany.Add(new Zmiana { Poczatek = t[z].Poczatek, Dlugosc = 1, Tekst = ") IS NULL)" });
+                    }
+                }
+                else if (k.Tresc == "+" && i > 0 && i + 1 < t.Count && t[i - 1].Rodzaj == RodzajTokenu.Slowo
+                    && (t[i + 1].Rodzaj == RodzajTokenu.Liczba || t[i + 1].Tresc.StartsWith("@")))
+                {
+                    bool zTabela = i > 2 && t[i - 2].Tresc == "." && t[i - 3].Rodzaj == RodzajTokenu.Slowo;
+                    Token kolumna = zTabela ? t[i - 3] : t[i - 1];
+                    if (typKolumny(zTabela ? t[i - 3].Tresc : null, t[i - 1].Tresc) == typeof(DateTime))
+                    {
+                        zmiany.Add(new Zmiana { Poczatek = kolumna.Poczatek, Dlugosc = 0, Tekst = "datetime(" });
+                        zmiany.Add(new Zmiana { Poczatek = k.Poczatek, Dlugosc = 1, Tekst = ", (" });
+                        zmiany.Add(new Zmiana { Poczatek = t[i + 1].Koniec, Dlugosc = 0, Tekst = ") || ' days')" });
                     }
                 }
                 else if (ddl && (k.Jest("INT") || k.Jest("INTEGER")) && i + 1 < t.Count && t[i + 1].Jest("IDENTITY"))

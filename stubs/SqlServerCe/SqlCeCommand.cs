@@ -90,7 +90,7 @@ namespace System.Data.SqlServerCe
         private SqliteCommand Polecenie()
         {
             SqliteCommand cmd = polaczenie.Polaczenie.CreateCommand();
-            cmd.CommandText = Dialekt.Przepisz(commandText);
+            cmd.CommandText = Dialekt.Przepisz(commandText, polaczenie.TypKolumny);
             if (transakcja != null)
                 cmd.Transaction = transakcja.Transakcja;
             foreach (SqlCeParameter p in parametry.Lista)

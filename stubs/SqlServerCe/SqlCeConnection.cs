@@ -9,7 +9,7 @@ namespace System.Data.SqlServerCe
     {
         private readonly string connectionString;
         private SqliteConnection polaczenie;
-        // Column types of the tables, for typing the results of expressions; dropped after DDL.
+        // Column types of the tables, read when first needed; dropped after DDL.
         internal Schemat Schemat;
 
         static SqlCeConnection()
@@ -58,6 +58,16 @@ namespace System.Data.SqlServerCe
             }
             polaczenie = nowe;
             Schemat = null;
+        }
+
+        /// <summary>
+        /// Declared type of a column of the database's tables, or null when unknown.
+        /// </summary>
+        internal Type TypKolumny(string tabela, string kolumna)
+        {
+            if (Schemat == null)
+                Schemat = new Schemat(Polaczenie);
+            return Schemat.Typ(tabela, kolumna);
         }
 
         public void Close()

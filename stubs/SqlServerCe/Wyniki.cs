@@ -311,11 +311,11 @@ namespace System.Data.SqlServerCe
                 if (k.Rodzaj == RodzajTokenu.Tekst)
                     return typeof(string);
                 if (k.Rodzaj == RodzajTokenu.Slowo && !k.Jest("NULL") && !k.Tresc.StartsWith("@"))
-                    return Kolumna(polaczenie, null, k.Tresc);
+                    return polaczenie.TypKolumny(null, k.Tresc);
                 return null;
             }
             if (n == 3 && k.Rodzaj == RodzajTokenu.Slowo && t[od + 1].Tresc == "." && t[od + 2].Rodzaj == RodzajTokenu.Slowo)
-                return Kolumna(polaczenie, k.Tresc, t[od + 2].Tresc);
+                return polaczenie.TypKolumny(k.Tresc, t[od + 2].Tresc);
             if (k.Rodzaj == RodzajTokenu.Slowo && t[od + 1].Rodzaj == RodzajTokenu.Lewy && Dialekt.Zamykajacy(t, od + 1) == doIndeksu - 1)
             {
                 if (k.Jest("COUNT"))
@@ -352,13 +352,6 @@ namespace System.Data.SqlServerCe
                 return typ;
             }
             return null;
-        }
-
-        private static Type Kolumna(SqlCeConnection polaczenie, string tabela, string kolumna)
-        {
-            if (polaczenie.Schemat == null)
-                polaczenie.Schemat = new Schemat(polaczenie.Polaczenie);
-            return polaczenie.Schemat.Typ(tabela, kolumna);
         }
     }
 }

@@ -464,7 +464,7 @@ namespace SubiektGTMobile.localDB
             DataTable othersBuf_dt = db.RunSqlQuery(@"select dok_Pozycje.tw_Id, sum(ilosc) AS Bufor from dok_IdyZBufora LEFT OUTER JOIN dok__Dokument ON dok__Dokument.dok_Id = dok_IdyZBufora.buf_Id join dok_Pozycje on dok_Id=dok_Nr left join tw__Towar on tw__Towar.tw_Id=dok_Pozycje.tw_Id where dok_Id<0 and typDokumentu<>10 and (statusDokumentu=1 or statusDokumentu=7) and tw__Towar.rodzaj<>2 group by dok_Pozycje.tw_Id");
             // Receipts (typDokumentu 10) count here only with status 1, while IloscBufor_PZ also
             // counts status 7.
-            DataTable PZ_dt = db.RunSqlQuery(@"select dok_Pozycje.tw_Id, sum(ilosc) AS PZ from dok_IdyZBufora LEFT OUTER JOIN dok__Dokument ON dok__Dokument.dok_Id = dok_IdyZBufora.buf_Id join dok_Pozycje on dok_Id=dok_Nr left join tw__Towar on tw__Towar.tw_Id=dok_Pozycje.tw_Id where dok_Id<0 and typDokumentu=10 and statusDokumentu=1 and tw__Towar.rodzaj<>2 group by tw_Id");
+            DataTable PZ_dt = db.RunSqlQuery(@"select dok_Pozycje.tw_Id, sum(ilosc) AS PZ from dok_IdyZBufora LEFT OUTER JOIN dok__Dokument ON dok__Dokument.dok_Id = dok_IdyZBufora.buf_Id join dok_Pozycje on dok_Id=dok_Nr left join tw__Towar on tw__Towar.tw_Id=dok_Pozycje.tw_Id where dok_Id<0 and typDokumentu=10 and statusDokumentu=1 and tw__Towar.rodzaj<>2 group by dok_Pozycje.tw_Id");
             Dictionary<int, decimal> othersBuf_h = new Dictionary<int, decimal>();
             Dictionary<int, decimal> PZ_h = new Dictionary<int, decimal>();
             // GROUP BY yields one row per item, so Add cannot meet a duplicate key.
