@@ -10,7 +10,7 @@ using Mono.Data.Sqlite;
 namespace System.Data.SqlServerCe
 {
     [SqliteFunction(Name = Dialekt.Kolacja, FuncType = FunctionType.Collation)]
-    public sealed class PolskiBezWielkosciLiter : SqliteFunction
+    internal sealed class PolskiBezWielkosciLiter : SqliteFunction
     {
         private static readonly CompareInfo polski = new CultureInfo("pl-PL").CompareInfo;
 
@@ -23,7 +23,7 @@ namespace System.Data.SqlServerCe
     }
 
     [SqliteFunction(Name = "like", Arguments = 2, FuncType = FunctionType.Scalar)]
-    public sealed class PolskiLike : SqliteFunction
+    internal sealed class PolskiLike : SqliteFunction
     {
         private static readonly Dictionary<string, Regex> wzorce = new Dictionary<string, Regex>();
 

@@ -64,7 +64,8 @@ namespace System.Data.SqlServerCe
         /// </summary>
         public object ExecuteScalar()
         {
-            DataTable t = Czytaj(1);
+            DataTable t = new DataTable();
+            Czytaj(1, t);
             if (t.Rows.Count == 0 || t.Columns.Count == 0)
                 return null;
             return t.Rows[0][0];
@@ -74,12 +75,12 @@ namespace System.Data.SqlServerCe
         {
         }
 
-        internal DataTable Czytaj(int maks)
+        internal void Czytaj(int maks, DataTable tabela)
         {
             try
             {
                 using (SqliteCommand cmd = Polecenie())
-                    return Wyniki.Czytaj(polaczenie, cmd, maks);
+                    Wyniki.Czytaj(polaczenie, cmd, maks, tabela);
             }
             catch (SqliteException e)
             {

@@ -1,7 +1,7 @@
 // Stand-in for SqlCeDataAdapter of System.Data.SqlServerCe: fills a DataTable with a command's rows.
 namespace System.Data.SqlServerCe
 {
-    public sealed class SqlCeDataAdapter : IDisposable
+    public sealed class SqlCeDataAdapter
     {
         private readonly SqlCeCommand polecenie;
 
@@ -11,17 +11,12 @@ namespace System.Data.SqlServerCe
         }
 
         /// <summary>
-        /// Adds the rows, and the columns the table does not have yet; returns the number of rows.
+        /// Fills an empty table with the command's columns and rows; returns the number of rows.
         /// </summary>
         public int Fill(DataTable dataTable)
         {
-            DataTable wynik = polecenie.Czytaj(-1);
-            dataTable.Merge(wynik, false, MissingSchemaAction.Add);
-            return wynik.Rows.Count;
-        }
-
-        public void Dispose()
-        {
+            polecenie.Czytaj(-1, dataTable);
+            return dataTable.Rows.Count;
         }
     }
 }

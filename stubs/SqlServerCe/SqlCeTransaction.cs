@@ -3,7 +3,7 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
 {
-    public sealed class SqlCeTransaction : IDisposable
+    public sealed class SqlCeTransaction
     {
         internal readonly SqliteTransaction Transakcja;
 
@@ -34,11 +34,6 @@ namespace System.Data.SqlServerCe
             {
                 throw SqlCeException.Z(e);
             }
-        }
-
-        public void Dispose()
-        {
-            Transakcja.Dispose();
         }
     }
 }

@@ -95,10 +95,10 @@ namespace System.Data.SqlServerCe
         }
 
         /// <summary>
-        /// Reads at most maks rows (all when maks is negative) into a table whose columns have
+        /// Reads at most maks rows (all when maks is negative) into the table, adding columns of
         /// the types SQL Server Compact gives.
         /// </summary>
-        internal static DataTable Czytaj(SqlCeConnection polaczenie, SqliteCommand cmd, int maks)
+        internal static void Czytaj(SqlCeConnection polaczenie, SqliteCommand cmd, int maks, DataTable tabela)
         {
             List<object[]> wiersze = new List<object[]>();
             string[] nazwy, deklaracje;
@@ -123,7 +123,6 @@ namespace System.Data.SqlServerCe
 
             Type[] typy = new Type[nazwy.Length];
             Type[][] zWyrazen = null;
-            DataTable tabela = new DataTable();
             for (int i = 0; i < nazwy.Length; i++)
             {
                 typy[i] = ZDeklaracji(deklaracje[i]);
@@ -147,7 +146,6 @@ namespace System.Data.SqlServerCe
                 tabela.Rows.Add(w);
             }
             tabela.EndLoadData();
-            return tabela;
         }
 
         /// <summary>
