@@ -1,0 +1,83 @@
+using System;
+using System.Reflection;
+using Obiekty;
+using EVNENIX.AppCode;
+using SubiektGTMobile.AppCode;
+using SubiektGTMobile.localDB;
+using Xunit;
+
+namespace Testy
+{
+    /// <summary>
+    /// Saves through DokumentAPI as the sales screen (EVNENIX.Transakcja) calls it.
+    /// </summary>
+    [Collection("BazaLokalna")]
+    public class TransakcjaTesty
+    {
+        static readonly object blokada = new object();
+
+        public TransakcjaTesty()
+        {
+            lock (blokada)
+            {
+                if (LocalDatabase.Dokumenty == null)
+                    LocalDatabase.init(new DataBase());
+                // No server here: both saves below end before DokumentAPI would reach it.
+                if (DataProvider.DokAPI == null)
+                    typeof(DataProvider).GetField("dokAPI", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new DokumentAPI(null, null));
+            }
+            DataBase db = LocalDatabase.DataBase;
+            db.RunSQLNonQuery("delete from pd__Dane");
+            db.RunSQLNonQuery("insert into pd__Dane (strategia, platnosciOdroczone) values (-1, 1)");
+            // Exceeding the value of one credit document blocks the save.
+            db.RunSQLNonQuery("delete from kh_Parametry");
+            db.RunSQLNonQuery("insert into kh_Parametry (khp_AkcjaJeden, khp_ZezwalajOdroczone) values (2, 1)");
+            db.RunSQLNonQuery("delete from dok_Parametry where Typ=2 and Podtyp=0 and DefiniowalnyId=0");
+            db.RunSQLNonQuery("insert into dok_Parametry (Typ, Podtyp) values (2, 0)");
+        }
+
+        [Fact]
+        public void Dokument_z_dwiema_pozycjami_zapisany_do_bufora_wraca_z_sumami_kalkulatora()
+        {
+            Kontrahent kh = new Kontrahent() { id = 9101 };
+            Dokument dok = DokumentTesty.Faktura();
+            dok.KontrahentId = kh.id;
+            dok.GUID = Guid.NewGuid().ToString();
+            LocalDatabase.Dokumenty.ZapiszDokumentTymczasowy(dok, true);
+            foreach (Pozycja p in dok.Pozycje)
+                LocalDatabase.Dokumenty.ZapiszPozycjeTymczasowa(p, false);
+            Calculator.CalculateOgolem(dok);
+            dok.WartoscNetto = Calculator.OgolemNetto;
+            dok.WartoscBrutto = Calculator.OgolemBrutto;
+            dok.PlatnoscGotowkaKwota = Calculator.OgolemBrutto;
+
+            DataProvider.DokAPI.ZapiszDoBufora(dok, kh, true, p => true);
+
+            Assert.False(DataProvider.DokAPI.JestDokTymczasowy());
+            Dokument zBufora = DataProvider.DokAPI.ViewDokument_FromBufor(dok.Dok_Id);
+            Assert.Equal(2, zBufora.Pozycje.Count);
+            Assert.Equal(133.62m, zBufora.WartoscBrutto);
+            Assert.Equal(120.83m, zBufora.WartoscNetto);
+            Calculator.CalculateOgolem(zBufora);
+            Assert.Equal(133.62m, Calculator.OgolemBrutto);
+        }
+
+        [Fact]
+        public void Dokument_ponad_limit_kredytu_kontrahenta_nie_zostaje_zapisany()
+        {
+            Kontrahent kh = new Kontrahent() { id = 9102, KredytKupiecki = true, ProcentGotowka = 0, KredytMaksWartoscDokumentu = 100m };
+            Dokument dok = DokumentTesty.Faktura();
+            dok.KontrahentId = kh.id;
+            dok.GUID = Guid.NewGuid().ToString();
+            // All of it on credit, as the screen splits it for a customer with no cash share.
+            dok.PlatnoscKredytKwota = 133.62m;
+            dok.PlatnoscKredytTerminRealizacji = DateTime.Today.AddDays(14);
+
+            Exception ex = Assert.ThrowsAny<Exception>(() => DataProvider.DokAPI.Zapisz(dok, kh, p => true, true));
+
+            Assert.StartsWith("Nie można zapisać dokumentu, ponieważ:", ex.Message);
+            Assert.Contains("przekroczono maksymalną wartość kredytowanego dokumentu", ex.Message);
+            Assert.Equal(-1, dok.Dok_Id);
+        }
+    }
+}
