@@ -392,6 +392,9 @@ namespace EVNENIX
             if (t.Rodzaj != (int)Towar.RodzajeEnum.Usługa)
                 t.IloscDostepna = t.IloscDostepna - LocalDatabase.Towary.IloscBufor_bezPZ(t.id) + LocalDatabase.Towary.IloscBufor_PZ(t.id);
 
+            if (!SprawdzStan(t, IloscNaDokumencie(t.id, null) + ilosc))
+                return;
+
             Pozycja istniejaca = null;
             foreach (Pozycja p in dok.Pozycje)
                 if (p.TowarId == t.id)
@@ -407,8 +410,6 @@ namespace EVNENIX
                 DialogResult odp = powt.ShowDialog(istniejaca, ilosc);
                 if (odp == DialogResult.Yes)
                 {
-                    if (!SprawdzStan(t, IloscNaDokumencie(t.id, null) + ilosc))
-                        return;
                     istniejaca.Ilosc += ilosc;
                     LocalDatabase.Dokumenty.ZapiszPozycjeTymczasowa(istniejaca, false);
                     Przelicz(false);
@@ -418,8 +419,6 @@ namespace EVNENIX
                     return;
             }
 
-            if (!SprawdzStan(t, IloscNaDokumencie(t.id, null) + ilosc))
-                return;
             NowaPozycja(t, ilosc);
             Przelicz(true);
         }
