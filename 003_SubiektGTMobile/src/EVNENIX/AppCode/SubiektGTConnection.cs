@@ -6,7 +6,6 @@ using System.Data;
 using System.Threading;
 
 
-using AppCode;
 using org.fg.sORB;
 using org.fg;
 using Obiekty;
