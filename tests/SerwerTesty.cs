@@ -1,0 +1,102 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using EVNENIX.AppCode;
+using Obiekty;
+using Serwer;
+using Xunit;
+
+namespace Testy
+{
+    /// <summary>
+    /// The program's server link (SubiektGTConnection over the ORB stand-in) against the stand-in
+    /// server, started here on a free loopback port with the data file shipped beside it.
+    /// </summary>
+    public class SerwerTesty : IDisposable
+    {
+        SerwerOrb serwer;
+        SubiektGTConnection polaczenie = new SubiektGTConnection();
+
+        public SerwerTesty()
+        {
+            string katalog = AppDomain.CurrentDomain.BaseDirectory;
+            serwer = new SerwerOrb(Magazyn.Wczytaj(Path.Combine(katalog, "dane.txt"), Path.Combine(katalog, "poczta")), 0);
+            new Thread(serwer.Obsluguj) { IsBackground = true }.Start();
+        }
+
+        public void Dispose()
+        {
+            polaczenie.closeConnection();
+            serwer.Zatrzymaj();
+        }
+
+        /// <summary>
+        /// Loguj reads the device id (PDA) and the searches read Settings; both need the device
+        /// stand-ins and the Mono path mends of the platform issue.
+        /// </summary>
+        static void WymagajUrzadzenia()
+        {
+            bool jest;
+            try { jest = PDA.ID != null && Settings.KontrahentFind_poleSortowane >= 0; }
+            catch (TypeInitializationException) { jest = false; }
+            Skip.IfNot(jest, "PDA/Settings cannot start here without the device stand-ins");
+        }
+
+        void Polacz()
+        {
+            Assert.True(polaczenie.Connect("127.0.0.1", serwer.Port));
+            serwer.test.APPVersion wersja = polaczenie.WersjaSerwera();
+            Assert.True(wersja.ServerAllowConnection && wersja.SystemHandlowyZgodny && Globals.AllowConnection(wersja.ProductVersion));
+            WymagajUrzadzenia();
+        }
+
+        [SkippableFact]
+        public void Logowanie_szukanie_kontrahenta_porcjami_i_dokument_wyslany_potwierdzony_i_znaleziony()
+        {
+            Polacz();
+            Assert.Equal("przedstawiciel", polaczenie.Loguj("tajne123"));
+
+            // Two customers in Łódź, one per portion, by symbol: ŁĄKA, then MAŁY.
+            ArrayList wynik = polaczenie.FindKontrahent(null, null, "łódź", null, -2, -1, 1);
+            Assert.Equal(new ArrayList { 2, 2 }, wynik);
+            Assert.Equal("MAŁY", polaczenie.GetMoreKontrahent(1, false).Rows[0]["Symbol"]);
+
+            Dokument dok = new Dokument { GUID = Guid.NewGuid().ToString(), KontrahentId = 1, NazwaPelnaKontrahenta = "Hurtownia Łąka Sp. z o.o.",
+                PlatnoscKredytKwota = 12m, PlatnoscKredytTerminRealizacji = DateTime.Today.AddDays(14), Pozycje = new ArrayList() };
+            dok.SetDokTyp(DokumentEnum.FS);
+            dok.Pozycje.Add(new Pozycja { TowarId = 2, TwNazwa = "Cukier biały 1 kg", Jm = "szt.", Ilosc = 3, CenaBruttoPrzedRabatem = 4m });
+            ArrayList wystawiony = polaczenie.WystawDokumentSprzedazy(dok);
+            Assert.Equal("FS 1/" + DateTime.Today.Year, wystawiony[0]);
+            Assert.True(polaczenie.PotwierdzDokument(dok.GUID));
+
+            Assert.Equal(new ArrayList { 1, 1 }, polaczenie.FindDokument(DateTime.Today.AddDays(-1), DateTime.Today, 1, -1, 0, true, false, true, 0, 10));
+            DataRow znaleziony = polaczenie.GetMoreDokument(0).Rows[0];
+            Assert.Equal(wystawiony[0], znaleziony["NrPelny"]);
+            Assert.Equal(int.Parse((string)wystawiony[1]), znaleziony["Id"]);
+            Assert.Equal(12m, znaleziony["PozostaloDoZaplaty"]);
+        }
+
+        [SkippableFact]
+        public void Bledne_haslo_daje_ServerException_Loguj_z_bledem_serwera()
+        {
+            Polacz();
+            ServerException e = Assert.Throws<ServerException>(() => polaczenie.Loguj("zle"));
+            Assert.Equal("Loguj", e.Message);
+            Assert.Equal("Nieprawidłowe hasło.", Common.Errors.ErrorList[e.SerwerError.ErrorId]);
+        }
+
+        [Fact]
+        public void Connect_bez_serwera_na_porcie_zwraca_false()
+        {
+            TcpListener wolny = new TcpListener(IPAddress.Loopback, 0);
+            wolny.Start();
+            int port = ((IPEndPoint)wolny.LocalEndpoint).Port;
+            wolny.Stop();
+            Assert.False(polaczenie.Connect("127.0.0.1", port));
+        }
+    }
+}
