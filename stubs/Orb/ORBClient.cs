@@ -19,9 +19,10 @@ namespace org.fg.sORB
         public ORBClient(string host, int port)
         {
             tcp = new TcpClient(host, port);
+            // A frame goes out in one piece (buffered, flushed at its end).
             NetworkStream s = tcp.GetStream();
-            czytnik = new BinaryReader(s);
-            pisarz = new BinaryWriter(s);
+            czytnik = new BinaryReader(new BufferedStream(s));
+            pisarz = new BinaryWriter(new BufferedStream(s));
         }
 
         /// <summary>

@@ -319,6 +319,7 @@ namespace Serwer
         bool ZmienKh(Kontrahent k, int nrZmiany)
         {
             Kh(k.id);
+            Uzupelnij(k);
             if (m.Kontrahenci.Values.Any(x => x.id != k.id && x.Symbol == k.Symbol))
                 throw new BladSerwera("Kontrahent o symbolu " + k.Symbol + " już istnieje");
             m.Kontrahenci[k.id] = k;
@@ -331,6 +332,7 @@ namespace Serwer
         int DodajKh(Kontrahent k)
         {
             if (String.IsNullOrEmpty(k.Symbol)) throw new BladSerwera("Symbol kontrahenta jest wymagany");
+            Uzupelnij(k);
             if (m.Kontrahenci.Values.Any(x => x.Symbol == k.Symbol))
                 throw new BladSerwera("Kontrahent o symbolu " + k.Symbol + " już istnieje");
             k.id = m.Kontrahenci.Count == 0 ? 1 : m.Kontrahenci.Keys.Max() + 1;
@@ -338,6 +340,12 @@ namespace Serwer
             m.Zmiana('K', k.id, false);
             m.Potwierdz(pda, m.NrZmiany('K', k.id));
             return k.id;
+        }
+
+        static void Uzupelnij(Kontrahent k)
+        {
+            if (k.Telefony == null) k.Telefony = new ArrayList();
+            if (k.Cechy == null) k.Cechy = new ArrayList();
         }
 
         KontrahentSyncInfo ZmianaKh(int id)
@@ -638,8 +646,8 @@ namespace Serwer
             DataTable pomin = (DataTable)r.getArgument(0), kh = (DataTable)r.getArgument(2);
             DateTime od = (DateTime)r.getArgument(1);
             bool naleznosci = (bool)r.getArgument(3), wszyscy = (bool)r.getArgument(4);
-            HashSet<int> pominIds = new HashSet<int>(pomin.Rows.Cast<DataRow>().Select(w => (int)w[0]));
-            HashSet<int> khIds = kh == null || kh.Columns.Count == 0 ? new HashSet<int>() : new HashSet<int>(kh.Rows.Cast<DataRow>().Select(w => (int)w[0]));
+            HashSet<int> pominIds = new HashSet<int>(pomin.Rows.Cast<DataRow>().Select(w => Convert.ToInt32(w[0])));
+            HashSet<int> khIds = kh == null || kh.Columns.Count == 0 ? new HashSet<int>() : new HashSet<int>(kh.Rows.Cast<DataRow>().Select(w => Convert.ToInt32(w[0])));
             ZapamietajDok(m.Dokumenty.Values.Where(d => d.DataWystawienia >= od && !pominIds.Contains(d.Dok_Id)
                 && (wszyscy || khIds.Contains(d.KontrahentId)) && (!naleznosci || d.PozostaloDoZaplaty != 0))
                 .OrderByDescending(d => d.DataWystawienia).ThenByDescending(d => d.Dok_Id), (int)r.getArgument(5), true);

@@ -61,8 +61,8 @@ namespace Serwer
             using (klient)
             {
                 NetworkStream s = klient.GetStream();
-                BinaryReader r = new BinaryReader(s);
-                BinaryWriter w = new BinaryWriter(s);
+                BinaryReader r = new BinaryReader(new BufferedStream(s));
+                BinaryWriter w = new BinaryWriter(new BufferedStream(s));
                 try
                 {
                     while (true)
