@@ -173,6 +173,10 @@ namespace Serwer
             };
         }
 
+        /// <summary>
+        /// Checks the password's hashes as the program's Kryptografia makes them (Base64 of SHA-1
+        /// and of MD5 over UTF-8); a wrong one answers Error 1 (Common.Errors.ErrorList).
+        /// </summary>
         object Loguj(LoginRequest r, string klucz)
         {
             bool ok;
