@@ -14,7 +14,7 @@ namespace EVNENIX {
         private string nowySymbol;
         private System.Drawing.Font normal;
         private System.Drawing.Font bold;
-        private Obiekty.Telefon[] noweTelefony = new Obiekty.Telefon[3];
+        protected Obiekty.Telefon[] noweTelefony = new Obiekty.Telefon[3];
 
         public int NoweId {
             get { return noweId; }

@@ -7,7 +7,7 @@ using SubiektGTMobile;
 
 namespace EVNENIX {
     public partial class KontrahenciEditableForm : MasterForm {
-        private Panel panelDane;
+        protected Panel panelDane;
         private InsLabel label11;
         private Panel panelAdres;
         private Panel panelKontakt;
@@ -38,7 +38,7 @@ namespace EVNENIX {
         private BitmapTextBox btbTel2;
         private BitmapRadioButton tabC;
         private BitmapRadioButton tabB;
-        private BitmapRadioButton tabA;
+        protected BitmapRadioButton tabA;
         private MobilnyTextBox btbUwagi;
         private BitmapTextBox btbPESEL;
 

@@ -122,7 +122,7 @@ namespace EVNENIX
                     // once its data is loaded.
                     Forms.TransparentMessageBox.ShowMessageBox(this, "Trwa wczytywanie danych...", false);
 
-                    kontrahenci.ShowDialog(false);
+                    kontrahenci.ShowDialog(false, null);
 
                     if (kontrahenci.DialogResult == DialogResult.OK)
                     {

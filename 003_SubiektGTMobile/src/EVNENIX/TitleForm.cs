@@ -183,6 +183,17 @@ namespace EVNENIX
 			CloseApplication();
 		}
 
+		/// <summary>
+		/// The buffer list opens after login once the oldest buffered document or KP is as old as
+		/// the forced-synchronisation limit in days (0 means no limit): from then on new documents
+		/// are refused until the buffer is saved.
+		/// </summary>
+		private bool CzyPokazacBufor()
+		{
+			int limit = UserInfo.WymusSynchronizacjePoDniach;
+			return limit > 0 && SubiektGTMobile.localDB.LocalDatabase.Dokumenty.NajstarszyDokumentZBufora() >= limit;
+		}
+
 		#region Windows Form Designer generated code
 
 		private IContainer components;

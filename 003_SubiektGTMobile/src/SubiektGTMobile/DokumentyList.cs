@@ -480,7 +480,7 @@ namespace SubiektGTMobile
                 // Settlements are written into column 5 of the grid only when the KP was saved to
                 // the server rather than the buffer.
                 if (frm.DialogResult == DialogResult.OK && !frm.toBufor)
-                    grid.EditRows(frm.Rozliczenia, 5);
+                    grid.EditRows(frm.Rozliczenia, 5, 0);
             }
             else if (khId != -1)
             {
@@ -506,13 +506,26 @@ namespace SubiektGTMobile
                 // and 0 as the amount left to pay.
                 frm.ShowDialog(kh, khNazwa, null, -1, 0, razem, naleznosciPrzetrerminowane);
                 if (frm.DialogResult == DialogResult.OK && !frm.toBufor)
-                    grid.EditRows(frm.Rozliczenia, 5);
+                    grid.EditRows(frm.Rozliczenia, 5, 0);
             }
             else
             {
                 EVNENIX.Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Należy najpierw wybrać dokument.", 1, "Ok", null);
                 return;
             }
+        }
+
+        /// <summary>
+        /// Refuses a new document, with a message, once the oldest buffered document or KP is as
+        /// old as the forced-synchronisation limit in days (0 means no limit).
+        /// </summary>
+        private bool SprawdzCzyPozwolicNaNowyDokument()
+        {
+            int limit = EVNENIX.AppCode.UserInfo.WymusSynchronizacjePoDniach;
+            if (limit <= 0 || localDB.LocalDatabase.Dokumenty.NajstarszyDokumentZBufora() < limit)
+                return true;
+            EVNENIX.Forms.TransparentMessageBox.ShowDialogMessageBox(this, "W buforze są dokumenty sprzed " + limit + " lub więcej dni. Przed wystawieniem nowego dokumentu należy zapisać je w Systemie Handlowym.", 1, "Ok", null);
+            return false;
         }
 
         /// <summary>
