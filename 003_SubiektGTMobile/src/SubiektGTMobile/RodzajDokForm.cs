@@ -27,7 +27,7 @@ namespace SubiektGTMobile
 
         /// <summary>
         /// realizacja is true when the document fulfils an order. Only the types an order can be
-        /// turned into are offered then: the order (ZK) and the receipt (PZ) are hidden. They are
+        /// turned into are offered then: the order (ZK) and the goods receipt (PZ) are hidden. They are
         /// the last two buttons, so the others keep their places.
         /// </summary>
         public DialogResult ShowDialog(bool realizacja)
