@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using EVNENIX.AppCode;
 using System.Threading;
-using EVNENIX.Forms;
+using static EVNENIX.Forms;
 
 namespace EVNENIX
 {
@@ -158,9 +158,9 @@ namespace EVNENIX
                 sgtc = new SubiektGTConnection();
 
                 if(sgtc.Connect(ipTmp, portTmp))
-                    TransparentMessageBox.ShowDialogMessageBox(this, "Parametry połączenia są poprawne.", TMessageIcon.mbi_Information, "Ok", null);
+                    TransparentMessageBox.ShowDialogMessageBox(this, "Parametry połączenia są poprawne.", 1, "Ok", null);
                 else
-                    TransparentMessageBox.ShowDialogMessageBox(this, "Parametry połączenia NIE SĄ poprawne", TMessageIcon.mbi_Information, "Ok", null);
+                    TransparentMessageBox.ShowDialogMessageBox(this, "Parametry połączenia NIE SĄ poprawne", 1, "Ok", null);
             }
             finally
             {

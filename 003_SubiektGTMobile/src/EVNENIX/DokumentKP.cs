@@ -6,7 +6,7 @@ using EVNENIX.AppCode;
 using Obiekty;
 
 using SubiektGTMobile.localDB;
-using Forms;
+using static EVNENIX.Forms;
 
 namespace EVNENIX
 {
@@ -200,7 +200,7 @@ namespace EVNENIX
             kp.WartoscPoczatkowaWaluta = decimal.Parse(btbKwota.FieldValue, Globals.ci);
             kp.Wplacil = btbWplacil.FieldValue;
             if (kp.WartoscPoczatkowaWaluta == 0) {         
-                TransparentMessageBox.ShowDialogMessageBox(this, "Nie można zapisać dokumentu - kwota musi być większa niż 0 zł.", TransparentMessageBoxButtons.OK, "Ok", null, StringAlignment.Near);
+                TransparentMessageBox.ShowDialogMessageBox(this, "Nie można zapisać dokumentu - kwota musi być większa niż 0 zł.", 1, "Ok", null, StringAlignment.Near);
                 return false;
             }        
             return true;
@@ -238,7 +238,7 @@ namespace EVNENIX
                     DataProvider.DokAPI.ZapiszDoBufora(kp);
                     toBufor = true;
                     TransparentMessageBox.ShowDialogMessageBox(this,
-                        "Wystąpił problem z połączeniem. Dokument został zapisany do bufora.\nUwaga: Kwota pozostała do zapłaty zostanie zmieniona dopiero po zapisaniu rozliczenia z bufora.", TransparentMessageBoxButtons.OK, "Ok", null, StringAlignment.Near);
+                        "Wystąpił problem z połączeniem. Dokument został zapisany do bufora.\nUwaga: Kwota pozostała do zapłaty zostanie zmieniona dopiero po zapisaniu rozliczenia z bufora.", 1, "Ok", null, StringAlignment.Near);
                     Kontrahent kh = DataProvider.KhAPI.ZwrocDaneKontrahenta(kp.KontrahentId);
                     string email = kh.Email;
                     Forms.drukujForm.Owner = this;
@@ -246,11 +246,11 @@ namespace EVNENIX
                     this.DialogResult = DialogResult.OK;
                 } catch(Exception ex) {
                     TransparentMessageBox.ShowDialogMessageBox(this,
-                        ex.Message, TransparentMessageBoxButtons.OK, "Ok", null);
+                        ex.Message, 1, "Ok", null);
                 }
             } catch(Exception ex) {
                 TransparentMessageBox.ShowDialogMessageBox(this,
-                    ex.Message, TransparentMessageBoxButtons.OK, "Ok", null);
+                    ex.Message, 1, "Ok", null);
             }finally{
                 // Runs after every save attempt: if the device went online only for this save and
                 // the setting does not keep it online, the connection is dropped again.
@@ -272,7 +272,7 @@ namespace EVNENIX
                 EVNENIX.AppCode.DataProvider.DokAPI.ZapiszDoBufora(kp);
                 toBufor = true;
                 TransparentMessageBox.ShowDialogMessageBox(this, 
-                    "Uwaga: Kwota pozostała do zapłaty na rozliczonym/rozliczonych dokumentach zostanie zmieniona dopiero po zapisaniu rozliczenia z bufora.", TransparentMessageBoxButtons.OK, "Ok", null, StringAlignment.Near);
+                    "Uwaga: Kwota pozostała do zapłaty na rozliczonym/rozliczonych dokumentach zostanie zmieniona dopiero po zapisaniu rozliczenia z bufora.", 1, "Ok", null, StringAlignment.Near);
                 Obiekty.Kontrahent kh = EVNENIX.AppCode.DataProvider.KhAPI.ZwrocDaneKontrahenta(kp.KontrahentId);
                 kp.AdresKh = kh.GetAdres();
                 kp.MiastoKodKh = string.Format("{0} {1}", kh.KodPocztowy, kh.Miejscowosc);
@@ -284,7 +284,7 @@ namespace EVNENIX
                 Forms.drukujForm.ShowDialogKP(kp.Id, email);
                 this.DialogResult = DialogResult.OK;
             } catch (Exception ex) {
-                TransparentMessageBox.ShowDialogMessageBox(this, ex.Message, TransparentMessageBoxButtons.OK, "Ok", null);
+                TransparentMessageBox.ShowDialogMessageBox(this, ex.Message, 1, "Ok", null);
             }
         }
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using EVNENIX.AppCode;
-using EVNENIX.Tabele;
 using System.Data;
 using SubiektGTMobile.localDB;
 using Obiekty;

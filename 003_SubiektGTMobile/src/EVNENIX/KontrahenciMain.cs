@@ -6,8 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using Forms = EVNENIX.Forms;
-using StrUtils = EVNENIX.AppCode.StrUtils;
-using Mappings;
 using System.Threading;
 using System.Linq;
 using System.Data.SqlServerCe;

@@ -215,7 +215,7 @@ namespace EVNENIX
 				}
 				catch (Exception ex)
 				{
-					Forms.TransparentMessageBox.ShowDialogMessageBox(this, ex.Message, MessageBoxType.Information);
+					Forms.TransparentMessageBox.ShowDialogMessageBox(this, ex.Message, 1);
 				}
 			else
 				DialogResult = DialogResult.Cancel;
@@ -438,7 +438,7 @@ namespace EVNENIX
 			}
 			catch (Exception ex)
 			{
-				Forms.TransparentMessageBox.ShowDialogMessageBox(this, ex.Message, MessageBoxType.Information);
+				Forms.TransparentMessageBox.ShowDialogMessageBox(this, ex.Message, 1);
 			}
 		}
 

@@ -358,6 +358,24 @@ namespace EVNENIX
 
 
 
+		public void ShowMessageBox(Form parent, string message, bool buttonVisible)
+		{
+			this.ShowMessageBox(parent, message, buttonVisible, null);
+		}
+
+		/// <summary>
+		/// One button reads "Ok".
+		/// </summary>
+		public DialogResult ShowDialogMessageBox(Form parent, string message, uint buttons)
+		{
+			return this.ShowDialogMessageBox(parent, message, buttons, "Ok", null);
+		}
+
+		public DialogResult ShowDialogMessageBox(Form parent, string message, uint buttons, string b1Text)
+		{
+			return this.ShowDialogMessageBox(parent, message, buttons, b1Text, null);
+		}
+
 		public DialogResult ShowDialogMessageBox(Form parent, string message, uint buttons, string b1Text, string b2Text)
 		{
 

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Threading;
 using Wydruki;
+using EVNENIX;
 
 namespace SubiektGTMobile
 {

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using EVNENIX;
-using EVNENIX.Forms;
+using static EVNENIX.Forms;
 using EVNENIX.AppCode;
 
 namespace SubiektGTMobile

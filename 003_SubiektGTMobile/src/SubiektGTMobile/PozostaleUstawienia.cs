@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using SubiektGTMobile.Formularze;
 using SubiektGTMobile.AppCode;
 using SubiektGTMobile.localDB;
 using EVNENIX;

@@ -5,10 +5,10 @@ using System.Windows.Forms;
 using EVNENIX;
 using EVNENIX.AppCode;
 using System.Threading;
-using EVNENIX.AppCode.DataProvider;
+using static EVNENIX.AppCode.DataProvider;
 
 using Tools;
-using EVNENIX.Forms;
+using static EVNENIX.Forms;
 
 namespace SubiektGTMobile
 {

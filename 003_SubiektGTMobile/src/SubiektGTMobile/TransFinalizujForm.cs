@@ -1,13 +1,10 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using EVNENIX.Forms;
+using static EVNENIX.Forms;
 using EVNENIX;
-using Kontrolki;
 using EVNENIX.AppCode;
-using EVNENIX.ButtonsImages;
 using System.Threading;
-using ConnProvider = EVNENIX.AppCode.DataProvider.ConnProvider;
 
 namespace SubiektGTMobile
 {
@@ -66,7 +63,7 @@ namespace SubiektGTMobile
             {
                 // Runs on a worker thread, so every UI change goes through Invoke. On success the
                 // progress box is closed and the form closes as saved to the trading system.
-                if (ConnProvider.Polacz())
+                if (DataProvider.ConnProvider.Polacz())
                 {
                     if (atodelegate == null)
                         atodelegate = new MethodInvoker(delegate
@@ -80,7 +77,7 @@ namespace SubiektGTMobile
                 {
                     // A failed connect is rolled back so the app stays cleanly off-line before the
                     // user is told.
-                    ConnProvider.Rozlacz();
+                    DataProvider.ConnProvider.Rozlacz();
                     if (btodelegate == null)
                         btodelegate = new MethodInvoker(delegate
                                                             {TransparentMessageBox.ShowDialogMessageBox(this, "Nie udało się połączyć.", 1, "Ok", null);
@@ -120,7 +117,7 @@ namespace SubiektGTMobile
                 }
             }
 
-            ConnProvider.Rozlacz();
+            DataProvider.ConnProvider.Rozlacz();
 
             Invoke(new MethodInvoker(delegate
                                          {TransparentMessageBox.HideMessageBox();
@@ -145,7 +142,7 @@ namespace SubiektGTMobile
             if (sender == btZapisz)
             {
                 // Already connected: save at once without a progress box or worker thread.
-                if (ConnProvider.WorkOnLine)
+                if (DataProvider.ConnProvider.WorkOnLine)
                 {
                     Ok();
                     return;

@@ -2,10 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using EVNENIX;
-using EVNENIX.Forms;
-using Kontrolki;
+using static EVNENIX.Forms;
 using EVNENIX.AppCode;
-using EVNENIX.ButtonsImages;
 
 
 namespace SubiektGTMobile

@@ -4,9 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using EVNENIX;
-using EVNENIX.Forms;
+using static EVNENIX.Forms;
 using EVNENIX.AppCode;
-using EVNENIX.Exceptions;
 using SubiektGTMobile.AppCode;
 using Wydruki;
 
