@@ -203,7 +203,7 @@ namespace EVNENIX
             Rectangle calosc = new Rectangle(0, 0, Width, Height);
             Bitmap tlo = isPressed ? pressed : notPressed;
             if (tlo != null)
-                gr.DrawImage(tlo, calosc, new Rectangle(0, 0, tlo.Width, tlo.Height), GraphicsUnit.Pixel);
+                gr.DrawImage(tlo, calosc);
             else
             {
                 SolidBrush tloPedzel = new SolidBrush(BackColor);
@@ -242,16 +242,14 @@ namespace EVNENIX
                 int w = (int)wartosc.Height;
                 if (valueLeftArrow != null)
                 {
-                    gr.DrawImage(valueLeftArrow, new Rectangle((int)wartosc.Left, (int)wartosc.Top, w, w),
-                        new Rectangle(0, 0, valueLeftArrow.Width, valueLeftArrow.Height), GraphicsUnit.Pixel);
+                    gr.DrawImage(valueLeftArrow, new Rectangle((int)wartosc.Left, (int)wartosc.Top, w, w));
                     wartosc.X += w;
                     wartosc.Width -= w;
                 }
                 if (valueRightArrow != null)
                 {
                     wartosc.Width -= w;
-                    gr.DrawImage(valueRightArrow, new Rectangle((int)wartosc.Right, (int)wartosc.Top, w, w),
-                        new Rectangle(0, 0, valueRightArrow.Width, valueRightArrow.Height), GraphicsUnit.Pixel);
+                    gr.DrawImage(valueRightArrow, new Rectangle((int)wartosc.Right, (int)wartosc.Top, w, w));
                 }
             }
             gr.DrawString(tekst, valueFont, fieldValue.Length > 0 ? pedzel : szary, wartosc, format);

@@ -51,6 +51,7 @@ namespace EVNENIX
         public Keyboard()
         {
             InitializeComponent();
+            UstawKlawisze();
         }
 
         /// <summary>

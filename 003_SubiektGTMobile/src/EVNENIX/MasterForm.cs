@@ -66,7 +66,6 @@ namespace EVNENIX
         {
             tytul = title == null ? "" : title;
             podtytul = subtitle == null ? "" : subtitle;
-            this.Text = tytul;
             panelTytul.Invalidate();
         }
 
@@ -81,7 +80,7 @@ namespace EVNENIX
             }
             catch { }
             if (tlo != null)
-                g.DrawImage(tlo, cel, new Rectangle(0, 0, tlo.Width, tlo.Height), GraphicsUnit.Pixel);
+                g.DrawImage(tlo, cel);
 
             StringFormat format = new StringFormat();
             format.Alignment = StringAlignment.Center;

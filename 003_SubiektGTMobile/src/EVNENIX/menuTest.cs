@@ -267,7 +267,7 @@ namespace EVNENIX
             private static void Rysuj(Graphics gr, Bitmap obrazek, Rectangle cel)
             {
                 if (obrazek != null)
-                    gr.DrawImage(obrazek, cel, new Rectangle(0, 0, obrazek.Width, obrazek.Height), GraphicsUnit.Pixel);
+                    gr.DrawImage(obrazek, cel);
             }
 
             protected override void OnPaintBackground(PaintEventArgs e)

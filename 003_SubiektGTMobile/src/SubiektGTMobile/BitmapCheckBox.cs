@@ -70,7 +70,7 @@ namespace SubiektGTMobile
             Rectangle calosc = new Rectangle(0, 0, Width, Height);
             Bitmap tlo = isChecked ? checkChecked : checkNotChecked;
             if (tlo != null)
-                gr.DrawImage(tlo, calosc, new Rectangle(0, 0, tlo.Width, tlo.Height), GraphicsUnit.Pixel);
+                gr.DrawImage(tlo, calosc);
             else
             {
                 SolidBrush tloPedzel = new SolidBrush(BackColor);

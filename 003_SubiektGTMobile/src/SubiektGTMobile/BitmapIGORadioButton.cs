@@ -170,7 +170,7 @@ namespace SubiektGTMobile
         private static void Rysuj(Graphics gr, Bitmap obrazek, Rectangle cel)
         {
             if (obrazek != null)
-                gr.DrawImage(obrazek, cel, new Rectangle(0, 0, obrazek.Width, obrazek.Height), GraphicsUnit.Pixel);
+                gr.DrawImage(obrazek, cel);
         }
     }
 }

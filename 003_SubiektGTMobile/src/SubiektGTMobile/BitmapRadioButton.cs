@@ -87,7 +87,7 @@ namespace SubiektGTMobile
             Rectangle calosc = new Rectangle(0, 0, Width, Height);
             Bitmap tlo = isChecked ? radioChecked : radioNotChecked;
             if (tlo != null)
-                gr.DrawImage(tlo, calosc, new Rectangle(0, 0, tlo.Width, tlo.Height), GraphicsUnit.Pixel);
+                gr.DrawImage(tlo, calosc);
             else
             {
                 SolidBrush tloPedzel = new SolidBrush(BackColor);
