@@ -1017,7 +1017,7 @@ namespace EVNENIX
                     // At most 50 waits of 200 ms, about 10 s. The countdown message is rewritten
                     // every 5th pass and shows 10, 9, ... 1. The loop ends early when connected or
                     // when stop is set.
-                    for (int i = 0; i < 50 && DataProvider.ConnProvider.ConnectionState != SubiektGTMobile.ConnectionState.Connected; i++)
+                    for (int i = 0; i < 50 && DataProvider.ConnProvider.ConnectionState != EVNENIX.AppCode.ConnectionStateEnum.CONNECTED; i++)
                     {
                         if (stop) break;
                         if (i % 5 == 0)

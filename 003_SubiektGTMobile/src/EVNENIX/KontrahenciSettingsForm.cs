@@ -230,7 +230,7 @@ namespace EVNENIX
 		private void btbGrupaCecha_MouseDown(object sender, MouseEventArgs e)
 		{
 			// The combo is one shared instance, so Owner is set again before each use.
-			GridComboBox gridCombo = EVNENIX.AppCode.Forms.ComboBox;
+			GridComboBox gridCombo = EVNENIX.Forms.ComboBox;
 			gridCombo.Owner = this;
 
 			if (((BitmapTextBox)sender) == btbGrupa)
@@ -265,7 +265,7 @@ namespace EVNENIX
 		/// </summary>
 		private void btbGrupaCechaF_MouseDown(object sender, MouseEventArgs e)
 		{
-			GridComboBox gridCombo = EVNENIX.AppCode.Forms.ComboBox;
+			GridComboBox gridCombo = EVNENIX.Forms.ComboBox;
 			gridCombo.Owner = this;
 
 			if (((BitmapTextBox)sender) == btbGrupaF)

@@ -180,7 +180,7 @@ namespace EVNENIX
             decimal b;
             String nazwa;
             // There is one row per price level id. With no ids, the grid is empty.
-            int[] ids = LocalDatabase.Slowniki.PoziomyCen_GetIds();
+            System.Collections.ArrayList ids = LocalDatabase.Slowniki.PoziomyCen_GetIds();
             foreach (int id in ids)
             {
                 nazwa = LocalDatabase.Slowniki.PoziomyCen_getName(id);

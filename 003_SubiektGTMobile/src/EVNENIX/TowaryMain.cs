@@ -632,7 +632,7 @@ namespace EVNENIX
                     // Waits at most 50 × 200 ms, about 10 seconds, for the connection. It
                     // refreshes the message every fifth pass with a countdown from 10 to 1, and
                     // the Przerwij button sets stop to end the wait early.
-                    for (int i = 0; i < 50 && DataProvider.ConnProvider.ConnectionState != SubiektGTMobile.ConnState.Connected; ++i)
+                    for (int i = 0; i < 50 && DataProvider.ConnProvider.ConnectionState != EVNENIX.AppCode.ConnectionStateEnum.CONNECTED; ++i)
                     {
                         if (stop)
                             break;

@@ -1253,7 +1253,7 @@ namespace SubiektGTMobile
 
                     localDB.LocalDatabase.Dokumenty.ZapiszDokumentTymczasowy(doc, true);
 
-                    foreach (var poz in doc.Pozycje)
+                    foreach (Obiekty.Pozycja poz in doc.Pozycje)
                         localDB.LocalDatabase.Dokumenty.ZapiszPozycjeTymczasowa(poz, false);
 
                     EVNENIX.Transakcja frm = EVNENIX.Forms.GetTransakcjaForm();
@@ -1315,12 +1315,12 @@ namespace SubiektGTMobile
                 string email = GetKhEmail((int)row[7]);
                 var typ = Obiekty.Dokument.GetDokEnum((int)grid.SelectedDataRow[9], (int)grid.SelectedDataRow[10]);
 
-                string path = EVNENIX.AppCode.DocFilesManager.GetFilePath(nrPelny);
+                string path = AppCode.DocFilesManager.GetFilePath(nrPelny);
                 if (path != null)
                 {
                     // Only the file name after the last backslash is shown to the user.
                     string name = path.Substring(path.LastIndexOf('\\') + 1);
-                    EVNENIX.Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Istnieje zapisany plik wydruku:\n" + name + "\n\nUtworzony:\n" + EVNENIX.AppCode.DocFilesManager.GetFileCreationTime(path) + "\n\nCzy chcesz go użyć?", 2, "Tak", "Nie");
+                    EVNENIX.Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Istnieje zapisany plik wydruku:\n" + name + "\n\nUtworzony:\n" + AppCode.DocFilesManager.GetFileCreationTime(path) + "\n\nCzy chcesz go użyć?", 2, "Tak", "Nie");
                     if (EVNENIX.Forms.TransparentMessageBox.DialogResult == DialogResult.OK)
                     {
                         try
@@ -1340,12 +1340,12 @@ namespace SubiektGTMobile
                                 }
                                 else
                                 {
-                                    EVNENIX.AppCode.DataProvider.WydrAPI.OperacjaNaPlikuWydruku_LokalnyPlik(EVNENIX.AppCode.WydrukAPI.AkcjaEnum.drukuj, path);
+                                    EVNENIX.AppCode.DataProvider.WydrAPI.OperacjaNaPlikuWydruku_LokalnyPlik(AppCode.WydrukAPI.AkcjaEnum.drukuj, path);
                                 }
                             }
                             else // otwórz
                             {
-                                EVNENIX.AppCode.DataProvider.WydrAPI.OperacjaNaPlikuWydruku_LokalnyPlik(EVNENIX.AppCode.WydrukAPI.AkcjaEnum.otworz, path);
+                                EVNENIX.AppCode.DataProvider.WydrAPI.OperacjaNaPlikuWydruku_LokalnyPlik(AppCode.WydrukAPI.AkcjaEnum.otworz, path);
                             }
                         }
                         catch (Exception ex)

@@ -51,7 +51,7 @@ namespace SubiektGTMobile
             if (startuj)
             {
                 startuj = false;
-                if (ConnProvider.ConnectionState == ConnectionState.online)
+                if (DataProvider.ConnProvider.ConnectionState == ConnectionStateEnum.CONNECTED)
                 {
                     switch (this.rozpocznijSynchronizacje.Value)
                     {
@@ -371,7 +371,7 @@ namespace SubiektGTMobile
 
         private void bt_MouseDown(object sender, MouseEventArgs e)
         {
-            if (ConnProvider.ConnectionState == ConnectionState.online)
+            if (DataProvider.ConnProvider.ConnectionState == ConnectionStateEnum.CONNECTED)
             {
                 if (sender == this.btKh)
                 {
