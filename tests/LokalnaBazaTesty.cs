@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.IO;
-using System.Reflection;
 using EVNENIX.AppCode;
 using Obiekty;
 using SubiektGTMobile.localDB;
@@ -12,22 +11,16 @@ using Xunit;
 namespace Testy
 {
     /// <summary>
-    /// A new database file in a temporary folder, opened by DataBase and built by LocalDatabase.init
+    /// A new database file beside the program, opened by DataBase and built by LocalDatabase.init
     /// as at the program's login.
     /// </summary>
     public class NowaBaza : IDisposable
     {
-        public readonly string Katalog = Path.Combine(Path.GetTempPath(), "Handlowiec-" + Guid.NewGuid().ToString("N"));
         public readonly DataBase Db;
 
         public NowaBaza()
         {
-            Directory.CreateDirectory(Katalog);
-            // PDA.UninstallPossible writes to the machine's registry.
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Katalog, "rejestr"));
-            // DataBase keeps its file beside the program (PDA.Path); the tests point it here.
-            typeof(DataBase).GetField("nazwaBazy", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, Path.Combine(Katalog, "database.sdf"));
+            DataBase.DeleteDatabase();
             Db = new DataBase();
             LocalDatabase.init(Db);
         }
@@ -35,7 +28,6 @@ namespace Testy
         public void Dispose()
         {
             Db.CloseDatabase();
-            Directory.Delete(Katalog, true);
         }
     }
 
@@ -64,7 +56,7 @@ namespace Testy
         [Fact]
         public void Nowy_plik_bazy_a_init_zaklada_tabele()
         {
-            Assert.True(File.Exists(Path.Combine(baza.Katalog, "database.sdf")));
+            Assert.True(File.Exists(baza.Db.Path));
             foreach (string tabela in new[] { "sl_StawkaVAT", "tw__Towar", "kh__Kontrahent", "dok__Dokument", "dok_Email", "dok_Promocja" })
                 Assert.True(baza.Db.tableExists(tabela), tabela);
             Assert.False(baza.Db.tableExists("brak_takiej_tabeli"));
