@@ -35,6 +35,9 @@ namespace EVNENIX
             panelTytul = new Panel();
             this.SuspendLayout();
             this.ClientSize = new Size(240, 320);
+            // A screen fills the device's display from its top left corner.
+            this.StartPosition = FormStartPosition.Manual;
+            this.Location = new Point(0, 0);
 
             btPowrot.Location = new Point(0, 0);
             btPowrot.Name = "btPowrot";

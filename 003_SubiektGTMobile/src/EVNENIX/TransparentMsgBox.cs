@@ -202,9 +202,10 @@ namespace EVNENIX
 			
 			Graphics gr = e.Graphics;	
 			
-			// If the buffer is null (after a button click or hide) before the panel leaves the
-			// screen, this call has no image to draw.
-			gr.DrawImage(bufor, 0, 0);
+			// The buffer is null after a button click or hide, until the panel leaves the screen;
+			// a paint in between has nothing to draw.
+			if (bufor != null)
+				gr.DrawImage(bufor, 0, 0);
 			
 			gr.Dispose();
 		}

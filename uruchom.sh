@@ -1,0 +1,32 @@
+#!/usr/bin/env bash
+# Starts the program under Mono, with the stand-in server on 127.0.0.1.
+# Usage: bash uruchom.sh [port]   (the server's port, 5150 when not given)
+set -euo pipefail
+cd "$(dirname "$0")"
+port=${1:-5150}
+program=Handlowiec/bin/Debug/net48/Handlowiec.exe
+serwer=stubs/Serwer/bin/Debug/net48/Serwer.exe
+
+dotnet build Handlowiec.slnx -v q -nologo
+
+export MONO_IOMAP=all
+export MONO_REGISTRY_PATH="$PWD/Handlowiec/bin/rejestr"
+# The stand-in database is "installed" as SQL Server Compact 3.5: the keys the start check reads.
+csharp -e 'foreach (string k in new[] { "Core", "Replication" })
+    Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Microsoft SQL Server Compact Edition v3.5 " + k).Close();'
+
+if ! (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then
+    mono "$serwer" "$port" > "Handlowiec/bin/serwer.log" 2>&1 &
+    echo "Serwer: 127.0.0.1:$port (log: Handlowiec/bin/serwer.log)"
+fi
+
+# The screens are laid out for the device's 240 x 320 display.
+if [ -n "${DISPLAY:-}" ] && command -v Xephyr >/dev/null; then
+    Xephyr :57 -screen 240x320 -no-host-grab >/dev/null 2>&1 &
+    sleep 1
+    DISPLAY=:57 exec mono "$program"
+elif [ -n "${DISPLAY:-}" ]; then
+    exec mono "$program"
+else
+    exec xvfb-run -a -s "-screen 0 240x320x24" mono "$program"
+fi
