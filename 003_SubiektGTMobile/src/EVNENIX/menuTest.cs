@@ -65,6 +65,8 @@ namespace EVNENIX
             public ContextMenu()
             {
                 Font = new Font("Tahoma", 9, FontStyle.Regular);
+                // Shown only by ShowHide or Show.
+                Visible = false;
             }
 
             public uint UpperBoundBmp
