@@ -20,13 +20,24 @@ if ! (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then
     echo "Serwer: 127.0.0.1:$port (log: Handlowiec/bin/serwer.log)"
 fi
 
+# The serial text printer: a pseudo-terminal linked as the port COM1 beside the program; what it
+# receives goes to COM1.txt there. Mono opens it with its modem lines answered by libliniemodemu.so.
+katalog="$PWD/$(dirname "$program")"
+"$katalog/drukarka" "$katalog/COM1" "$katalog/COM1.txt" > /dev/null &
+drukarka=$!
+trap 'kill $drukarka' EXIT
+export LD_PRELOAD="$katalog/libliniemodemu.so"
+echo "Drukarka tekstowa: port $katalog/COM1 (wydruki: $katalog/COM1.txt)"
+# The device's e-mail account: a folder of Poczta/ beside the program.
+mkdir -p "$katalog/Poczta/Konto"
+
 # The screens are laid out for the device's 240 x 320 display.
 if [ -n "${DISPLAY:-}" ] && command -v Xephyr >/dev/null; then
     Xephyr :57 -screen 240x320 -no-host-grab >/dev/null 2>&1 &
     sleep 1
-    DISPLAY=:57 exec mono "$program"
+    DISPLAY=:57 mono "$program"
 elif [ -n "${DISPLAY:-}" ]; then
-    exec mono "$program"
+    mono "$program"
 else
-    exec xvfb-run -a -s "-screen 0 240x320x24" mono "$program"
+    xvfb-run -a -s "-screen 0 240x320x24" mono "$program"
 fi

@@ -234,8 +234,7 @@ namespace SubiektGTMobile
         private void comboBox_MouseDown(object sender, MouseEventArgs e)
         {
             GetFocus();
-            // One shared combo box instance is borrowed for every field and disposed at the end of
-            // this handler.
+            // One shared combo box instance is borrowed for every field.
             GridComboBox cmb = EVNENIX.Forms.ComboBox;
             cmb.Owner = this;
             if(sender == cbKonto)
@@ -388,7 +387,6 @@ namespace SubiektGTMobile
                         }
                     }
             }
-            cmb.Dispose();   
         }
 
         #endregion 
