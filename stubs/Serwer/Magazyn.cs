@@ -215,7 +215,7 @@ namespace Serwer
             }
             else if (sekcja == "towar")
             {
-                Towar tw = new Towar { Ceny = new Hashtable(), Cechy = new ArrayList(), KodyKreskowe = new ArrayList(), JednostkaPrzelicznik = 1, Mobilny = true, AsortymentPowiazany = -1 };
+                Towar tw = new Towar { Ceny = new Hashtable(), Cechy = new ArrayList(), KodyKreskowe = new ArrayList(), JednostkaPrzelicznik = 1, Mobilny = true, AsortymentPowiazany = -1, PKWiU = "" };
                 foreach (string[] p in pola)
                 {
                     string w = p[1];
