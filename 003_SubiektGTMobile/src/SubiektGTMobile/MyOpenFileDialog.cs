@@ -72,9 +72,9 @@ namespace SubiektGTMobile
             if (currentDir.Count > 1)
                 items.Rows.Add(new object[] { ".." });
             for (int i = 0; i < dirs.Length; ++i)
-                items.Rows.Add(new object[] { dirs[i].Substring(dirs[i].LastIndexOf("\\") + 1) });
+                items.Rows.Add(new object[] { dirs[i].Substring(dirs[i].LastIndexOfAny(new[] { '\\', '/' }) + 1) });
             for( int i=0; i<files.Length;++i)
-                items.Rows.Add(new object[] { files[i].Substring(files[i].LastIndexOf("\\")+1) });
+                items.Rows.Add(new object[] { files[i].Substring(files[i].LastIndexOfAny(new[] { '\\', '/' })+1) });
             grid.SetRows(items, -1);
 
             Graphics g = this.CreateGraphics();

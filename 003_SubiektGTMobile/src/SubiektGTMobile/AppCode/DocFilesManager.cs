@@ -138,7 +138,8 @@ namespace SubiektGTMobile.AppCode
             //zapis pliku
             if (wydruk.Type == 1)
             {
-                // Type 1 is written as UTF-8 text; every other type is written as raw bytes from
+                // Type 1 is written as UTF-8 text without a byte order mark, which a reprint would send
+                // to the printer; every other type is written as raw bytes from
                 // wydruk.Data.
                 System.Text.UTF8Encoding encoding = new System.Text.UTF8Encoding();
 	            string documentText =  wydruk.Tekst_Get();
@@ -149,7 +150,7 @@ namespace SubiektGTMobile.AppCode
                 try
                 {
                     file = File.Create(path);
-                    sw = new StreamWriter(file, Encoding.UTF8);
+                    sw = new StreamWriter(file, encoding);
                     sw.Write(documentText);
                     sw.Flush();
                     file.Close();
