@@ -104,7 +104,6 @@ namespace Testy
             {
                 Settings.Wydruki_Tekstowo = tekstowo;
                 drukarka.Kill();
-                LocalDatabase.DataBase.CloseDatabase();
             }
         }
         [Fact]
@@ -140,6 +139,8 @@ namespace Testy
                 UserInfo.DataBaseGUID = "";
                 UserInfo.EmailOK = true;
                 UserInfo.SlownikiIParametryOK = true;
+                // A wrong password of another test's login would keep this device from logging in.
+                TempData.Blocked = false;
                 DataBase db = new DataBase();
                 db.UstawHasloUzytkownika("tajne123");
                 db.CloseDatabase();
@@ -155,7 +156,8 @@ namespace Testy
                     if (Directory.Exists(poczta))
                         wyslane = Directory.GetFiles(poczta, "*.eml");
 
-                string mail = File.ReadAllText(Assert.Single(wyslane));
+                Assert.True(wyslane.Length == 1, DataProvider.ConnProvider.ConnectionState + " " + TempData.Blocked);
+                string mail = File.ReadAllText(wyslane[0]);
                 Assert.Contains("To: biuro@laka.example", mail);
                 Assert.Contains("FS 1/" + DateTime.Today.Year, mail);
                 Assert.Contains("Cukier biały 1 kg", mail);
