@@ -674,6 +674,9 @@ namespace EVNENIX
                 }
                 // The dial panel is created on the first paint, so taps before that do nothing.
                 if (tahPanel == null) return;
+                // The buffer is shared by all grids and another grid's paint may have replaced it
+                // since this one painted, so this one paints again before the dial copies it.
+                Refresh();
                 // The panel is placed at the tap point and starts fully transparent over a copy of
                 // the current background.
                 this.tahPanel.SetPosition(this.X, this.Y);
