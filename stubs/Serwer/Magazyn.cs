@@ -115,8 +115,8 @@ namespace Serwer
         }
 
         /// <summary>
-        /// Next number of a document type from the Numeracja table, which then holds it as the
-        /// last one used.
+        /// Next number of a document type from the Numeracja table, which then holds the one after
+        /// it: the device reads Numer as the number its next document gets (ParametryNumeracji).
         /// </summary>
         public int NastepnyNumer(int typ)
         {
@@ -125,7 +125,7 @@ namespace Serwer
                 {
                     r["Numer"] = (int)r["Numer"] + 1;
                     CzasySlownikow[TableEnum.Numeracja] = DateTime.Now.Ticks;
-                    return (int)r["Numer"];
+                    return (int)r["Numer"] - 1;
                 }
             throw new Exception("Brak numeracji dla typu dokumentu " + typ);
         }
