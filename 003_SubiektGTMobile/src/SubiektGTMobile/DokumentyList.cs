@@ -1254,7 +1254,12 @@ namespace SubiektGTMobile
                     localDB.LocalDatabase.Dokumenty.ZapiszDokumentTymczasowy(doc, true);
 
                     foreach (Obiekty.Pozycja poz in doc.Pozycje)
+                    {
+                        // Lines of an order stored on the device carry its line ids; the draft's
+                        // lines get their own.
+                        poz.UstawTymczasoweId(null);
                         localDB.LocalDatabase.Dokumenty.ZapiszPozycjeTymczasowa(poz, false);
+                    }
 
                     EVNENIX.Transakcja frm = EVNENIX.Forms.GetTransakcjaForm();
                     frm.Owner = this;

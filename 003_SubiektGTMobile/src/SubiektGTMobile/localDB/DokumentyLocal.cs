@@ -1158,7 +1158,7 @@ namespace SubiektGTMobile.localDB
         }
         private delegate int Delegat(string sql, params Parameter[] parametry);
         /// <summary>
-        /// Stores one draft line under dok_Nr 0. A line with a temporary id is updated in place. A
+        /// Stores one draft line under dok_Nr 0. A line with a temporary id is updated in the draft. A
         /// line without one gets max(poz_Id)+1, or 1 on an empty table, and is inserted. async true
         /// sends it through OdpalIZapomnij.
         /// </summary>
@@ -1168,7 +1168,7 @@ namespace SubiektGTMobile.localDB
             int? tmpId = p.ZwrocTymczasoweId();
             if (tmpId != null)
             {
-                delegat("update dok_Pozycje set ilosc=@ilosc,rabat=@rabat,jm=@jm,cenaNettoPrzedRabatem=@cenaNettoPrzedRabatem,cenaBruttoPrzedRabatem=@cenaBruttoPrzedRabatem,tw_Id=@tw_Id,twNazwa=@twNazwa,twOpis=@twOpis,vatProcent=@vatProcent,twSymbol=@twSymbol, vatId=@vatId, pkwiu=@pkwiu, towRodzaj=@towRodzaj where poz_Id=@poz_Id", new Parameter("@ilosc", p.Ilosc), new Parameter("@rabat", p.Rabat), new Parameter("@jm", p.Jm), new Parameter("@cenaNettoPrzedRabatem", p.CenaNettoPrzedRabatem), new Parameter("@cenaBruttoPrzedRabatem", p.CenaBruttoPrzedRabatem), new Parameter("@tw_Id", p.TowarId), new Parameter("@twNazwa", p.TwNazwa), new Parameter("@twOpis", p.TwOpis), new Parameter("@vatProcent", p.VatProcent), new Parameter("@twSymbol", p.TwSymbol), new Parameter("@vatId", p.VatId), new Parameter("@pkwiu", p.TwPkwiu), new Parameter("@towRodzaj", p.TwRodzaj), new Parameter("@poz_Id", p.ZwrocTymczasoweId().Value));
+                delegat("update dok_Pozycje set ilosc=@ilosc,rabat=@rabat,jm=@jm,cenaNettoPrzedRabatem=@cenaNettoPrzedRabatem,cenaBruttoPrzedRabatem=@cenaBruttoPrzedRabatem,tw_Id=@tw_Id,twNazwa=@twNazwa,twOpis=@twOpis,vatProcent=@vatProcent,twSymbol=@twSymbol, vatId=@vatId, pkwiu=@pkwiu, towRodzaj=@towRodzaj where poz_Id=@poz_Id and dok_Nr=0", new Parameter("@ilosc", p.Ilosc), new Parameter("@rabat", p.Rabat), new Parameter("@jm", p.Jm), new Parameter("@cenaNettoPrzedRabatem", p.CenaNettoPrzedRabatem), new Parameter("@cenaBruttoPrzedRabatem", p.CenaBruttoPrzedRabatem), new Parameter("@tw_Id", p.TowarId), new Parameter("@twNazwa", p.TwNazwa), new Parameter("@twOpis", p.TwOpis), new Parameter("@vatProcent", p.VatProcent), new Parameter("@twSymbol", p.TwSymbol), new Parameter("@vatId", p.VatId), new Parameter("@pkwiu", p.TwPkwiu), new Parameter("@towRodzaj", p.TwRodzaj), new Parameter("@poz_Id", p.ZwrocTymczasoweId().Value));
             }
             else
             {
@@ -1325,11 +1325,11 @@ namespace SubiektGTMobile.localDB
         }
 
         /// <summary>
-        /// Removes a line by its temporary id alone, whatever document it belongs to.
+        /// Removes the draft line with the line's temporary id.
         /// </summary>
         public void UsunPozycjeTymczasowa(Pozycja p)
         {
-            db.RunSQLNonQuery("delete from dok_Pozycje where poz_Id=" + p.ZwrocTymczasoweId());
+            db.RunSQLNonQuery("delete from dok_Pozycje where dok_Nr=0 and poz_Id=" + p.ZwrocTymczasoweId());
         }
 
         /// <summary>
