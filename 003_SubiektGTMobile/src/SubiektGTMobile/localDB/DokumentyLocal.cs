@@ -64,11 +64,12 @@ namespace SubiektGTMobile.localDB
         }
 
         /// <summary>
-        /// An existing KP is found by Id. The replacement in UpdateKP deletes by GUID.
+        /// An existing KP is found by GUID, as UpdateKP replaces it: a buffered KP sent to the
+        /// server comes back with the server's Id.
         /// </summary>
         public void AddOrUpdateKP(KP kp, StatusDokumentuOffline status, Hashtable rozliczenia)
         {
-            if (ViewKPDetails(kp.Id) != null)
+            if ((int)db.RunSqlQueryScalar("select count(*) from dok__KP where guid=@guid", new Parameter("@guid", kp.GUID)) != 0)
             {
                 UpdateKP(kp, status, rozliczenia);
             }
