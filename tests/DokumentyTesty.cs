@@ -1,0 +1,205 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EVNENIX;
+using EVNENIX.AppCode;
+using Obiekty;
+using Serwer;
+using SubiektGTMobile;
+using SubiektGTMobile.localDB;
+using Xunit;
+
+namespace Testy
+{
+    /// <summary>
+    /// Documents and cash receipts after an online login to the stand-in server on a new local
+    /// database, as TitleForm logs in.
+    /// </summary>
+    [Collection("BazaLokalna")]
+    public class DokumentyTesty : IDisposable
+    {
+        SerwerOrb serwer;
+
+        public DokumentyTesty()
+        {
+            string katalog = AppDomain.CurrentDomain.BaseDirectory;
+            serwer = new SerwerOrb(Magazyn.Wczytaj(Path.Combine(katalog, "dane.txt"), Path.Combine(katalog, "poczta")), 0);
+            new Thread(serwer.Obsluguj) { IsBackground = true }.Start();
+            DataBase.DeleteDatabase();
+            UserInfo.Load();
+            UserInfo.IP = "127.0.0.1";
+            UserInfo.Port = serwer.Port;
+            UserInfo.DataBaseGUID = "";
+            UserInfo.Save();
+            TempData.CanLogIn = false;
+            TempData.Blocked = false;
+            DataProvider.Start();
+            for (int i = 0; i < 100 && DataProvider.ConnProvider.ConnectionState != ConnectionStateEnum.CONNECTED; i++)
+                Thread.Sleep(100);
+            Assert.Equal(0, DataProvider.Loguj("tajne123", new Form()));
+        }
+
+        public void Dispose()
+        {
+            DataProvider.ConnProvider.Disconnect();
+            serwer.Zatrzymaj();
+        }
+
+        /// <summary>
+        /// A cash invoice for the customer, saved to the server as the sales screen saves it;
+        /// returns the server's id.
+        /// </summary>
+        static int Sprzedaz(int khId, int dniTemu, decimal ilosc)
+        {
+            Kontrahent kh = DataProvider.KhAPI.ZwrocDaneKontrahenta(khId);
+            Dokument dok = new Dokument { GUID = Guid.NewGuid().ToString(), KontrahentId = kh.id, NazwaPelnaKontrahenta = kh.PelnaNazwa,
+                DataWystawienia = DateTime.Today.AddDays(-dniTemu), DataSprzedazy = DateTime.Today.AddDays(-dniTemu),
+                PlatnoscKredytTerminRealizacji = DateTime.Today, magazynId = UserInfo.MagID, StatusDokumentu = 1, Pozycje = new ArrayList() };
+            dok.SetDokTyp(DokumentEnum.FS);
+            DataProvider.DokAPI.UstawPolaWlasne(dok);
+            dok.Pozycje.Add(new Pozycja { TowarId = 1, TwNazwa = "Cukier biały 1 kg", Jm = "szt.", Ilosc = ilosc, CenaBruttoPrzedRabatem = 4m, CenaNettoPrzedRabatem = 3.70m, VatProcent = 8m });
+            dok.PlatnoscGotowkaKwota = 4m * ilosc;
+            return DataProvider.DokAPI.Zapisz(dok, kh, null, true);
+        }
+
+        static int[] Idy(DataTable t)
+        {
+            return t.Rows.Cast<DataRow>().Select(r => (int)r["Id"]).ToArray();
+        }
+
+        [Fact]
+        public void Szukanie_dokumentow_online_i_offline_wg_okresu_i_kontrahenta()
+        {
+            int wOkresie = Sprzedaz(1, 1, 1);
+            Sprzedaz(1, 10, 1);
+            Sprzedaz(2, 1, 1);
+            DateTime od = DateTime.Today.AddDays(-3), doDnia = DateTime.Today;
+
+            // As DokumentyList.Find: the count, then the first portion.
+            ArrayList wynik = DataProvider.DokAPI.FindDokument(od, doDnia, 1, -1, 0, false, false, true, 0, 30);
+            Assert.Equal(1, (int)wynik[0]);
+            Assert.Equal(new[] { wOkresie }, Idy(DataProvider.DokAPI.GetMoreDokuments(0)));
+
+            // Off-line the search gives nothing and the list reads the copies kept on the device.
+            DataProvider.ConnProvider.WorkOnLine = false;
+            Assert.Null(DataProvider.DokAPI.FindDokument(od, doDnia, 1, -1, 0, false, false, true, 0, 30));
+            Assert.Equal(new[] { wOkresie }, Idy(DataProvider.DokAPI.FindDokumentLocal(od, doDnia, 1, -1, 0, false, false, true, 0)));
+        }
+
+        /// <summary>
+        /// Opens the buffer list, switches to the KP when asked, taps "Zapisz wszystkie", answers
+        /// "Nie" to printing, and returns the ids left in the buffer.
+        /// </summary>
+        static int[] ZapiszWszystkieZBufora(bool rozliczenia)
+        {
+            Assert.NotNull(Forms.TransparentMessageBox);
+            Forms.syncForm = new SyncForm();
+            DokumentyList lista = new DokumentyList();
+            FieldInfo czeka = typeof(TransparentMsgBox).GetField("dialogResultNotSet", BindingFlags.Instance | BindingFlags.NonPublic);
+            System.Windows.Forms.Timer odpowiedz = new System.Windows.Forms.Timer { Interval = 300 };
+            odpowiedz.Tick += delegate
+            {
+                if ((bool)czeka.GetValue(Forms.TransparentMessageBox))
+                    Forms.TransparentMessageBox.DialogResult = DialogResult.Cancel;
+            };
+            int[] zostalo = null;
+            System.Windows.Forms.Timer start = new System.Windows.Forms.Timer { Interval = 300 };
+            start.Tick += delegate
+            {
+                start.Stop();
+                if (rozliczenia)
+                    typeof(DokumentyList).GetMethod("grid_FunctionEvent", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(lista, new object[] { lista.Controls.Find("grid", true)[0], 0 });
+                odpowiedz.Start();
+                typeof(DokumentyList).GetMethod("btLewy_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(lista, new object[] { null, EventArgs.Empty });
+                odpowiedz.Stop();
+                zostalo = Idy((DataTable)typeof(DokumentyList).GetField("dataTableFind", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lista));
+                lista.DialogResult = DialogResult.Cancel;
+            };
+            start.Start();
+            lista.ShowDialog(-1, null, true);
+            start.Dispose();
+            odpowiedz.Dispose();
+            return zostalo;
+        }
+
+        [Fact]
+        public void KP_offline_trafia_do_bufora_i_jest_wyslane_z_reszta()
+        {
+            DataProvider.ConnProvider.WorkOnLine = false;
+            KP kp = new KP { GUID = Guid.NewGuid().ToString(), KontrahentId = 1, NazwaPelnaKontrahenta = "Hurtownia Łąka Sp. z o.o.", Data = DateTime.Today,
+                WartoscPoczatkowaWaluta = 5m, IdNaleznosci = -1, NumerNaleznosci = "Rozliczenie zbiorcze", KategoriaId = 2 };
+            // As DokumentKP.Zapisz: off-line the server save is refused and the KP goes to the buffer.
+            Assert.Throws<NotAvaibleOfflineException>(() => DataProvider.DokAPI.ZapiszKP(kp));
+            DataProvider.DokAPI.ZapiszDoBufora(kp);
+            Assert.Single(DataProvider.DokAPI.PokazBufor(true).Rows);
+
+            Assert.True(DataProvider.ConnProvider.Polacz());
+            Assert.Empty(ZapiszWszystkieZBufora(true));
+
+            // The buffered row gave way to the server's KP, with its number.
+            DataTable kpy = LocalDatabase.DataBase.RunSqlQuery("select dok_Nr, numerKP, statusOffline from dok__KP");
+            Assert.Equal(1, kpy.Rows.Count);
+            Assert.Equal("KP 1/" + DateTime.Today.Year, kpy.Rows[0]["numerKP"]);
+            Assert.Equal(2, kpy.Rows[0]["statusOffline"]);
+        }
+
+        [Fact]
+        public void Zapisz_wszystkie_wysyla_dokumenty_z_bufora_i_je_potwierdza()
+        {
+            Kontrahent[] kontrahenci = { DataProvider.KhAPI.ZwrocDaneKontrahenta(1), DataProvider.KhAPI.ZwrocDaneKontrahenta(2) };
+            DataProvider.ConnProvider.WorkOnLine = false;
+            foreach (Kontrahent kh in kontrahenci)
+            {
+                Dokument dok = new Dokument { GUID = Guid.NewGuid().ToString(), KontrahentId = kh.id, NazwaPelnaKontrahenta = kh.PelnaNazwa, DataWystawienia = DateTime.Today,
+                    DataSprzedazy = DateTime.Today, PlatnoscKredytTerminRealizacji = DateTime.Today, magazynId = UserInfo.MagID, StatusDokumentu = 1, Pozycje = new ArrayList() };
+                dok.SetDokTyp(DokumentEnum.FS);
+                DataProvider.DokAPI.UstawPolaWlasne(dok);
+                dok.Pozycje.Add(new Pozycja { TowarId = 2, TwNazwa = "Mąka pszenna 1 kg", Jm = "szt.", Ilosc = 2, CenaBruttoPrzedRabatem = 3m, CenaNettoPrzedRabatem = 2.78m, VatProcent = 8m });
+                dok.PlatnoscGotowkaKwota = 6m;
+                DataProvider.DokAPI.ZapiszDoBufora(dok, kh, true, null);
+            }
+
+            Assert.True(DataProvider.ConnProvider.Polacz());
+            Assert.Empty(ZapiszWszystkieZBufora(false));
+
+            DataTable wyslane = LocalDatabase.DataBase.RunSqlQuery("select symbol, statusOffline from dok__Dokument where dok_Id<>0 order by dok_Id");
+            Assert.Equal(new[] { "FS 1/" + DateTime.Today.Year, "FS 2/" + DateTime.Today.Year }, wyslane.Rows.Cast<DataRow>().Select(r => (string)r["symbol"]).ToArray());
+            Assert.All(wyslane.Rows.Cast<DataRow>(), r => Assert.Equal(2, r["statusOffline"]));
+            Assert.Equal(2, (int)DataProvider.DokAPI.FindDokument(DateTime.Today, DateTime.Today, -1, -1, 0, false, false, true, 0, 30)[0]);
+        }
+    }
+
+    /// <summary>
+    /// A buffered document opened for editing, as DokumentyList.Edytuj copies it into the draft.
+    /// </summary>
+    public class EdycjaZBuforaTesty : IClassFixture<NowaBaza>
+    {
+        [Fact]
+        public void Zmiany_pozycji_szkicu_nie_zmieniaja_dokumentu_w_buforze()
+        {
+            Dokument dok = DokumentTesty.Faktura();
+            dok.GUID = Guid.NewGuid().ToString();
+            dok.PolaWlasne = new ArrayList();
+            LocalDatabase.Dokumenty.ZapiszDoBufora(dok);
+
+            Dokument edytowany = LocalDatabase.Dokumenty.ViewDokumentDetails(dok.Dok_Id);
+            LocalDatabase.Dokumenty.ZapiszDokumentTymczasowy(edytowany, true);
+            LocalDatabase.Dokumenty.ZapiszPozycjeTymczasowe(dok.Dok_Id);
+            // In the sales screen: a quantity changed, a line removed.
+            ((Pozycja)edytowany.Pozycje[0]).Ilosc = 9;
+            LocalDatabase.Dokumenty.ZapiszPozycjeTymczasowa((Pozycja)edytowany.Pozycje[0], false);
+            LocalDatabase.Dokumenty.UsunPozycjeTymczasowa((Pozycja)edytowany.Pozycje[1]);
+
+            Dokument wBuforze = LocalDatabase.Dokumenty.ViewDokumentDetails(dok.Dok_Id);
+            Assert.Equal(new[] { 3m, 2m }, wBuforze.Pozycje.Cast<Pozycja>().Select(p => p.Ilosc).ToArray());
+            Assert.Equal(new[] { 9m }, LocalDatabase.Dokumenty.ViewDokumentTymczasowy().Pozycje.Cast<Pozycja>().Select(p => p.Ilosc).ToArray());
+        }
+    }
+}
