@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using EVNENIX;
+using EVNENIX.AppCode;
+using Serwer;
+using Xunit;
+
+namespace Testy
+{
+    /// <summary>
+    /// The start of the program and the login, as MainMenu and TitleForm run them.
+    /// </summary>
+    public class LogowanieTesty
+    {
+        static SerwerOrb UruchomSerwer()
+        {
+            string katalog = AppDomain.CurrentDomain.BaseDirectory;
+            SerwerOrb serwer = new SerwerOrb(Magazyn.Wczytaj(Path.Combine(katalog, "dane.txt"), Path.Combine(katalog, "poczta")), 0);
+            new Thread(serwer.Obsluguj) { IsBackground = true }.Start();
+            return serwer;
+        }
+
+        [Fact]
+        public void Logowanie_zlym_i_dobrym_haslem_a_po_nim_offline_z_zapamietanym_haslem()
+        {
+            SerwerOrb serwer = UruchomSerwer();
+            UserInfo.Load();
+            UserInfo.IP = "127.0.0.1";
+            UserInfo.Port = serwer.Port;
+            UserInfo.Save();
+            Form okno = new Form();
+
+            DataProvider.Start();
+            for (int i = 0; i < 100 && DataProvider.ConnProvider.ConnectionState != ConnectionStateEnum.CONNECTED; i++)
+                Thread.Sleep(100);
+            Assert.Throws<ServerException>(() => DataProvider.Loguj("zle", okno));
+            Assert.Equal(0, DataProvider.Loguj("tajne123", okno));
+
+            // The next start of the program, with the server gone.
+            DataProvider.ConnProvider.Disconnect();
+            serwer.Zatrzymaj();
+            DataProvider.Start();
+            Assert.Equal(1, DataProvider.Loguj("zle", okno));
+            Assert.Equal(0, DataProvider.Loguj("tajne123", okno));
+        }
+
+        [Fact]
+        public void Glowne_okno_programu_otwiera_ekran_logowania()
+        {
+            EVNENIX.MainMenu menu = Forms.GetMainMenuForm();
+            TitleForm logowanie = null;
+            bool zalogujJest = false;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+            timer.Tick += delegate
+            {
+                logowanie = Application.OpenForms.OfType<TitleForm>().FirstOrDefault();
+                if (logowanie == null) return;
+                timer.Stop();
+                zalogujJest = logowanie.Controls.Find("btOK", true).Any(c => c.Visible);
+                logowanie.DialogResult = DialogResult.Cancel;
+            };
+            timer.Start();
+            menu.Show();
+            timer.Dispose();
+            menu.Hide();
+
+            Assert.NotNull(logowanie);
+            Assert.True(zalogujJest);
+        }
+    }
+}
