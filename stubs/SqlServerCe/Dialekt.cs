@@ -121,7 +121,8 @@ namespace System.Data.SqlServerCe
         /// <summary>
         /// The statement as SQLite takes it: N'..' literals as plain ones, the one-argument
         /// ISNULL(x) as (x IS NULL), SELECT TOP (n) as LIMIT n, INSERT ... (SELECT ...) without the
-        /// brackets, a datetime column plus a number as that many days later, INT IDENTITY as an
+        /// brackets, a datetime column plus a number as that many days later, a date literal
+        /// 'yyyy-MM-dd' as the text of its midnight (as datetimes are stored), INT IDENTITY as an
         /// autoincrement key, and text columns of new tables compared without regard to case, in
         /// Polish order. typKolumny gives the declared type of a (table, column).
         /// </summary>
@@ -156,6 +157,9 @@ namespace System.Data.SqlServerCe
                         zmiany.Add(new Zmiana { Poczatek = t[i + 1].Koniec, Dlugosc = 0, Tekst = ") || ' days')" });
                     }
                 }
+                else if (k.Rodzaj == RodzajTokenu.Tekst && k.Dlugosc == 12 && DateTime.TryParseExact(k.Tresc.Trim('\''), "yyyy-MM-dd",
+                    Globalization.CultureInfo.InvariantCulture, Globalization.DateTimeStyles.None, out DateTime dzien))
+                    zmiany.Add(new Zmiana { Poczatek = k.Koniec - 1, Dlugosc = 0, Tekst = " 00:00:00" });
                 else if (ddl && (k.Jest("INT") || k.Jest("INTEGER")) && i + 1 < t.Count && t[i + 1].Jest("IDENTITY"))
                 {
                     int koniec = i + 1;

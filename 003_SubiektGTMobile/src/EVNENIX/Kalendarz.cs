@@ -18,6 +18,11 @@ namespace EVNENIX
         {
             InitializeComponent();
             SetTitle("Kalendarz");
+            // Mono draws the days with LineLimit into cells lower than libgdiplus' line, which
+            // hides every day number; without LineLimit they show.
+            System.Reflection.FieldInfo format = typeof(MonthCalendar).GetField("centered_format", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            if (format != null)
+                ((StringFormat)format.GetValue(kalendarz)).FormatFlags &= ~StringFormatFlags.LineLimit;
         }
 
         /// <summary>
