@@ -137,7 +137,12 @@ namespace EVNENIX
             }
             finally
             {
+                bool modalny = Modal;
                 Application.Exit();
+                // Under Mono, Application.Exit on a modal screen ends only that screen's message
+                // loop; the main loop would wait on with no window left.
+                if (modalny)
+                    Environment.Exit(0);
             }
         }
 

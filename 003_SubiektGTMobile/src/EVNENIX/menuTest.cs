@@ -219,6 +219,9 @@ namespace EVNENIX
             {
                 base.OnMouseUp(e);
                 int nr = PozycjaNa(e.Y);
+                // The item's screen may wait in a message loop of its own (a message box): the
+                // stylus, still captured by the menu here, is let go first so its taps reach it.
+                Capture = false;
                 if (nr >= 0 && nr == zaznaczony)
                     Wybierz(nr);
                 else

@@ -304,6 +304,7 @@ namespace SubiektGTMobile
             this.lbDrugi.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
             | AnchorStyles.Right)));
             this.lbDrugi.BackColor = System.Drawing.Color.White;
+            this.lbDrugi.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
             this.lbDrugi.Location = new System.Drawing.Point(52, 213);
             this.lbDrugi.Name = "lbDrugi";
             this.lbDrugi.Size = new System.Drawing.Size(180, 20);
@@ -314,6 +315,7 @@ namespace SubiektGTMobile
             this.lbPierwszy.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
             | AnchorStyles.Right)));
             this.lbPierwszy.BackColor = System.Drawing.Color.White;
+            this.lbPierwszy.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
             this.lbPierwszy.Location = new System.Drawing.Point(52, 193);
             this.lbPierwszy.Name = "lbPierwszy";
             this.lbPierwszy.Size = new System.Drawing.Size(180, 20);
