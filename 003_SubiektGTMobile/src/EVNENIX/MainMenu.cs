@@ -263,7 +263,15 @@ namespace EVNENIX
 					break;
 				
 				case 5:
-					System.Diagnostics.Process.Start(AppCode.PDA.Path + @"\pomoc.htm", "");
+					// Without a program for .htm files (Mono finds none) the start fails: it is reported.
+					try
+					{
+						System.Diagnostics.Process.Start(AppCode.PDA.Path + @"\pomoc.htm", "");
+					}
+					catch (Exception ex)
+					{
+						Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Wystąpił błąd: " + ex.Message, 1, "Ok");
+					}
 					break;
 
                 case 6:
