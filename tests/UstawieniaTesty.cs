@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -97,6 +98,23 @@ namespace Testy
             Settings.Load();
 
             Assert.Equal(Settings.CompactShrinkEnum.Compact, Settings.CompactCzyShrink);
+        }
+
+        [Fact]
+        public void Ustawienia_list_nie_zwalniaja_czcionki_ekranu()
+        {
+            Assert.NotNull(Forms.TransparentMessageBox);
+            using (new NowaBaza())
+            {
+                GridSettings form = new GridSettings();
+                Font czcionka = form.Font;
+                Pokaz(form, () => form.ShowDialog(), () => { });
+
+                // A released font cannot draw: the screen's buttons, which share it, could not either.
+                using (Bitmap b = new Bitmap(20, 20))
+                using (Graphics g = Graphics.FromImage(b))
+                    g.DrawString("Ok", czcionka, Brushes.Black, new RectangleF(0, 0, 20, 20), new StringFormat());
+            }
         }
 
         [Fact]
