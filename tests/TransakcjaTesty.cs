@@ -20,11 +20,11 @@ namespace Testy
         {
             lock (blokada)
             {
-                if (LocalDatabase.Dokumenty == null)
-                    LocalDatabase.init(new DataBase());
+                // Opened anew, with a DokumentAPI on it: tests before may have closed or replaced
+                // the local database.
+                LocalDatabase.init(new DataBase());
                 // No server here: both saves below end before DokumentAPI would reach it.
-                if (DataProvider.DokAPI == null)
-                    typeof(DataProvider).GetField("dokAPI", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new DokumentAPI(null, null));
+                typeof(DataProvider).GetField("dokAPI", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new DokumentAPI(null, null));
             }
             DataBase db = LocalDatabase.DataBase;
             db.RunSQLNonQuery("delete from pd__Dane");

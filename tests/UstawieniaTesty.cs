@@ -62,23 +62,21 @@ namespace Testy
         public void Podsumowanie_dnia_sumuje_gotowke_i_kredyt()
         {
             Assert.NotNull(Forms.TransparentMessageBox);
-            using (new NowaBaza())
+            new NowaBaza();
+            Zapisz(DokumentEnum.FS, 120.50m, 0m);
+            Zapisz(DokumentEnum.PA, 0m, 300m);
+            Zapisz(DokumentEnum.FS, 10m, 40m);
+
+            KasaForm kasa = new KasaForm();
+            string gotowka = null, kredyt = null;
+            Pokaz(kasa, () => kasa.ShowDialog(), () =>
             {
-                Zapisz(DokumentEnum.FS, 120.50m, 0m);
-                Zapisz(DokumentEnum.PA, 0m, 300m);
-                Zapisz(DokumentEnum.FS, 10m, 40m);
+                gotowka = Tekst(kasa, "lbOgolemDzisiajGotowka");
+                kredyt = Tekst(kasa, "lbOgolemDzisiajKredyt");
+            });
 
-                KasaForm kasa = new KasaForm();
-                string gotowka = null, kredyt = null;
-                Pokaz(kasa, () => kasa.ShowDialog(), () =>
-                {
-                    gotowka = Tekst(kasa, "lbOgolemDzisiajGotowka");
-                    kredyt = Tekst(kasa, "lbOgolemDzisiajKredyt");
-                });
-
-                Assert.Equal("130,50", gotowka);
-                Assert.Equal("340,00", kredyt);
-            }
+            Assert.Equal("130,50", gotowka);
+            Assert.Equal("340,00", kredyt);
         }
 
         [Fact]
@@ -104,30 +102,26 @@ namespace Testy
         public void Ustawienia_list_nie_zwalniaja_czcionki_ekranu()
         {
             Assert.NotNull(Forms.TransparentMessageBox);
-            using (new NowaBaza())
-            {
-                GridSettings form = new GridSettings();
-                Font czcionka = form.Font;
-                Pokaz(form, () => form.ShowDialog(), () => { });
+            new NowaBaza();
+            GridSettings form = new GridSettings();
+            Font czcionka = form.Font;
+            Pokaz(form, () => form.ShowDialog(), () => { });
 
-                // A released font cannot draw: the screen's buttons, which share it, could not either.
-                using (Bitmap b = new Bitmap(20, 20))
-                using (Graphics g = Graphics.FromImage(b))
-                    g.DrawString("Ok", czcionka, Brushes.Black, new RectangleF(0, 0, 20, 20), new StringFormat());
-            }
+            // A released font cannot draw: the screen's buttons, which share it, could not either.
+            using (Bitmap b = new Bitmap(20, 20))
+            using (Graphics g = Graphics.FromImage(b))
+                g.DrawString("Ok", czcionka, Brushes.Black, new RectangleF(0, 0, 20, 20), new StringFormat());
         }
 
         [Fact]
         public void Kompaktowanie_zostawia_zapisanego_kontrahenta()
         {
-            using (NowaBaza baza = new NowaBaza())
-            {
-                int id = LocalDatabase.Kontrahenci.DodajNowegoKontrahenta(new Kontrahent { Symbol = "GĘŚ", Nazwa = "Gęś i syn" });
+            new NowaBaza();
+            int id = LocalDatabase.Kontrahenci.DodajNowegoKontrahenta(new Kontrahent { Symbol = "GĘŚ", Nazwa = "Gęś i syn" });
 
-                LocalDatabase.Compact();
+            LocalDatabase.Compact();
 
-                Assert.Equal("GĘŚ", LocalDatabase.Kontrahenci.ZwrocDaneKontrahenta(id).Symbol);
-            }
+            Assert.Equal("GĘŚ", LocalDatabase.Kontrahenci.ZwrocDaneKontrahenta(id).Symbol);
         }
     }
 }
