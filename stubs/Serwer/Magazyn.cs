@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Obiekty;
 
@@ -85,12 +86,17 @@ namespace Serwer
             return ostatniaDanych["T" + twId] <= nr;
         }
 
+        /// <summary>
+        /// Ids with a change the device has not confirmed, deleted customers and products included.
+        /// </summary>
         public List<int> Oczekujace(string pda, char rodzaj)
         {
             List<int> ids = new List<int>();
-            IEnumerable klucze = rodzaj == 'K' ? (IEnumerable)Kontrahenci.Keys : rodzaj == 'T' ? Towary.Keys : (IEnumerable)Zdjecia.Keys;
-            foreach (int id in klucze)
-                if (Oczekuje(pda, rodzaj, id)) ids.Add(id);
+            foreach (string klucz in ostatnia.Keys)
+            {
+                int id = int.Parse(klucz.Substring(1));
+                if (klucz[0] == rodzaj && (rodzaj != 'Z' || Zdjecia.ContainsKey(id)) && Oczekuje(pda, rodzaj, id)) ids.Add(id);
+            }
             ids.Sort();
             return ids;
         }
@@ -132,11 +138,67 @@ namespace Serwer
 
         #region Plik danych
 
+        string plik;
+        DateTime czasPliku;
+        /// <summary>
+        /// Text of each record read from the file: K customer, T product, S its stock, Z its
+        /// picture, D dictionary table (by code).
+        /// </summary>
+        Dictionary<string, string> rekordy = new Dictionary<string, string>();
+
+        /// <summary>
+        /// Once the data file has been written again, takes in the records changed there (a
+        /// customer or product changed, added or removed, a stock, a picture, a dictionary) as
+        /// changes for the devices; what the devices sent stays.
+        /// </summary>
+        public void Odswiez()
+        {
+            if (File.GetLastWriteTime(plik) == czasPliku) return;
+            Magazyn n = Wczytaj(plik, KatalogPoczty);
+            czasPliku = n.czasPliku;
+            foreach (string klucz in new HashSet<string>(rekordy.Keys.Concat(n.rekordy.Keys)))
+            {
+                string bylo, jest;
+                rekordy.TryGetValue(klucz, out bylo);
+                n.rekordy.TryGetValue(klucz, out jest);
+                if (bylo == jest) continue;
+                int id = int.Parse(klucz.Substring(1));
+                switch (klucz[0])
+                {
+                    case 'K':
+                        if (jest == null) Kontrahenci.Remove(id); else Kontrahenci[id] = n.Kontrahenci[id];
+                        Zmiana('K', id, false);
+                        break;
+                    case 'T':
+                        if (jest == null) Towary.Remove(id); else Towary[id] = n.Towary[id];
+                        if (jest == null) Komplety.Remove(id); else if (n.Komplety.ContainsKey(id)) Komplety[id] = n.Komplety[id];
+                        Zmiana('T', id, false);
+                        break;
+                    case 'S':
+                        if (jest == null || !Towary.ContainsKey(id) || !n.Towary.ContainsKey(id)) break;
+                        Towary[id].IloscDostepna = n.Towary[id].IloscDostepna;
+                        Towary[id].IloscZarezerwowana = n.Towary[id].IloscZarezerwowana;
+                        Zmiana('T', id, true);
+                        break;
+                    case 'Z':
+                        if (jest == null) Zdjecia.Remove(id); else { Zdjecia[id] = n.Zdjecia[id]; Zmiana('Z', id, false); }
+                        break;
+                    case 'D':
+                        Slowniki[(TableEnum)id] = n.Slowniki[(TableEnum)id];
+                        CzasySlownikow[(TableEnum)id] = DateTime.Now.Ticks;
+                        break;
+                }
+            }
+            rekordy = n.rekordy;
+        }
+
         public static Magazyn Wczytaj(string plik, string katalogPoczty)
         {
             Magazyn m = new Magazyn();
             m.KatalogPoczty = katalogPoczty;
-            long czas = File.GetLastWriteTime(plik).Ticks;
+            m.plik = plik;
+            m.czasPliku = File.GetLastWriteTime(plik);
+            long czas = m.czasPliku.Ticks;
             string sekcja = null;
             List<string[]> pola = new List<string[]>();
             foreach (string wiersz in File.ReadAllLines(plik, Encoding.UTF8))
@@ -167,6 +229,7 @@ namespace Serwer
         void Rekord(string sekcja, List<string[]> pola, long czas)
         {
             if (sekcja == null) return;
+            Func<Func<string, bool>, string> tekst = czy => String.Join("\n", pola.Where(p => czy(p[0])).Select(p => p[0] + "=" + p[1]));
             if (sekcja == "uzytkownik")
                 foreach (string[] p in pola)
                     switch (p[0])
@@ -212,6 +275,7 @@ namespace Serwer
                     }
                 }
                 Kontrahenci[k.id] = k;
+                rekordy["K" + k.id] = tekst(pole => true);
             }
             else if (sekcja == "towar")
             {
@@ -245,6 +309,9 @@ namespace Serwer
                     }
                 }
                 Towary[tw.id] = tw;
+                rekordy["T" + tw.id] = tekst(pole => pole != "dostepne" && pole != "zarezerwowane" && pole != "zdjecie");
+                rekordy["S" + tw.id] = tekst(pole => pole == "dostepne" || pole == "zarezerwowane");
+                if (Zdjecia.ContainsKey(tw.id)) rekordy["Z" + tw.id] = tekst(pole => pole == "zdjecie");
             }
             else if (sekcja.StartsWith("slownik "))
             {
@@ -277,6 +344,7 @@ namespace Serwer
                 }
                 Slowniki[kod] = tabela;
                 CzasySlownikow[kod] = czas;
+                rekordy["D" + (int)kod] = tekst(pole => true);
             }
         }
 

@@ -59,6 +59,7 @@ namespace Serwer
             {
                 try
                 {
+                    m.Odswiez();
                     if (metoda == "ProduktVersion") return Wersja((APPVersion)arg);
                     if (metoda == "loguj") return Loguj((LoginRequest)arg, klucz);
                     Request r = (Request)arg;
@@ -356,7 +357,7 @@ namespace Serwer
         {
             Kontrahent k;
             if (!m.Kontrahenci.TryGetValue(id, out k))
-                return new KontrahentSyncInfo(id, (int)KontrahentSyncInfo.RodzajZmianyEnum.usuniety, new Kontrahent { id = id }, 0);
+                return new KontrahentSyncInfo(id, (int)KontrahentSyncInfo.RodzajZmianyEnum.usuniety, new Kontrahent { id = id }, m.NrZmiany('K', id));
             if (m.Oczekuje(pda, 'K', id))
                 return new KontrahentSyncInfo(id, (int)KontrahentSyncInfo.RodzajZmianyEnum.nowyLubZmieniony, k, m.NrZmiany('K', id));
             return new KontrahentSyncInfo(id, (int)KontrahentSyncInfo.RodzajZmianyEnum.koniecZmian, null, 0);
@@ -396,7 +397,7 @@ namespace Serwer
         {
             Towar tw;
             if (!m.Towary.TryGetValue(id, out tw))
-                return new TowarSyncInfo(id, (int)TowarSyncInfo.RodzajZmianyEnum.usuniety, new Towar { id = id }, 0);
+                return new TowarSyncInfo(id, (int)TowarSyncInfo.RodzajZmianyEnum.usuniety, new Towar { id = id }, m.NrZmiany('T', id));
             if (!m.Oczekuje(pda, 'T', id))
                 return new TowarSyncInfo(id, (int)TowarSyncInfo.RodzajZmianyEnum.koniecZmian, null, 0);
             return new TowarSyncInfo(id, (int)(m.TylkoStan(pda, id) ? TowarSyncInfo.RodzajZmianyEnum.zmianaIlosci : TowarSyncInfo.RodzajZmianyEnum.nowyLubZmieniony),
