@@ -107,6 +107,17 @@ namespace EVNENIX
         }
 
         /// <summary>
+        /// Mono's X11 driver raises Activated only through a window manager; without one (Xvfb)
+        /// a screen that is shown raises it itself.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            if (Form.ActiveForm != this)
+                OnActivated(e);
+        }
+
+        /// <summary>
         /// TransparentMsgBox calls this on its parent when the button of a non-modal message is
         /// pressed. Screens that show such a button override it.
         /// </summary>
