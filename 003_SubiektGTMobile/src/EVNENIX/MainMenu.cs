@@ -243,7 +243,7 @@ namespace EVNENIX
 				case 2:
 					SubiektGTMobile.SyncForm syncForm = Forms.syncForm;
 					syncForm.Owner = this;
-					syncForm.ShowDialog();
+					syncForm.ShowDialog(null, null);
 					break;
 				
 				case 3:

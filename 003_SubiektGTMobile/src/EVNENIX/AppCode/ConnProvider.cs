@@ -137,6 +137,8 @@ namespace EVNENIX.AppCode
             {
                 lock (this.zmianaStanuLock)
                 {
+                    // Set first: the login thread started below reads it.
+                    hasInternetConnection = nowyStatus;
                     if (workOnLine)
                     {// jeśli offline, to połączenie zostało celowo zerwane.
 
@@ -149,8 +151,6 @@ namespace EVNENIX.AppCode
                             this.Disconnect();
                         }
                     }
-
-                    hasInternetConnection = nowyStatus;
                 }
             });
         }

@@ -241,12 +241,6 @@ namespace SubiektGTMobile.AppCode
                 // Records whether the id came from the server, which is passed on to the local
                 // update as the synchronized flag.
                 nadaloId = true;
-                if (!dodajTezLokalnie)
-                {
-                    // When only the server copy is being written, the local record is still
-                    // refreshed and marked synchronized.
-                    kapi.AktualizujDaneKontrahenta(kh, true);
-                }
             }
             catch (RunFunction.NetworkException network)
             {
@@ -267,6 +261,13 @@ namespace SubiektGTMobile.AppCode
             EVNENIX.Forms.Transakcja.AktualizujIdKontrahentow(oldid, kh.id);
             EVNENIX.Forms.dokKP.AktualizujIdKontrahenta(oldid, kh.id);
             localDB.LocalDatabase.Dokumenty.ChangeKhId(oldid, kh.id);
+
+            if (!dodajTezLokalnie)
+            {
+                // When only the server copy is being written, the local record, now under the
+                // server's id, is still refreshed and marked synchronized.
+                kapi.AktualizujDaneKontrahenta(kh, true);
+            }
 
             if (dodajTezLokalnie)
             {

@@ -178,9 +178,8 @@ namespace SubiektGTMobile.localDB
         }
 
         /// <summary>
-        /// Moves a customer to the id given by the server. The attribute links follow the new id,
-        /// but phones in tel__Ewid and rows in kh__Kontrahent_PrzedMod and kh_DokOffline keep the
-        /// old id.
+        /// Moves a customer to the id given by the server. The attribute links and phones follow
+        /// the new id; rows in kh__Kontrahent_PrzedMod and kh_DokOffline keep the old id.
         /// </summary>
         public void ZmienId(int stareId, int noweId)
         {
@@ -189,6 +188,9 @@ namespace SubiektGTMobile.localDB
                 new Parameter("@newId", noweId), new Parameter("@oldId", stareId));
             db.RunSQLNonQuery(
                 "update kh_CechaKh set ck_IdKhnt=@newId where ck_IdKhnt=@oldId",
+                new Parameter("@newId", noweId), new Parameter("@oldId", stareId));
+            db.RunSQLNonQuery(
+                "update tel__Ewid set tel_IdObiektu=@newId where tel_IdObiektu=@oldId",
                 new Parameter("@newId", noweId), new Parameter("@oldId", stareId));
         }
 
