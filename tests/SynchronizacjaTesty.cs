@@ -155,15 +155,16 @@ namespace Testy
             dok.KontrahentId = stareId;
             dok.GUID = Guid.NewGuid().ToString();
             LocalDatabase.Dokumenty.ZapiszDoBufora(dok);
+            // As the screen runs it from "Zapisz wszystkich" in the unsynchronised customers.
             DataProvider.SyncAPI.Kierunek = KierunekSynchronizacji.eksport;
 
             DataProvider.SyncAPI.SynchronizujKontrahentow();
 
             int noweId = magazyn.Kontrahenci.Values.Single(k => k.Symbol == "ZIELEŃ").id;
-            Assert.True(StatusZakonczeniaSynchronizacjiEnum.ok == Settings.Synchronizacja_khStatus, string.Join("\n", DataProvider.SyncAPI.bledy));
+            Assert.Equal(StatusZakonczeniaSynchronizacjiEnum.ok, Settings.Synchronizacja_khStatus);
             Assert.Empty(LocalDatabase.Kontrahenci.ZwrocKontrahentowDoSynchronizacji());
             Kontrahent lokalny = LocalDatabase.Kontrahenci.ZwrocDaneKontrahenta(noweId);
-            Assert.Equal("12 000 11 22", ((Telefon)lokalny.Telefony.Cast<Telefon>().Single()).Numer);
+            Assert.Equal("12 000 11 22", lokalny.Telefony.Cast<Telefon>().Single().Numer);
             Assert.Equal(new ArrayList { 2 }, lokalny.Cechy);
             Assert.Empty(Lokalnie("select * from tel__Ewid where tel_IdObiektu=" + stareId).Rows);
             Assert.Equal(noweId, Lokalnie("select kontrahentId from dok__Dokument").Rows[0][0]);

@@ -1,5 +1,6 @@
 // Stands in for the office's sales server: its store of customers, products, dictionaries and the
-// documents and KPs the devices send, loaded from a plain data file and kept in memory.
+// documents and KPs the devices send, loaded from a plain data file (again when it is written) and
+// kept in memory.
 using System;
 using System.Collections;
 using System.Collections.Generic;
