@@ -31,6 +31,8 @@ namespace Testy
             UserInfo.IP = "127.0.0.1";
             UserInfo.Port = serwer.Port;
             UserInfo.Save();
+            TempData.CanLogIn = false;
+            TempData.Blocked = false;
             Form okno = new Form();
 
             DataProvider.Start();
