@@ -494,6 +494,11 @@ namespace EVNENIX
 
 			this.Invalidate();
 
+			// Under Mono a tapped control holds the mouse until its Click handler returns; taking
+			// the mouse and letting it go frees it, so the buttons get the next taps.
+			this.Capture = true;
+			this.Capture = false;
+
 			// Busy loop; it only ends when a button click sets DialogResult.
 			while (this.dialogResultNotSet)
 			{
