@@ -215,7 +215,7 @@ namespace Serwer
             }
             else if (sekcja == "towar")
             {
-                Towar tw = new Towar { Ceny = new Hashtable(), Cechy = new ArrayList(), KodyKreskowe = new ArrayList(), JednostkaPrzelicznik = 1, Mobilny = true, AsortymentPowiazany = -1 };
+                Towar tw = new Towar { Ceny = new Hashtable(), Cechy = new ArrayList(), KodyKreskowe = new ArrayList(), JednostkaPrzelicznik = 1, Mobilny = true, AsortymentPowiazany = -1, RabatDomyslny = -1 };
                 foreach (string[] p in pola)
                 {
                     string w = p[1];
@@ -237,6 +237,8 @@ namespace Serwer
                             if (tw.KodKreskowy == null) tw.KodKreskowy = w;
                             else tw.KodyKreskowe.Add(w);
                             break;
+                        case "cechy": foreach (string c in t) tw.Cechy.Add(int.Parse(c)); break;
+                        case "powiazany": tw.AsortymentPowiazany = int.Parse(w); break;
                         case "zdjecie": Zdjecia[tw.id] = Convert.FromBase64String(w); tw.ZdjecieId = tw.id; break;
                         case "skladnik":
                             if (!Komplety.ContainsKey(tw.id)) Komplety[tw.id] = new List<KeyValuePair<int, decimal>>();

@@ -549,6 +549,7 @@ namespace EVNENIX
                         Find(false, 0, false);
                         Forms.TransparentMessageBox.HideMessageBox();
                     }
+                    grid.Focus();
                 }
             }
         }
@@ -570,6 +571,7 @@ namespace EVNENIX
             if (e.KeyData == Keys.F1)
             {
                 WystawDokument();
+                grid.Focus();
             }
             else if (e.KeyData == Keys.F2)
             {
@@ -679,6 +681,7 @@ namespace EVNENIX
                 tDetails.Owner = this;
                 tDetails.ShowDialog(towar, false);
             }
+            grid.Focus();
         }
     }
 }
