@@ -137,6 +137,7 @@ namespace EVNENIX.AppCode
             {
                 lock (this.zmianaStanuLock)
                 {
+                    // Set first: the login thread started below reads it.
                     hasInternetConnection = nowyStatus;
                     if (workOnLine)
                     {// jeśli offline, to połączenie zostało celowo zerwane.
