@@ -20,7 +20,8 @@ namespace Testy
         {
             lock (blokada)
             {
-                // Other tests close the local database or log in anew: these open their own.
+                // Opened anew, with a DokumentAPI on it: tests before may have closed or replaced
+                // the local database.
                 LocalDatabase.init(new DataBase());
                 // No server here: both saves below end before DokumentAPI would reach it.
                 typeof(DataProvider).GetField("dokAPI", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new DokumentAPI(null, null));
