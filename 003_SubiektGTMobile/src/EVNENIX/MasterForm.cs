@@ -107,6 +107,17 @@ namespace EVNENIX
         }
 
         /// <summary>
+        /// Mono's X11 driver raises Activated only through a window manager; without one (Xvfb)
+        /// a screen that is shown raises it itself.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            if (Form.ActiveForm != this)
+                OnActivated(e);
+        }
+
+        /// <summary>
         /// TransparentMsgBox calls this on its parent when the button of a non-modal message is
         /// pressed. Screens that show such a button override it.
         /// </summary>
@@ -137,7 +148,12 @@ namespace EVNENIX
             }
             finally
             {
+                bool modalny = Modal;
                 Application.Exit();
+                // Under Mono, Application.Exit on a modal screen ends only that screen's message
+                // loop; the main loop would wait on with no window left.
+                if (modalny)
+                    Environment.Exit(0);
             }
         }
 
