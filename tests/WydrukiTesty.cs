@@ -104,6 +104,7 @@ namespace Testy
             {
                 Settings.Wydruki_Tekstowo = tekstowo;
                 drukarka.Kill();
+                LocalDatabase.DataBase.CloseDatabase();
             }
         }
         [Fact]
@@ -130,17 +131,17 @@ namespace Testy
                 inna.closeConnection();
 
                 // The device works offline (as after an offline login at TitleForm) with the server's
-                // e-mail permission from its last online login.
+                // e-mail permission from its last online login. A blocked login keeps every login
+                // thread, also those of earlier starts of the program, from the server meanwhile.
+                TempData.Blocked = true;
+                Thread.Sleep(500);
                 DataBase.DeleteDatabase();
                 DataProvider.Start();
-                DataProvider.ConnProvider.WorkOnLine = false;
                 UserInfo.IP = "127.0.0.1";
                 UserInfo.Port = serwer.Port;
                 UserInfo.DataBaseGUID = "";
                 UserInfo.EmailOK = true;
                 UserInfo.SlownikiIParametryOK = true;
-                // A wrong password of another test's login would keep this device from logging in.
-                TempData.Blocked = false;
                 DataBase db = new DataBase();
                 db.UstawHasloUzytkownika("tajne123");
                 db.CloseDatabase();
@@ -149,14 +150,22 @@ namespace Testy
                 Assert.False(DataProvider.DokAPI.WyslijEmail(dokId, "biuro@laka.example", false));
                 Assert.False(Directory.Exists(poczta));
 
-                // Back online: the program logs in again and sends what waited.
+                // The next start of the program, the server in reach: it connects, and the login on the
+                // start screen sends what waited.
+                DataProvider.ConnProvider.Disconnect();
+                DataProvider.Close();
+                UserInfo.Save();
+                // As at a new start of the program: no login yet this session.
+                TempData.CanLogIn = false;
+                TempData.Blocked = false;
+                DataProvider.Start();
                 DataProvider.ConnProvider.WorkOnLine = true;
-                string[] wyslane = new string[0];
-                for (int i = 0; i < 300 && wyslane.Length == 0; i++, Thread.Sleep(100))
-                    if (Directory.Exists(poczta))
-                        wyslane = Directory.GetFiles(poczta, "*.eml");
+                for (int i = 0; i < 100 && DataProvider.ConnProvider.ConnectionState != ConnectionStateEnum.CONNECTED; i++)
+                    Thread.Sleep(100);
+                Assert.Equal(0, DataProvider.Loguj("tajne123", new System.Windows.Forms.Form()));
 
-                Assert.True(wyslane.Length == 1, DataProvider.ConnProvider.ConnectionState + " " + TempData.Blocked);
+                string[] wyslane = Directory.GetFiles(poczta, "*.eml");
+                Assert.Single(wyslane);
                 string mail = File.ReadAllText(wyslane[0]);
                 Assert.Contains("To: biuro@laka.example", mail);
                 Assert.Contains("FS 1/" + DateTime.Today.Year, mail);
@@ -168,6 +177,8 @@ namespace Testy
             {
                 if (DataProvider.ConnProvider != null)
                     DataProvider.ConnProvider.WorkOnLine = false;
+                if (LocalDatabase.DataBase != null)
+                    LocalDatabase.DataBase.CloseDatabase();
                 serwer.Zatrzymaj();
             }
         }
