@@ -207,7 +207,7 @@ namespace Serwer
                         case "cechy": foreach (string c in w.Split(';')) k.Cechy.Add(int.Parse(c)); break;
                         case "telefon":
                             string[] t = w.Split(';');
-                            k.Telefony.Add(new Telefon(t.Length < 3, 1, t[1], t[0], k.Telefony.Count == 0));
+                            k.Telefony.Add(new Telefon(t.Length > 2, 1, t[1], t[0], k.Telefony.Count == 0));
                             break;
                     }
                 }

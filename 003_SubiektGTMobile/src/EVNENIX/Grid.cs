@@ -674,6 +674,9 @@ namespace EVNENIX
                 }
                 // The dial panel is created on the first paint, so taps before that do nothing.
                 if (tahPanel == null) return;
+                // The drawing buffer is shared by all grids and released by each one's paint, so
+                // this grid paints again to hand the dial a live copy of its own background.
+                Refresh();
                 // The panel is placed at the tap point and starts fully transparent over a copy of
                 // the current background.
                 this.tahPanel.SetPosition(this.X, this.Y);

@@ -38,6 +38,8 @@ namespace EVNENIX
             // A screen fills the device's display from its top left corner.
             this.StartPosition = FormStartPosition.Manual;
             this.Location = new Point(0, 0);
+            // As on the device, no caption or frame: the screen's Height is its client height.
+            this.FormBorderStyle = FormBorderStyle.None;
 
             btPowrot.Location = new Point(0, 0);
             btPowrot.Name = "btPowrot";

@@ -137,6 +137,7 @@ namespace EVNENIX.AppCode
             {
                 lock (this.zmianaStanuLock)
                 {
+                    hasInternetConnection = nowyStatus;
                     if (workOnLine)
                     {// jeśli offline, to połączenie zostało celowo zerwane.
 
@@ -149,8 +150,6 @@ namespace EVNENIX.AppCode
                             this.Disconnect();
                         }
                     }
-
-                    hasInternetConnection = nowyStatus;
                 }
             });
         }
