@@ -493,6 +493,10 @@ namespace EVNENIX
 		
 
 			this.Invalidate();
+			// The control tapped to open this message still holds the stylus until its tap ends,
+			// after this wait: the message takes it and lets it go, so its buttons get the taps.
+			this.Capture = true;
+			this.Capture = false;
 
 			// Busy loop; it only ends when a button click sets DialogResult.
 			while (this.dialogResultNotSet)
