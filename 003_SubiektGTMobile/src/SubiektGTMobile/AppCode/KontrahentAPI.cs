@@ -400,69 +400,69 @@ namespace SubiektGTMobile.AppCode
             if (stary == null) return true;
             // A field takes the server value only when both the pre-edit state and the edited
             // state differ from it, so a change made only on one side is kept. Example: stary "A",
-            // nowy "B", serwer "C" gives "C"; stary "A", nowy "B", serwer "A" keeps "B". String
-            // fields must not be null in stary or nowy, or Equals throws.
-            if (!stary.Symbol.Equals(serwer.Symbol) && !nowy.Symbol.Equals(serwer.Symbol))
+            // nowy "B", serwer "C" gives "C"; stary "A", nowy "B", serwer "A" keeps "B". Empty
+            // text fields may be null.
+            if (!Equals(stary.Symbol, serwer.Symbol) && !Equals(nowy.Symbol, serwer.Symbol))
             {
                 zmiana = true;
                 nowy.Symbol = serwer.Symbol;
             }
 
-            if (!stary.Nazwa.Equals(serwer.Nazwa) && !nowy.Nazwa.Equals(serwer.Nazwa))
+            if (!Equals(stary.Nazwa, serwer.Nazwa) && !Equals(nowy.Nazwa, serwer.Nazwa))
             {
                 zmiana = true;
                 nowy.Nazwa = serwer.Nazwa;
             }
 
-            if (!stary.NIP.Equals(serwer.NIP) && !nowy.NIP.Equals(serwer.NIP))
+            if (!Equals(stary.NIP, serwer.NIP) && !Equals(nowy.NIP, serwer.NIP))
             {
                 zmiana = true;
                 nowy.NIP = serwer.NIP;
             }
 
-            if (!stary.PESEL.Equals(serwer.PESEL) && !nowy.PESEL.Equals(serwer.PESEL))
+            if (!Equals(stary.PESEL, serwer.PESEL) && !Equals(nowy.PESEL, serwer.PESEL))
             {
                 zmiana = true;
                 nowy.PESEL = serwer.PESEL;
             }
 
-            if (!stary.PodstawowyPracownikImie.Equals(serwer.PodstawowyPracownikImie) && !nowy.PodstawowyPracownikImie.Equals(serwer.PodstawowyPracownikImie))
+            if (!Equals(stary.PodstawowyPracownikImie, serwer.PodstawowyPracownikImie) && !Equals(nowy.PodstawowyPracownikImie, serwer.PodstawowyPracownikImie))
             {
                 zmiana = true;
                 nowy.PodstawowyPracownikImie = serwer.PodstawowyPracownikImie;
             }
 
-            if (!stary.PodstawowyPracownikNazwisko.Equals(serwer.PodstawowyPracownikNazwisko) && !nowy.PodstawowyPracownikNazwisko.Equals(serwer.PodstawowyPracownikNazwisko))
+            if (!Equals(stary.PodstawowyPracownikNazwisko, serwer.PodstawowyPracownikNazwisko) && !Equals(nowy.PodstawowyPracownikNazwisko, serwer.PodstawowyPracownikNazwisko))
             {
                 zmiana = true;
                 nowy.PodstawowyPracownikNazwisko = serwer.PodstawowyPracownikNazwisko;
             }
 
-            if (!stary.Ulica.Equals(serwer.Ulica) && !nowy.Ulica.Equals(serwer.Ulica))
+            if (!Equals(stary.Ulica, serwer.Ulica) && !Equals(nowy.Ulica, serwer.Ulica))
             {
                 zmiana = true;
                 nowy.Ulica = serwer.Ulica;
             }
 
-            if (!stary.NrDomu.Equals(serwer.NrDomu) && !nowy.NrDomu.Equals(serwer.NrDomu))
+            if (!Equals(stary.NrDomu, serwer.NrDomu) && !Equals(nowy.NrDomu, serwer.NrDomu))
             {
                 zmiana = true;
                 nowy.NrDomu = serwer.NrDomu;
             }
 
-            if (!stary.NrLokalu.Equals(serwer.NrLokalu) && !nowy.NrLokalu.Equals(serwer.NrLokalu))
+            if (!Equals(stary.NrLokalu, serwer.NrLokalu) && !Equals(nowy.NrLokalu, serwer.NrLokalu))
             {
                 zmiana = true;
                 nowy.NrLokalu = serwer.NrLokalu;
             }
 
-            if (!stary.KodPocztowy.Equals(serwer.KodPocztowy) && !nowy.KodPocztowy.Equals(serwer.KodPocztowy))
+            if (!Equals(stary.KodPocztowy, serwer.KodPocztowy) && !Equals(nowy.KodPocztowy, serwer.KodPocztowy))
             {
                 zmiana = true;
                 nowy.KodPocztowy = serwer.KodPocztowy;
             }
 
-            if (!stary.Miejscowosc.Equals(serwer.Miejscowosc) && !nowy.Miejscowosc.Equals(serwer.Miejscowosc))
+            if (!Equals(stary.Miejscowosc, serwer.Miejscowosc) && !Equals(nowy.Miejscowosc, serwer.Miejscowosc))
             {
                 zmiana = true;
                 nowy.Miejscowosc = serwer.Miejscowosc;
@@ -490,13 +490,13 @@ namespace SubiektGTMobile.AppCode
                     nowy.RodzajKontaktu = serwer.RodzajKontaktu;
                 }
 
-            if (!stary.Email.Equals(serwer.Email) && !nowy.Email.Equals(serwer.Email))
+            if (!Equals(stary.Email, serwer.Email) && !Equals(nowy.Email, serwer.Email))
             {
                 zmiana = true;
                 nowy.Email = serwer.Email;
             }
 
-            if (!stary.WWW.Equals(serwer.WWW) && !nowy.WWW.Equals(serwer.WWW))
+            if (!Equals(stary.WWW, serwer.WWW) && !Equals(nowy.WWW, serwer.WWW))
             {
                 zmiana = true;
                 nowy.WWW = serwer.WWW;
