@@ -682,13 +682,13 @@ namespace Serwer
             t.Columns.Add("PozostaloDoZaplaty", typeof(decimal));
             t.Columns.Add("TerminPl", typeof(DateTime));
             t.Columns.Add("KhId", typeof(int));
-            t.Columns.Add("moj", typeof(bool));
+            t.Columns.Add("moj", typeof(int));
             t.Columns.Add("Typ", typeof(int));
             t.Columns.Add("Podtyp", typeof(int));
             t.Columns.Add("Flaga", typeof(int));
             foreach (Dokument d in Porcja(wynikiDok, nr, porcjaDok))
                 t.Rows.Add(d.Dok_Id, d.Symbol, d.DataWystawienia, d.NazwaPelnaKontrahenta, d.PlatnoscGotowkaKwota + d.PlatnoscKredytKwota,
-                    d.PozostaloDoZaplaty, d.PlatnoscKredytTerminRealizacji, d.KontrahentId, m.WystawilDok[d.Dok_Id] == pda,
+                    d.PozostaloDoZaplaty, d.PlatnoscKredytTerminRealizacji, d.KontrahentId, m.WystawilDok[d.Dok_Id] == pda ? 1 : 0,
                     d.TypDokumentu, d.PodtypDokumentu, d.FlagaWlasna == null ? -1 : d.FlagaWlasna.Ikona);
             return t;
         }

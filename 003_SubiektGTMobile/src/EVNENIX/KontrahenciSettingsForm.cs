@@ -64,6 +64,7 @@ namespace EVNENIX
 
 					btbHistoria.FieldValue = Settings.Historia_Kh.ToString();
 					// wyczyszchenie
+					clearHistory = false;
 					lbWyczyszczona.Visible = false;
 					// OK
 					btOK.ButtonText = "OK";
