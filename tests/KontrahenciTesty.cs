@@ -1,0 +1,208 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EVNENIX;
+using EVNENIX.AppCode;
+using Obiekty;
+using Serwer;
+using SubiektGTMobile.localDB;
+using Xunit;
+
+namespace Testy
+{
+    /// <summary>
+    /// Customer jobs after an online login of a new user against the stand-in server, started
+    /// here with its shipped data. Offline is the program's own "work offline" switch.
+    /// </summary>
+    public class KontrahenciTesty : IDisposable
+    {
+        readonly Magazyn magazyn;
+        readonly SerwerOrb serwer;
+
+        public KontrahenciTesty()
+        {
+            magazyn = Magazyn.Wczytaj(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dane.txt"), Path.GetTempPath());
+            serwer = new SerwerOrb(magazyn, 0);
+            new Thread(serwer.Obsluguj) { IsBackground = true }.Start();
+
+            DataBase.DeleteDatabase();
+            File.Delete(PDA.Path + "\\ServerSet.dat");
+            UserInfo.Load();
+            UserInfo.IP = "127.0.0.1";
+            UserInfo.Port = serwer.Port;
+            UserInfo.Save();
+            TempData.CanLogIn = false;
+            TempData.Blocked = false;
+            DataProvider.Start();
+            Polaczony();
+            Assert.Equal(0, DataProvider.Loguj("tajne123", new Form()));
+            // The login screen then builds the screens; adding a customer reaches the open sale.
+            if (EVNENIX.Forms.Transakcja == null)
+                EVNENIX.Forms.LoadAllForms(new Form());
+        }
+
+        public void Dispose()
+        {
+            DataProvider.ConnProvider.Disconnect();
+            serwer.Zatrzymaj();
+            UserInfo.IP = "";
+            UserInfo.Port = 0;
+            File.Delete(PDA.Path + "\\ServerSet.dat");
+        }
+
+        static void Polaczony()
+        {
+            for (int i = 0; i < 100 && DataProvider.ConnProvider.ConnectionState != ConnectionStateEnum.CONNECTED; i++)
+                Thread.Sleep(100);
+            Assert.Equal(ConnectionStateEnum.CONNECTED, DataProvider.ConnProvider.ConnectionState);
+        }
+
+        static object Pole(object obiekt, string nazwa)
+        {
+            return obiekt.GetType().GetField(nazwa, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obiekt);
+        }
+
+        /// <summary>
+        /// The list's search with the key typed in its search window.
+        /// </summary>
+        static string[] Szukaj(KontrahenciMain lista, string klucz)
+        {
+            Settings.KontrahentFind_key = klucz;
+            typeof(KontrahenciMain).GetMethod("Find", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lista, new object[] { false, 0, false });
+            return ((DataTable)Pole(lista, "dataTableFind")).Rows.Cast<DataRow>().Select(r => (string)r["Symbol"]).ToArray();
+        }
+
+        [Fact]
+        public void Szukanie_po_polskim_slowie_online_na_serwerze_offline_w_bazie_lokalnej()
+        {
+            Settings.KontrahentFind_useInstynkt = false;
+            Settings.KontrahentFind_useSymbol = true;
+            Settings.KontrahentFind_useMiejscowosc = Settings.KontrahentFind_useUlica = Settings.KontrahentFind_useNIP = false;
+            Settings.KontrahentFind_grupa = -2;
+            Settings.KontrahentFind_cecha = -1;
+            Assert.NotNull(EVNENIX.Forms.TransparentMessageBox);
+            KontrahenciMain lista = new KontrahenciMain();
+
+            Assert.Equal(new[] { "ŁĄKA" }, Szukaj(lista, "łąka"));
+            Assert.True((bool)Pole(lista, "resFromOnline"));
+
+            // The card stores the customer on the device; then the device works offline.
+            DataProvider.KhAPI.ZwrocDaneKontrahenta(5);
+            DataProvider.ConnProvider.WorkOnLine = false;
+            Assert.Equal(new[] { "MAŁY" }, Szukaj(lista, "mały"));
+            Assert.False((bool)Pole(lista, "resFromOnline"));
+        }
+
+        [Fact]
+        public void Nowy_kontrahent_trafia_na_serwer_i_do_bazy_a_powtorzony_symbol_jest_odrzucony()
+        {
+            Kontrahent nowy = new Kontrahent { Symbol = "ŻURAW", Nazwa = "Żuraw", PelnaNazwa = "Żuraw", Miejscowosc = "Łódź",
+                Telefony = new ArrayList { new Telefon(false, 3, "600 100 200", "Szef", true) } };
+
+            DataProvider.KhAPI.DodajKontrahenta(nowy);
+
+            Assert.Equal("Żuraw", magazyn.Kontrahenci[nowy.id].Nazwa);
+            Assert.True(LocalDatabase.Kontrahenci.NieBylZmienianyNaKliencie(nowy.id));
+            Assert.Equal("600 100 200", ((Telefon)LocalDatabase.Kontrahenci.ZwrocDaneKontrahenta(nowy.id).Telefony[0]).Numer);
+            Exception ex = Assert.ThrowsAny<Exception>(() => DataProvider.KhAPI.DodajKontrahenta(
+                new Kontrahent { Symbol = "ŻURAW", Nazwa = "Inny", Telefony = new ArrayList() }));
+            Assert.Equal("Kontrahent o podanym symbolu już istnieje", ex.Message);
+            Assert.Equal(1, magazyn.Kontrahenci.Values.Count(k => k.Symbol == "ŻURAW"));
+        }
+
+        [Fact]
+        public void Poprawka_offline_laczy_sie_z_kopia_serwera_jak_MergeKontrahent()
+        {
+            Kontrahent kh = DataProvider.KhAPI.ZwrocDaneKontrahenta(1);
+            DataProvider.ConnProvider.WorkOnLine = false;
+            kh.Nazwa = "Łąka z PDA";
+            kh.Ulica = "Pomorska";
+            DataProvider.KhAPI.AktualizujDaneKontrahenta(kh);
+            Assert.False(LocalDatabase.Kontrahenci.NieBylZmienianyNaKliencie(1));
+            // Meanwhile the office changes the name and the town.
+            magazyn.Kontrahenci[1].Nazwa = "Łąka z biura";
+            magazyn.Kontrahenci[1].Miejscowosc = "Zgierz";
+            magazyn.Zmiana('K', 1, false);
+
+            DataProvider.ConnProvider.WorkOnLine = true;
+            Polaczony();
+            DataProvider.KhAPI.AktualizujDaneKontrahenta(LocalDatabase.Kontrahenci.ZwrocDaneKontrahenta(1));
+
+            // Changed on both sides: the server's; on one side only: that side's.
+            Kontrahent naSerwerze = magazyn.Kontrahenci[1];
+            Assert.Equal(new[] { "Łąka z biura", "Pomorska", "Zgierz" }, new[] { naSerwerze.Nazwa, naSerwerze.Ulica, naSerwerze.Miejscowosc });
+            Kontrahent lokalnie = LocalDatabase.Kontrahenci.ZwrocDaneKontrahenta(1);
+            Assert.Equal(new[] { "Łąka z biura", "Pomorska", "Zgierz" }, new[] { lokalnie.Nazwa, lokalnie.Ulica, lokalnie.Miejscowosc });
+            Assert.True(LocalDatabase.Kontrahenci.NieBylZmienianyNaKliencie(1));
+        }
+
+        /// <summary>
+        /// Shows a settings screen modally and acts on it once it is up.
+        /// </summary>
+        static DialogResult Pokaz(KontrahenciSettingsForm form, Mode tryb, Action akcja)
+        {
+            Exception blad = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+            timer.Tick += delegate
+            {
+                timer.Stop();
+                try { akcja(); }
+                catch (Exception ex) { blad = ex; form.DialogResult = DialogResult.Abort; }
+            };
+            timer.Start();
+            DialogResult wynik = form.ShowDialog(tryb);
+            timer.Dispose();
+            if (blad != null)
+                throw new Exception(blad.Message, blad);
+            return wynik;
+        }
+
+        static void Stuknij(Form form, string przycisk)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(form.Controls.Find(przycisk, true)[0], new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void Kryteria_VIP_oznaczaja_pasujacych_kontrahentow()
+        {
+            for (int id = 1; id <= 7; id++)
+                DataProvider.KhAPI.ZwrocDaneKontrahenta(id);
+            Settings.MoiKontrahenci_nazwa = Settings.MoiKontrahenci_miejscowosc = "";
+            Settings.MoiKontrahenci_grupa = Settings.MoiKontrahenci_cecha = -1;
+            KontrahenciSettingsForm ustawienia = new KontrahenciSettingsForm();
+
+            DialogResult wynik = Pokaz(ustawienia, Mode.Moi, () =>
+            {
+                // The town as typed in the VIP parameters.
+                typeof(KontrahenciSettingsForm).GetField("moiMsc", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(ustawienia, "łódź");
+                Stuknij(ustawienia, "btOK");
+            });
+
+            Assert.Equal(DialogResult.OK, wynik);
+            Assert.Equal(new[] { 1, 5 }, DataProvider.KhAPI.GetKeepKontrahents().Rows.Cast<DataRow>().Select(r => (int)r["Id"]).OrderBy(i => i));
+        }
+
+        [Fact]
+        public void Historia_wyczyszczona_raz_nie_jest_czyszczona_przy_kolejnej_zmianie_liczby_dni()
+        {
+            KontrahenciSettingsForm ustawienia = new KontrahenciSettingsForm();
+            Pokaz(ustawienia, Mode.Historia, () => { Stuknij(ustawienia, "tbHistoria"); Stuknij(ustawienia, "colorButton2"); });
+            Assert.True(ustawienia.ClearHistory);
+
+            Pokaz(ustawienia, Mode.Historia, () =>
+            {
+                ((BitmapTextBox)ustawienia.Controls.Find("btbHistoria", true)[0]).FieldValue = (Settings.Historia_Kh + 1).ToString();
+                Stuknij(ustawienia, "colorButton2");
+            });
+
+            Assert.True(ustawienia.HistoryChange);
+            Assert.False(ustawienia.ClearHistory);
+        }
+    }
+}
