@@ -493,8 +493,9 @@ namespace EVNENIX
 		
 
 			this.Invalidate();
-			// The control tapped to open this message still holds the stylus until its tap ends,
-			// after this wait: the message takes it and lets it go, so its buttons get the taps.
+
+			// Under Mono a tapped control holds the mouse until its Click handler returns; taking
+			// the mouse and letting it go frees it, so the buttons get the next taps.
 			this.Capture = true;
 			this.Capture = false;
 
