@@ -47,6 +47,9 @@ namespace Testy
             DataProvider.Start();
             Assert.Equal(1, DataProvider.Loguj("zle", okno));
             Assert.Equal(0, DataProvider.Loguj("tajne123", okno));
+            // No login thread of this start reaches a later test's server.
+            TempData.CanLogIn = false;
+            DataProvider.ConnProvider.Disconnect();
         }
 
         [Fact]
