@@ -168,24 +168,69 @@ namespace Testy
                 .Invoke(form.Controls.Find(przycisk, true)[0], new object[] { EventArgs.Empty });
         }
 
+        /// <summary>
+        /// The VIP criteria as entered in the settings screen, the group by its name in the picker;
+        /// returns the VIPs after its OK.
+        /// </summary>
+        static int[] VIPy(string nazwa, string miejscowosc, string grupa)
+        {
+            KontrahenciSettingsForm ustawienia = new KontrahenciSettingsForm();
+            DialogResult wynik = Pokaz(ustawienia, Mode.Moi, () =>
+            {
+                foreach (var pole in new[] { Tuple.Create("moiNazwa", (object)nazwa), Tuple.Create("moiMsc", (object)miejscowosc),
+                    Tuple.Create("moiGrupa", (object)LocalDatabase.Slowniki.GrupyKh_getID(grupa)) })
+                    typeof(KontrahenciSettingsForm).GetField(pole.Item1, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(ustawienia, pole.Item2);
+                Stuknij(ustawienia, "btOK");
+            });
+            Assert.Equal(DialogResult.OK, wynik);
+            return DataProvider.KhAPI.GetKeepKontrahents().Rows.Cast<DataRow>().Select(r => (int)r["Id"]).OrderBy(i => i).ToArray();
+        }
+
         [Fact]
         public void Kryteria_VIP_oznaczaja_pasujacych_kontrahentow()
         {
             for (int id = 1; id <= 7; id++)
                 DataProvider.KhAPI.ZwrocDaneKontrahenta(id);
+            // A customer added on the device with no group chosen, as KontrahenciEditableForm reads its empty field.
+            Kontrahent bezGrupy = new Kontrahent { Symbol = "BEZ GRUPY", Nazwa = "Bez grupy", Telefony = new ArrayList(),
+                Grupa = LocalDatabase.Slowniki.GrupyKh_getID("") };
+            DataProvider.KhAPI.DodajKontrahenta(bezGrupy);
             Settings.MoiKontrahenci_nazwa = Settings.MoiKontrahenci_miejscowosc = "";
-            Settings.MoiKontrahenci_grupa = Settings.MoiKontrahenci_cecha = -1;
-            KontrahenciSettingsForm ustawienia = new KontrahenciSettingsForm();
+            Settings.MoiKontrahenci_grupa = -2;
+            Settings.MoiKontrahenci_cecha = -1;
 
-            DialogResult wynik = Pokaz(ustawienia, Mode.Moi, () =>
+            // Customers marked earlier stay marked.
+            Assert.Equal(new[] { bezGrupy.id }, VIPy("", "", "(brak)"));
+            Assert.Equal(new[] { 5, bezGrupy.id }, VIPy("market", "", "(dowolna)"));
+            Assert.Equal(new[] { 1, 5, bezGrupy.id }, VIPy("", "łódź", "(dowolna)"));
+        }
+
+        [Fact]
+        public void Informator_pokazuje_rozliczenia_swojego_kontrahenta()
+        {
+            foreach (int khId in new[] { 1, 2 })
+                DataProvider.DokAPI.ZapiszKP(new KP { GUID = Guid.NewGuid().ToString(), KontrahentId = khId, NazwaPelnaKontrahenta = "Kontrahent " + khId,
+                    Data = DateTime.Today, WartoscPoczatkowaWaluta = 5m, IdNaleznosci = -1, NumerNaleznosci = "Rozliczenie zbiorcze", KategoriaId = 2 });
+            // The customer chosen earlier in the document search.
+            Settings.DokumentFind_khId = 1;
+            Settings.DokumentFind_okresOd = Settings.DokumentFind_okresDo = false;
+            SubiektGTMobile.DokumentyList informator = new SubiektGTMobile.DokumentyList();
+            DataTable rozliczenia = null;
+            System.Windows.Forms.Timer start = new System.Windows.Forms.Timer { Interval = 300 };
+            start.Tick += delegate
             {
-                // The town as typed in the VIP parameters.
-                typeof(KontrahenciSettingsForm).GetField("moiMsc", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(ustawienia, "łódź");
-                Stuknij(ustawienia, "btOK");
-            });
+                start.Stop();
+                // The view "Dokumenty - rozliczenia".
+                typeof(SubiektGTMobile.DokumentyList).GetMethod("grid_FunctionEvent", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(informator, new object[] { informator.Controls.Find("grid", true)[0], 0 });
+                rozliczenia = (DataTable)Pole(informator, "dataTableFind");
+                informator.DialogResult = DialogResult.Cancel;
+            };
+            start.Start();
+            informator.ShowDialog(2, "ŚWIT", false);
+            start.Dispose();
 
-            Assert.Equal(DialogResult.OK, wynik);
-            Assert.Equal(new[] { 1, 5 }, DataProvider.KhAPI.GetKeepKontrahents().Rows.Cast<DataRow>().Select(r => (int)r["Id"]).OrderBy(i => i));
+            Assert.Equal(new[] { 2 }, rozliczenia.Rows.Cast<DataRow>().Select(r => (int)r["KhId"]));
         }
 
         [Fact]

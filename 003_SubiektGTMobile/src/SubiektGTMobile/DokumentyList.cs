@@ -324,8 +324,7 @@ namespace SubiektGTMobile
                     grid.Typ = EVNENIX.GridType.BuforKP;
                     grid.Show1Icon(6);
                     // In KP mode the list is read from the local database even outside the buffer.
-                    // Only the contractor from the search settings is used, not khId.
-                    dataTableFind = EVNENIX.AppCode.DataProvider.DokAPI.FindDokumentKPLocal(dataOd, dataDo, EVNENIX.AppCode.Settings.DokumentFind_khId);
+                    dataTableFind = EVNENIX.AppCode.DataProvider.DokAPI.FindDokumentKPLocal(dataOd, dataDo, khId == -1 ? EVNENIX.AppCode.Settings.DokumentFind_khId : khId);
                     grid.SetRows((System.Data.DataTable)dataTableFind, -1);
                     // With no table, zero portions are recorded instead of one.
                     if (dataTableFind == null)

@@ -147,10 +147,10 @@ namespace SubiektGTMobile.localDB
                 parametry.Add(new Parameter("@miejscowosc", "%" + Miejscowosc + "%"));
             }
 
-            // Here -2 selects customers without a group, and any value from -1 up filters on that
-            // group.
-            if (idGrupy == -2)
-                sql.Append(" AND grupa IS NULL");
+            // -1 ("(brak)") selects customers without a group: -1, or -2 when none was chosen on
+            // the device. -2 ("(dowolna)") puts no condition on the group.
+            if (idGrupy == -1)
+                sql.Append(" AND (grupa IS NULL OR grupa < 0)");
             else if (idGrupy > -1)
             {
                 sql.Append(" AND grupa=");
@@ -862,7 +862,7 @@ namespace SubiektGTMobile.localDB
             }
 
             // Here -2 means no group filter, and any value from -1 up filters on grupa equal to
-            // that value. In UstawVIPow, -2 instead means "grupa IS NULL" and -1 means no filter.
+            // that value.
             if (idGrupy > -2)
             {
                 sql.Append(" AND grupa=");
