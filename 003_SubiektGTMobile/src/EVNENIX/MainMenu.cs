@@ -263,15 +263,11 @@ namespace EVNENIX
 					break;
 				
 				case 5:
-					// Without a program for .htm files (Mono finds none) the start fails: it is reported.
-					try
-					{
+					// Under Mono the desktop's opener shows the page; on the device, its shell.
+					if (Environment.OSVersion.Platform == PlatformID.Unix)
+						System.Diagnostics.Process.Start("xdg-open", "\"" + AppCode.PDA.Path.Replace('\\', '/') + "/pomoc.htm\"");
+					else
 						System.Diagnostics.Process.Start(AppCode.PDA.Path + @"\pomoc.htm", "");
-					}
-					catch (Exception ex)
-					{
-						Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Wystąpił błąd: " + ex.Message, 1, "Ok");
-					}
 					break;
 
                 case 6:

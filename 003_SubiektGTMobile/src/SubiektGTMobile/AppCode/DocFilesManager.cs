@@ -259,7 +259,7 @@ namespace SubiektGTMobile.AppCode
                 for (int i = 0; i < pdffiles.Length; i++)
                 {
                     string file = pdffiles[i];
-                    ret.Rows.Add(file.Substring(file.LastIndexOf("\\") + 1), File.GetCreationTime(file), "PDF");
+                    ret.Rows.Add(Path.GetFileName(file), File.GetCreationTime(file), "PDF");
                 }
             }
 
@@ -268,7 +268,7 @@ namespace SubiektGTMobile.AppCode
                 for (int i = 0; i < txtfiles.Length; i++)
                 {
                     string file = txtfiles[i];
-                    ret.Rows.Add(file.Substring(file.LastIndexOf("\\") + 1), File.GetCreationTime(file), "TXT");
+                    ret.Rows.Add(Path.GetFileName(file), File.GetCreationTime(file), "TXT");
                 }
             }
 
