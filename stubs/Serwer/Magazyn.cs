@@ -1,6 +1,6 @@
 // Stands in for the office's sales server: its store of customers, products, dictionaries and the
-// documents and KPs the devices send, loaded from a plain data file (again when it is written) and
-// kept in memory.
+// documents and KPs the devices send, loaded from a plain data file (again when it is written); what
+// the devices sent can be kept in a state file across restarts.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,8 +8,10 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using Obiekty;
+using org.fg.sORB;
 
 namespace Serwer
 {
@@ -136,6 +138,49 @@ namespace Serwer
                 }
             throw new Exception("Brak numeracji dla typu dokumentu " + typ);
         }
+
+        #region Plik stanu
+
+        // Fields kept in the state file, after the Numeracja table; rekordy lets Odswiez take in
+        // what the data file changed while the server was stopped.
+        static readonly FieldInfo[] Trwale = new[] { "Kontrahenci", "Towary", "Dokumenty", "KPs", "WystawilDok", "WystawilKP",
+            "ostatniNr", "zmiany", "ostatnia", "ostatniaDanych", "potwierdzone", "rekordy" }
+            .Select(p => typeof(Magazyn).GetField(p, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)).ToArray();
+        string plikStanu;
+        byte[] stan;
+
+        /// <summary>
+        /// Writes the state file when the state differs from what was written last.
+        /// </summary>
+        public void ZapiszStan()
+        {
+            if (plikStanu == null) return;
+            MemoryStream s = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(s);
+            Protokol.Zapisz(w, Slowniki[TableEnum.Numeracja]);
+            foreach (FieldInfo p in Trwale) Protokol.Zapisz(w, p.GetValue(this));
+            if (stan == null || !s.ToArray().SequenceEqual(stan)) File.WriteAllBytes(plikStanu, stan = s.ToArray());
+        }
+
+        /// <summary>
+        /// Takes the state file (when there is one) on top of the data file, and keeps the state in
+        /// it from now on. The devices fetch the Numeracja table again; the next Odswiez compares
+        /// the data file with the records kept.
+        /// </summary>
+        public void CzytajStan(string plik)
+        {
+            plikStanu = plik;
+            if (!File.Exists(plik)) return;
+            using (BinaryReader r = new BinaryReader(File.OpenRead(plik)))
+            {
+                Slowniki[TableEnum.Numeracja] = (DataTable)Protokol.Czytaj(r);
+                foreach (FieldInfo p in Trwale) p.SetValue(this, Protokol.Czytaj(r));
+            }
+            CzasySlownikow[TableEnum.Numeracja] = DateTime.Now.Ticks;
+            czasPliku = DateTime.MinValue;
+        }
+
+        #endregion
 
         #region Plik danych
 

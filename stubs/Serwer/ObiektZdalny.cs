@@ -71,7 +71,9 @@ namespace Serwer
                     }
                     if (bilet == 0 || r.Tics != bilet)
                         return new Error(0, "Sesja wygasła, należy zalogować się ponownie.");
-                    return Odpowiedz(Metoda(metoda, r));
+                    object wynik = Metoda(metoda, r);
+                    m.ZapiszStan();
+                    return Odpowiedz(wynik);
                 }
                 catch (MissingMethodException)
                 {

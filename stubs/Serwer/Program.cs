@@ -124,6 +124,7 @@ namespace Serwer
             string katalog = AppDomain.CurrentDomain.BaseDirectory;
             Magazyn m = Magazyn.Wczytaj(args.Length > 1 ? args[1] : Path.Combine(katalog, "dane.txt"),
                 args.Length > 2 ? args[2] : Path.Combine(katalog, "poczta"));
+            m.CzytajStan(Path.Combine(katalog, "stan.dat"));
             SerwerOrb serwer = new SerwerOrb(m, port);
             Console.WriteLine("Serwer słucha na 127.0.0.1:" + serwer.Port);
             serwer.Obsluguj();
