@@ -195,6 +195,8 @@ namespace Testy
             Kontrahent bezGrupy = new Kontrahent { Symbol = "BEZ GRUPY", Nazwa = "Bez grupy", Telefony = new ArrayList(),
                 Grupa = LocalDatabase.Slowniki.GrupyKh_getID("") };
             DataProvider.KhAPI.DodajKontrahenta(bezGrupy);
+            // A customer added on the device starts as a VIP; "Resetuj" clears the VIPs.
+            DataProvider.KhAPI.WyczyscVIPow();
             Settings.MoiKontrahenci_nazwa = Settings.MoiKontrahenci_miejscowosc = "";
             Settings.MoiKontrahenci_grupa = -2;
             Settings.MoiKontrahenci_cecha = -1;
