@@ -111,13 +111,13 @@ namespace EVNENIX
         public uint Pressed
         {
             get { return pressedInt; }
-            set { pressed = Obrazek(value); pressedInt = value; }
+            set { pressed = SubiektGTMobile.AppCode.BitmapProvider.Obrazek(value); pressedInt = value; }
         }
 
         public uint NotPressed
         {
             get { return notPressedInt; }
-            set { notPressed = Obrazek(value); notPressedInt = value; }
+            set { notPressed = SubiektGTMobile.AppCode.BitmapProvider.Obrazek(value); notPressedInt = value; }
         }
 
         /// <summary>
@@ -126,13 +126,13 @@ namespace EVNENIX
         public uint ValueLeftArrow
         {
             get { return valueLeftArrowInt; }
-            set { valueLeftArrow = value == 0 ? null : Obrazek(value); valueLeftArrowInt = value; }
+            set { valueLeftArrow = value == 0 ? null : SubiektGTMobile.AppCode.BitmapProvider.Obrazek(value); valueLeftArrowInt = value; }
         }
 
         public uint ValueRightArrow
         {
             get { return valueRightArrowInt; }
-            set { valueRightArrow = value == 0 ? null : Obrazek(value); valueRightArrowInt = value; }
+            set { valueRightArrow = value == 0 ? null : SubiektGTMobile.AppCode.BitmapProvider.Obrazek(value); valueRightArrowInt = value; }
         }
 
         /// <summary>
@@ -160,22 +160,10 @@ namespace EVNENIX
                 gestureEvent(this, eGesture);
         }
 
-        private static Bitmap Obrazek(uint nr)
-        {
-            try
-            {
-                return SubiektGTMobile.AppCode.BitmapProvider.bitmaps[nr];
-            }
-            catch
-            {
-                return null;
-            }
-        }
-
         public BitmapTextBox()
         {
-            pressed = Obrazek(pressedInt);
-            notPressed = Obrazek(notPressedInt);
+            pressed = SubiektGTMobile.AppCode.BitmapProvider.Obrazek(pressedInt);
+            notPressed = SubiektGTMobile.AppCode.BitmapProvider.Obrazek(notPressedInt);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)

@@ -78,12 +78,7 @@ namespace EVNENIX
         {
             Graphics g = e.Graphics;
             Rectangle cel = panelTytul.ClientRectangle;
-            Bitmap tlo = null;
-            try
-            {
-                tlo = SubiektGTMobile.AppCode.BitmapProvider.bitmaps[33];
-            }
-            catch { }
+            Bitmap tlo = SubiektGTMobile.AppCode.BitmapProvider.Obrazek(33);
             if (tlo != null)
                 g.DrawImage(tlo, cel);
 
@@ -187,8 +182,8 @@ namespace EVNENIX
 
         /// <summary>
         /// Returns the confirmed value as text, or null when cancelled. A decimal comes back with
-        /// two decimal places in the program's culture, e.g. "1 234,50"; for a decimal or an
-        /// integer maxLength is the number of digits the keyboard takes.
+        /// two decimal places in the program's culture, e.g. "1 234,50"; for an integer or a text
+        /// maxLength is the number of characters the keyboard takes.
         /// </summary>
         private string Edytuj(string caption, string wartosc, int maxLength, ResultType type, Predicate<string> validator)
         {

@@ -311,6 +311,18 @@ namespace EVNENIX
             }
         }
 
+        /// <summary>
+        /// Available quantity drops by the buffered quantities of non-PZ documents and rises by the
+        /// buffered PZ quantities, e.g. 10 - 3 + 2 = 9. Rodzaj 2 is not adjusted. The result is
+        /// written back into towar, which the sale then takes.
+        /// </summary>
+        private void OdliczBufor()
+        {
+            towar.IloscDostepna = towar.IloscDostepna
+                - (towar.Rodzaj == 2 ? 0 : SubiektGTMobile.localDB.LocalDatabase.Towary.IloscBufor_bezPZ(towar.id))
+                + (towar.Rodzaj == 2 ? 0 : SubiektGTMobile.localDB.LocalDatabase.Towary.IloscBufor_PZ(towar.id));
+        }
+
         private void WystawDokument()
         {
             menu.Visible = false;
@@ -322,12 +334,7 @@ namespace EVNENIX
             }
             if (TowarDataAvaible(null))
             {
-                // Available quantity drops by the buffered quantities of non-PZ documents and
-                // rises by the buffered PZ quantities, e.g. 10 - 3 + 2 = 9. Rodzaj 2 is not
-                // adjusted. The result is written back into towar.
-                towar.IloscDostepna = towar.IloscDostepna
-                    - (towar.Rodzaj == 2 ? 0 : SubiektGTMobile.localDB.LocalDatabase.Towary.IloscBufor_bezPZ(towar.id))
-                    + (towar.Rodzaj == 2 ? 0 : SubiektGTMobile.localDB.LocalDatabase.Towary.IloscBufor_PZ(towar.id));
+                OdliczBufor();
 
                 decimal ilosc = towar.IloscDostepna;
 
@@ -483,6 +490,7 @@ namespace EVNENIX
                         this.ilosc = keyboard.resultDecimal;
                         if (this.ilosc > 0)
                         {
+                            OdliczBufor();
                             this.DialogResult = DialogResult.OK;
                             DataProvider.TwAPI.UpdateTwAccessTimestamp((int)towar.id);
                             return;

@@ -387,11 +387,6 @@ namespace EVNENIX
         /// </summary>
         private void DodajTowar(Towar t, decimal ilosc)
         {
-            // TowaryMain hands back the stock as the server or the local table has it; the buffer
-            // is taken into account here, as TowaryMain does before a product-started sale.
-            if (t.Rodzaj != (int)Towar.RodzajeEnum.Usługa)
-                t.IloscDostepna = t.IloscDostepna - LocalDatabase.Towary.IloscBufor_bezPZ(t.id) + LocalDatabase.Towary.IloscBufor_PZ(t.id);
-
             if (!SprawdzStan(t, IloscNaDokumencie(t.id, null) + ilosc))
                 return;
 

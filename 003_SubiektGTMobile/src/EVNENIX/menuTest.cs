@@ -257,18 +257,6 @@ namespace EVNENIX
                 base.OnKeyDown(e);
             }
 
-            private static Bitmap Obrazek(uint nr)
-            {
-                try
-                {
-                    return SubiektGTMobile.AppCode.BitmapProvider.bitmaps[nr];
-                }
-                catch
-                {
-                    return null;
-                }
-            }
-
             private static void Rysuj(Graphics gr, Bitmap obrazek, Rectangle cel)
             {
                 if (obrazek != null)
@@ -291,9 +279,9 @@ namespace EVNENIX
                 StringFormat format = new StringFormat();
                 format.Alignment = StringAlignment.Center;
                 format.LineAlignment = StringAlignment.Center;
-                Bitmap zwykla = Obrazek(notSelectedItemBmp);
-                Bitmap wybrana = Obrazek(selectedItemBmp);
-                Bitmap separator = Obrazek(separatorBmp);
+                Bitmap zwykla = SubiektGTMobile.AppCode.BitmapProvider.Obrazek(notSelectedItemBmp);
+                Bitmap wybrana = SubiektGTMobile.AppCode.BitmapProvider.Obrazek(selectedItemBmp);
+                Bitmap separator = SubiektGTMobile.AppCode.BitmapProvider.Obrazek(separatorBmp);
                 for (int i = 0; i < items.Length; i++)
                 {
                     Rectangle pozycja = new Rectangle(0, Gora(i), Width, WysokoscPozycji);
@@ -302,8 +290,8 @@ namespace EVNENIX
                     if (Array.IndexOf(separators, i) >= 0 && i < items.Length - 1)
                         Rysuj(gr, separator, new Rectangle(0, pozycja.Bottom, Width, WysokoscSeparatora));
                 }
-                Rysuj(gr, Obrazek(upperBoundBmp), new Rectangle(0, 0, Width, WysokoscSeparatora));
-                Rysuj(gr, Obrazek(lowerBoundBmp), new Rectangle(0, Height - WysokoscSeparatora, Width, WysokoscSeparatora));
+                Rysuj(gr, SubiektGTMobile.AppCode.BitmapProvider.Obrazek(upperBoundBmp), new Rectangle(0, 0, Width, WysokoscSeparatora));
+                Rysuj(gr, SubiektGTMobile.AppCode.BitmapProvider.Obrazek(lowerBoundBmp), new Rectangle(0, Height - WysokoscSeparatora, Width, WysokoscSeparatora));
 
                 e.Graphics.DrawImage(bufor, 0, 0);
                 format.Dispose();

@@ -26,31 +26,19 @@ namespace SubiektGTMobile
         public uint CheckChecked
         {
             get { return checkCheckedInt; }
-            set { checkChecked = Obrazek(value); checkCheckedInt = value; Invalidate(); }
+            set { checkChecked = SubiektGTMobile.AppCode.BitmapProvider.Obrazek(value); checkCheckedInt = value; Invalidate(); }
         }
 
         public uint CheckNotChecked
         {
             get { return checkNotCheckedInt; }
-            set { checkNotChecked = Obrazek(value); checkNotCheckedInt = value; Invalidate(); }
+            set { checkNotChecked = SubiektGTMobile.AppCode.BitmapProvider.Obrazek(value); checkNotCheckedInt = value; Invalidate(); }
         }
 
         public bool Checked
         {
             get { return isChecked; }
             set { isChecked = value; Invalidate(); }
-        }
-
-        private static Bitmap Obrazek(uint nr)
-        {
-            try
-            {
-                return SubiektGTMobile.AppCode.BitmapProvider.bitmaps[nr];
-            }
-            catch
-            {
-                return null;
-            }
         }
 
         protected override void OnClick(EventArgs e)

@@ -85,37 +85,25 @@ namespace SubiektGTMobile
         public uint LeftNotPressed
         {
             get { return leftNotPressedInt; }
-            set { leftNotPressed = Obrazek(value); leftNotPressedInt = value; Invalidate(); }
+            set { leftNotPressed = SubiektGTMobile.AppCode.BitmapProvider.Obrazek(value); leftNotPressedInt = value; Invalidate(); }
         }
 
         public uint LeftPressed
         {
             get { return leftPressedInt; }
-            set { leftPressed = Obrazek(value); leftPressedInt = value; Invalidate(); }
+            set { leftPressed = SubiektGTMobile.AppCode.BitmapProvider.Obrazek(value); leftPressedInt = value; Invalidate(); }
         }
 
         public uint RightNotPressed
         {
             get { return rightNotPressedInt; }
-            set { rightNotPressed = Obrazek(value); rightNotPressedInt = value; Invalidate(); }
+            set { rightNotPressed = SubiektGTMobile.AppCode.BitmapProvider.Obrazek(value); rightNotPressedInt = value; Invalidate(); }
         }
 
         public uint RightPressed
         {
             get { return rightPressedInt; }
-            set { rightPressed = Obrazek(value); rightPressedInt = value; Invalidate(); }
-        }
-
-        private static Bitmap Obrazek(uint nr)
-        {
-            try
-            {
-                return SubiektGTMobile.AppCode.BitmapProvider.bitmaps[nr];
-            }
-            catch
-            {
-                return null;
-            }
+            set { rightPressed = SubiektGTMobile.AppCode.BitmapProvider.Obrazek(value); rightPressedInt = value; Invalidate(); }
         }
 
         protected override void OnMouseDown(MouseEventArgs e)

@@ -27,13 +27,13 @@ namespace SubiektGTMobile
         public uint RadioChecked
         {
             get { return radioCheckedInt; }
-            set { radioChecked = Obrazek(value); radioCheckedInt = value; Invalidate(); }
+            set { radioChecked = SubiektGTMobile.AppCode.BitmapProvider.Obrazek(value); radioCheckedInt = value; Invalidate(); }
         }
 
         public uint RadioNotChecked
         {
             get { return radioNotCheckedInt; }
-            set { radioNotChecked = Obrazek(value); radioNotCheckedInt = value; Invalidate(); }
+            set { radioNotChecked = SubiektGTMobile.AppCode.BitmapProvider.Obrazek(value); radioNotCheckedInt = value; Invalidate(); }
         }
 
         public bool Checked
@@ -55,18 +55,6 @@ namespace SubiektGTMobile
                 }
                 isChecked = value;
                 Invalidate();
-            }
-        }
-
-        private static Bitmap Obrazek(uint nr)
-        {
-            try
-            {
-                return SubiektGTMobile.AppCode.BitmapProvider.bitmaps[nr];
-            }
-            catch
-            {
-                return null;
             }
         }
 

@@ -16,7 +16,6 @@ namespace SubiektGTMobile
         public DokumentKPPodgladForm()
         {
             InitializeComponent();
-            SetTitle("Dowód wpłaty");
             tabA.Width = Width / 2;
             tabB.Width = Width / 2;
             tabB.Location = new Point(Width / 2, tabB.Location.Y);

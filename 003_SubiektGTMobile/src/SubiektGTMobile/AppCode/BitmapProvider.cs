@@ -31,6 +31,21 @@ namespace SubiektGTMobile.AppCode
         /// </summary>
         public static ushort[] bitmapArraysTransparentColors;
 
+        /// <summary>
+        /// The image in slot nr, or null before Initialize and past the last slot.
+        /// </summary>
+        public static Bitmap Obrazek(uint nr)
+        {
+            try
+            {
+                return bitmaps[nr];
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
 
         /// <summary>
         /// Must run before any screen reads these arrays. It is unsafe because the icon pixels are

@@ -7,7 +7,7 @@ namespace SubiektGTMobile.localDB
     /// Lokalna baza danych i jej części, jedne na cały program. init buduje je na otwartej bazie;
     /// każda część zakłada swoje tabele, jeśli ich brak.
     /// </summary>
-    public static partial class LocalDatabase
+    public static class LocalDatabase
     {
         private static DataBase dataBase;
         private static GTTablesLocal slowniki;
@@ -15,6 +15,7 @@ namespace SubiektGTMobile.localDB
         private static KontrahenciLocal kontrahenci;
         private static DokumentyLocal dokumenty;
         private static EmailLocal email;
+        private static UprawnieniaLocal uprawnienia;
 
         public static void init(DataBase db)
         {
@@ -27,10 +28,8 @@ namespace SubiektGTMobile.localDB
             email = new EmailLocal(db);
             // Tylko tabele promocji: synchronizacja słowników zapisuje do nich.
             new PromocjaLocal(db);
-            initUprawnienia(db);
+            uprawnienia = new UprawnieniaLocal(db);
         }
-
-        static partial void initUprawnienia(DataBase db);
 
         public static DataBase DataBase
         {
@@ -60,6 +59,11 @@ namespace SubiektGTMobile.localDB
         public static EmailLocal Email
         {
             get { return email; }
+        }
+
+        public static UprawnieniaLocal Uprawnienia
+        {
+            get { return uprawnienia; }
         }
 
         public static void Compact()
