@@ -34,6 +34,8 @@ mkdir -p "$katalog/Poczta/Konto"
 # The screens are laid out for the device's 240 x 320 display.
 if [ -n "${DISPLAY:-}" ] && command -v Xephyr >/dev/null; then
     Xephyr :57 -screen 240x320 -no-host-grab >/dev/null 2>&1 &
+    xephyr=$!
+    trap 'kill $drukarka $xephyr' EXIT
     sleep 1
     DISPLAY=:57 mono "$program"
 elif [ -n "${DISPLAY:-}" ]; then
