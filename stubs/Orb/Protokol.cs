@@ -11,9 +11,9 @@ using System.Runtime.Serialization;
 namespace org.fg.sORB
 {
     /// <summary>
-    /// Ramki i serializacja. Klient wysyła ramkę (Utworz, Wywolaj, Zwolnij), serwer odpowiada
-    /// bajtem OK z obiektem albo Blad z tekstem. Obiekty klas programu nie są [Serializable],
-    /// więc idą pole po polu (refleksja); DataTable idzie jako XML ze schematem.
+    /// Frames and serialization. The client sends a frame (Utworz, Wywolaj, Zwolnij); the server
+    /// answers with byte OK and an object, or Blad and a text. The program's classes are not
+    /// [Serializable], so they go field by field (reflection); a DataTable goes as XML with schema.
     /// </summary>
     public static class Protokol
     {

@@ -2,7 +2,6 @@
 // narrow text printer.
 using System;
 using System.Data;
-using System.Globalization;
 using System.Text;
 using Obiekty;
 

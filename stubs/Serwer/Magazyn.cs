@@ -18,6 +18,7 @@ namespace Serwer
     public class Magazyn
     {
         public static readonly CultureInfo Kultura = new CultureInfo("pl-PL");
+        public static readonly Dictionary<string, Type> Typy = new Dictionary<string, Type> { { "int", typeof(int) }, { "decimal", typeof(decimal) }, { "bool", typeof(bool) }, { "data", typeof(DateTime) } };
 
         public string Haslo, Rola, Guid, Wersja, WersjaMin, KatalogPoczty;
         public int IdMagazynu, CechaKh = -1, Blokada;
@@ -26,11 +27,11 @@ namespace Serwer
         public SortedDictionary<int, Kontrahent> Kontrahenci = new SortedDictionary<int, Kontrahent>();
         public SortedDictionary<int, Towar> Towary = new SortedDictionary<int, Towar>();
         /// <summary>
-        /// Zdjęcia towarów; identyfikator zdjęcia to identyfikator towaru.
+        /// Product pictures; a picture's id is its product's id.
         /// </summary>
         public Dictionary<int, byte[]> Zdjecia = new Dictionary<int, byte[]>();
         /// <summary>
-        /// Składniki kompletu: id towaru, ilość.
+        /// A set's components: product id, quantity.
         /// </summary>
         public Dictionary<int, List<KeyValuePair<int, decimal>>> Komplety = new Dictionary<int, List<KeyValuePair<int, decimal>>>();
         public Dictionary<TableEnum, DataTable> Slowniki = new Dictionary<TableEnum, DataTable>();
@@ -39,12 +40,12 @@ namespace Serwer
         public SortedDictionary<int, Dokument> Dokumenty = new SortedDictionary<int, Dokument>();
         public SortedDictionary<int, KP> KPs = new SortedDictionary<int, KP>();
         /// <summary>
-        /// Urządzenie (Id_pda), które wystawiło dokument lub KP.
+        /// Device (Id_pda) that issued each document.
         /// </summary>
-        public Dictionary<int, string> WystawilDok = new Dictionary<int, string>(), WystawilKP = new Dictionary<int, string>();
+        public Dictionary<int, string> WystawilDok = new Dictionary<int, string>();
 
-        // Kolejki zmian: każda zmiana kontrahenta ('K'), towaru ('T') albo zdjęcia ('Z') dostaje
-        // kolejny numer; urządzenie potwierdza numery, które już ma.
+        // Change queues: each change of a customer ('K'), product ('T') or picture ('Z') gets the
+        // next number; a device confirms the numbers it already has.
         int ostatniNr;
         Dictionary<int, string> zmiany = new Dictionary<int, string>();
         Dictionary<string, int> ostatnia = new Dictionary<string, int>(), ostatniaDanych = new Dictionary<string, int>();
@@ -129,13 +130,16 @@ namespace Serwer
         /// </summary>
         public int NastepnyNumer(int typ)
         {
+            DataRow r = Numeracja(typ);
+            r["Numer"] = (int)r["Numer"] + 1;
+            CzasySlownikow[TableEnum.Numeracja] = DateTime.Now.Ticks;
+            return (int)r["Numer"] - 1;
+        }
+
+        public DataRow Numeracja(int typ)
+        {
             foreach (DataRow r in Slowniki[TableEnum.Numeracja].Rows)
-                if ((int)r["Typ"] == typ)
-                {
-                    r["Numer"] = (int)r["Numer"] + 1;
-                    CzasySlownikow[TableEnum.Numeracja] = DateTime.Now.Ticks;
-                    return (int)r["Numer"] - 1;
-                }
+                if ((int)r["Typ"] == typ) return r;
             throw new Exception("Brak numeracji dla typu dokumentu " + typ);
         }
 
@@ -143,7 +147,7 @@ namespace Serwer
 
         // Fields kept in the state file, after the Numeracja table; rekordy lets Odswiez take in
         // what the data file changed while the server was stopped.
-        static readonly FieldInfo[] Trwale = new[] { "Kontrahenci", "Towary", "Dokumenty", "KPs", "WystawilDok", "WystawilKP",
+        static readonly FieldInfo[] Trwale = new[] { "Kontrahenci", "Towary", "Dokumenty", "KPs", "WystawilDok",
             "ostatniNr", "zmiany", "ostatnia", "ostatniaDanych", "potwierdzone", "rekordy" }
             .Select(p => typeof(Magazyn).GetField(p, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)).ToArray();
         string plikStanu;
@@ -370,7 +374,7 @@ namespace Serwer
                 {
                     string[] k = kolumna.Split(':');
                     typy.Add(k[1]);
-                    tabela.Columns.Add(k[0], k[1] == "int" ? typeof(int) : k[1] == "decimal" ? typeof(decimal) : k[1] == "bool" ? typeof(bool) : k[1] == "data" ? typeof(DateTime) : typeof(string));
+                    tabela.Columns.Add(k[0], Typy.ContainsKey(k[1]) ? Typy[k[1]] : typeof(string));
                 }
                 for (int i = 1; i < pola.Count; i++)
                 {

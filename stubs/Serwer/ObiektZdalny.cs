@@ -17,7 +17,7 @@ using serwer.test;
 namespace Serwer
 {
     /// <summary>
-    /// Błąd, który serwer odsyła programowi jako serwer.test.Error.
+    /// An error the server sends back to the program as serwer.test.Error.
     /// </summary>
     class BladSerwera : Exception
     {
@@ -103,7 +103,7 @@ namespace Serwer
                 case "getMoreKontrahent": return PorcjaKh((int)r.getArgument(0), (bool)r.getArgument(1));
                 case "ViewKontrahentDetails": return Kh((int)r.getArgument(0));
                 case "ZwrocInformacjeOPrzeterminowanychPlatnosciach": return Przeterminowane((int)r.getArgument(0));
-                case "UpdateKontrahent": return ZmienKh((Kontrahent)r.getArgument(0), (int)r.getArgument(2));
+                case "UpdateKontrahent": return ZmienKh((Kontrahent)r.getArgument(0));
                 case "addKontrahent": return DodajKh((Kontrahent)r.getArgument(0));
                 case "SumyZINKontrahenta": return SumyZIN((int)r.getArgument(0));
                 case "LiczbaKontrahentowDoAktualizacji": return Liczba('K');
@@ -320,17 +320,16 @@ namespace Serwer
         }
 
         /// <summary>
-        /// Stores the device's copy; the device has this version, and the change it had been
-        /// told of (nrZmiany) is confirmed with it.
+        /// Stores the device's copy; the device has this version, and so (the newest number being
+        /// kept) also the change it had been told of.
         /// </summary>
-        bool ZmienKh(Kontrahent k, int nrZmiany)
+        bool ZmienKh(Kontrahent k)
         {
             Kh(k.id);
             Uzupelnij(k);
             if (m.Kontrahenci.Values.Any(x => x.id != k.id && x.Symbol == k.Symbol))
                 throw new BladSerwera("Kontrahent o symbolu " + k.Symbol + " już istnieje");
             m.Kontrahenci[k.id] = k;
-            m.Potwierdz(pda, nrZmiany);
             m.Zmiana('K', k.id, false);
             m.Potwierdz(pda, m.NrZmiany('K', k.id));
             return true;
@@ -567,11 +566,6 @@ namespace Serwer
                 (bool)numeracja["Miesiac"] ? data.ToString("/MM") : "", (bool)numeracja["Rok"] ? data.ToString("/yyyy") : "");
         }
 
-        DataRow Numeracja(int typ)
-        {
-            return m.Slowniki[TableEnum.Numeracja].Rows.Cast<DataRow>().First(r => (int)r["Typ"] == typ);
-        }
-
         /// <summary>
         /// Keeps the document with its number and id, moves the stock of its items and answers
         /// [symbol, id, timestamp] as strings. A document sent again (same GUID) is not issued twice.
@@ -587,7 +581,7 @@ namespace Serwer
                 foreach (Pozycja p in d.Pozycje) Tw(p.TowarId);
                 string mnemonik = d.TypDokumentuToMnemonik();
                 d.Numer = m.NastepnyNumer(d.TypDokumentu);
-                d.Symbol = Symbol(mnemonik, d.Numer, Numeracja(d.TypDokumentu), d.DataWystawienia);
+                d.Symbol = Symbol(mnemonik, d.Numer, m.Numeracja(d.TypDokumentu), d.DataWystawienia);
                 d.Dok_Id = m.Dokumenty.Count == 0 ? 1 : m.Dokumenty.Keys.Max() + 1;
                 d.Timestamp = DateTime.Now.Ticks;
                 d.PozostaloDoZaplaty = Sprzedaz(d) ? d.PlatnoscKredytKwota : 0;
@@ -655,10 +649,9 @@ namespace Serwer
             bool naleznosci = (bool)r.getArgument(3), wszyscy = (bool)r.getArgument(4);
             HashSet<int> pominIds = new HashSet<int>(pomin.Rows.Cast<DataRow>().Select(w => Convert.ToInt32(w[0])));
             HashSet<int> khIds = kh == null || kh.Columns.Count == 0 ? new HashSet<int>() : new HashSet<int>(kh.Rows.Cast<DataRow>().Select(w => Convert.ToInt32(w[0])));
-            ZapamietajDok(m.Dokumenty.Values.Where(d => d.DataWystawienia >= od && !pominIds.Contains(d.Dok_Id)
+            return (int)ZapamietajDok(m.Dokumenty.Values.Where(d => d.DataWystawienia >= od && !pominIds.Contains(d.Dok_Id)
                 && (wszyscy || khIds.Contains(d.KontrahentId)) && (!naleznosci || d.PozostaloDoZaplaty != 0))
-                .OrderByDescending(d => d.DataWystawienia).ThenByDescending(d => d.Dok_Id), (int)r.getArgument(5), true);
-            return (wynikiDok.Count + porcjaDok - 1) / porcjaDok;
+                .OrderByDescending(d => d.DataWystawienia).ThenByDescending(d => d.Dok_Id), (int)r.getArgument(5), true)[1];
         }
 
         DataTable PorcjaDok(int nr)
@@ -666,11 +659,8 @@ namespace Serwer
             DataTable t = new DataTable("Dokumenty");
             if (naglowki)
             {
-                foreach (string k in new[] { "Id:int", "Symbol", "DataWyst:data", "Nazwa", "Wartosc:dec", "Pozostalo:dec", "Termin:data", "KhId:int", "Typ:int", "Podtyp:int", "Moj:bool", "Numer:int", "Rozszerzenie", "Flaga:int" })
-                {
-                    string[] c = k.Split(':');
-                    t.Columns.Add(c[0], c.Length == 1 ? typeof(string) : c[1] == "int" ? typeof(int) : c[1] == "dec" ? typeof(decimal) : c[1] == "bool" ? typeof(bool) : typeof(DateTime));
-                }
+                foreach (string[] c in new[] { "Id:int", "Symbol", "DataWyst:data", "Nazwa", "Wartosc:decimal", "Pozostalo:decimal", "Termin:data", "KhId:int", "Typ:int", "Podtyp:int", "Moj:bool", "Numer:int", "Rozszerzenie", "Flaga:int" }.Select(k => k.Split(':')))
+                    t.Columns.Add(c[0], c.Length == 1 ? typeof(string) : Magazyn.Typy[c[1]]);
                 foreach (Dokument d in Porcja(wynikiDok, nr, porcjaDok))
                     t.Rows.Add(d.Dok_Id, d.Symbol, d.DataWystawienia, d.NazwaPelnaKontrahenta, d.PlatnoscGotowkaKwota + d.PlatnoscKredytKwota,
                         d.PozostaloDoZaplaty, d.PlatnoscKredytTerminRealizacji, d.KontrahentId, d.TypDokumentu, d.PodtypDokumentu,
@@ -761,9 +751,8 @@ namespace Serwer
                 }
                 kp.Id = m.KPs.Count == 0 ? 1 : m.KPs.Keys.Max() + 1;
                 int numer = m.NastepnyNumer(17);
-                kp.NumerKP = Symbol("KP", numer, Numeracja(17), kp.Data);
+                kp.NumerKP = Symbol("KP", numer, m.Numeracja(17), kp.Data);
                 m.KPs[kp.Id] = kp;
-                m.WystawilKP[kp.Id] = pda;
                 byl = kp;
             }
             return new KPResult { Id = byl.Id, NumerPelny = byl.NumerKP, Tytulem = byl.Tytulem, Wartosc = byl.WartoscPoczatkowaWaluta, Rozliczenia = rozliczenia };

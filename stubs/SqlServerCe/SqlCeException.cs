@@ -10,7 +10,7 @@ namespace System.Data.SqlServerCe
     {
         private readonly SqlCeErrorCollection errors;
 
-        public SqlCeException(string message, int nativeError, Exception inner)
+        internal SqlCeException(string message, int nativeError, Exception inner)
             : base(message, inner)
         {
             errors = new SqlCeErrorCollection(new SqlCeError(nativeError));
@@ -51,7 +51,7 @@ namespace System.Data.SqlServerCe
 
     public class SqlCeInvalidDatabaseFormatException : SqlCeException
     {
-        public SqlCeInvalidDatabaseFormatException(string message, Exception inner)
+        internal SqlCeInvalidDatabaseFormatException(string message, Exception inner)
             : base(message, (int)SQLiteErrorCode.NotADatabase, inner)
         {
         }

@@ -16,7 +16,7 @@ namespace Microsoft.WindowsMobile.Status
     {
         private readonly object newValue;
 
-        public ChangeEventArgs(object newValue)
+        internal ChangeEventArgs(object newValue)
         {
             this.newValue = newValue;
         }
@@ -36,7 +36,6 @@ namespace Microsoft.WindowsMobile.Status
     {
         private readonly object zamek = new object();
         private int wartosc;
-        private ChangeEventHandler changed;
 
         public SystemState(SystemProperty property)
         {
@@ -60,11 +59,7 @@ namespace Microsoft.WindowsMobile.Status
             }
         }
 
-        public event ChangeEventHandler Changed
-        {
-            add { lock (zamek) changed += value; }
-            remove { lock (zamek) changed -= value; }
-        }
+        public event ChangeEventHandler Changed;
 
         private void Sprawdz()
         {
@@ -75,7 +70,7 @@ namespace Microsoft.WindowsMobile.Status
                 if (nowa == wartosc)
                     return;
                 wartosc = nowa;
-                h = changed;
+                h = Changed;
             }
             if (h != null)
                 h(this, new ChangeEventArgs(nowa));
