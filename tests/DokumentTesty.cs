@@ -1,8 +1,5 @@
-using System;
-using System.Data;
 using Obiekty;
 using SubiektGTMobile.AppCode;
-using Wydruki;
 using Xunit;
 
 namespace Testy
@@ -43,25 +40,6 @@ namespace Testy
             Assert.Equal(20.83m + 100m, Calculator.OgolemNetto);
             Assert.Equal(4.79m, Calculator.WartoscVatStawki[1].Wartosc);
             Assert.Equal(8m, Calculator.WartoscVatStawki[2].Wartosc);
-        }
-
-        [Fact]
-        public void Wydruk_tekstowy_faktury_ma_pozycje_i_kwote_slownie()
-        {
-            DataTable t = new DataTable();
-            foreach (string k in new[] { "nazwa", "adres", "telefon", "nip", "rachunek", "bank", "kod", "miasto", "uzytkownik" })
-                t.Columns.Add(k, typeof(string));
-            DataRow podmiot = t.Rows.Add("Hurtownia", "ul. Długa 1", "12 345", "123-456-78-90", "", "", "30-001", "Kraków", "Jan");
-
-            WzorzecWydruku wzorzec = new WzorzecWydruku { SzerokoscWydruku = 80 };
-            wzorzec.Kolumny.Add(new Kolumna { Typ = Kolumna.TypKolumnyEnum.NazwaTowaru, Szerokosc = 30, NazwaBrutto = "Nazwa", NazwaNetto = "Nazwa" });
-
-            string wydruk = GeneratorWydrukow.GenerujWydruk(Faktura(), wzorzec, podmiot);
-
-            Assert.Contains("Śruba", wydruk);
-            Assert.Contains("Razem do zapłaty:", wydruk);
-            Assert.Contains("133,62", wydruk);
-            Assert.Contains("Słownie: sto trzydzieści trzy", wydruk);
         }
     }
 }

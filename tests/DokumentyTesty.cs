@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using EVNENIX;
 using EVNENIX.AppCode;
@@ -27,27 +25,18 @@ namespace Testy
 
         public DokumentyTesty()
         {
-            string katalog = AppDomain.CurrentDomain.BaseDirectory;
-            serwer = new SerwerOrb(Magazyn.Wczytaj(Path.Combine(katalog, "dane.txt"), Path.Combine(katalog, "poczta")), 0);
-            new Thread(serwer.Obsluguj) { IsBackground = true }.Start();
+            serwer = Online.Uruchom();
             DataBase.DeleteDatabase();
+            // No server database remembered: the login takes the server's.
             UserInfo.Load();
-            UserInfo.IP = "127.0.0.1";
-            UserInfo.Port = serwer.Port;
             UserInfo.DataBaseGUID = "";
             UserInfo.Save();
-            TempData.CanLogIn = false;
-            TempData.Blocked = false;
-            DataProvider.Start();
-            for (int i = 0; i < 100 && DataProvider.ConnProvider.ConnectionState != ConnectionStateEnum.CONNECTED; i++)
-                Thread.Sleep(100);
-            Assert.Equal(0, DataProvider.Loguj("tajne123", new Form()));
+            Online.ZalogujOnline(serwer.Port);
         }
 
         public void Dispose()
         {
-            DataProvider.ConnProvider.Disconnect();
-            serwer.Zatrzymaj();
+            Online.Zatrzymaj(serwer);
         }
 
         /// <summary>
@@ -100,31 +89,26 @@ namespace Testy
             Assert.NotNull(Forms.TransparentMessageBox);
             Forms.syncForm = new SyncForm();
             DokumentyList lista = new DokumentyList();
-            FieldInfo czeka = typeof(TransparentMsgBox).GetField("dialogResultNotSet", BindingFlags.Instance | BindingFlags.NonPublic);
+            // Answers "Nie" to the question of printing.
             System.Windows.Forms.Timer odpowiedz = new System.Windows.Forms.Timer { Interval = 300 };
             odpowiedz.Tick += delegate
             {
-                if ((bool)czeka.GetValue(Forms.TransparentMessageBox))
+                if ((bool)Ekran.Pole(Forms.TransparentMessageBox, "dialogResultNotSet"))
                     Forms.TransparentMessageBox.DialogResult = DialogResult.Cancel;
             };
             int[] zostalo = null;
-            System.Windows.Forms.Timer start = new System.Windows.Forms.Timer { Interval = 300 };
-            start.Tick += delegate
+            Ekran.Pokaz(lista, () => lista.ShowDialog(-1, null, true), () =>
             {
-                start.Stop();
                 if (rozliczenia)
                     typeof(DokumentyList).GetMethod("grid_FunctionEvent", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(lista, new object[] { lista.Controls.Find("grid", true)[0], 0 });
+                        .Invoke(lista, new object[] { Ekran.Kontrolka<Grid>(lista, "grid"), 0 });
                 odpowiedz.Start();
                 typeof(DokumentyList).GetMethod("btLewy_Click", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(lista, new object[] { null, EventArgs.Empty });
                 odpowiedz.Stop();
-                zostalo = Idy((DataTable)typeof(DokumentyList).GetField("dataTableFind", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lista));
+                zostalo = Idy((DataTable)Ekran.Pole(lista, "dataTableFind"));
                 lista.DialogResult = DialogResult.Cancel;
-            };
-            start.Start();
-            lista.ShowDialog(-1, null, true);
-            start.Dispose();
+            });
             odpowiedz.Dispose();
             return zostalo;
         }

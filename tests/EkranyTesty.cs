@@ -18,39 +18,6 @@ namespace Testy
     /// </summary>
     public class EkranyTesty
     {
-        /// <summary>
-        /// Shows a screen modally and runs akcja on it once it is up. An exception in akcja closes
-        /// the screen and is thrown again here.
-        /// </summary>
-        static DialogResult Pokaz(Form form, Func<DialogResult> pokaz, Action akcja)
-        {
-            Exception blad = null;
-            Timer timer = new Timer { Interval = 300 };
-            timer.Tick += delegate
-            {
-                timer.Stop();
-                try { akcja(); }
-                catch (Exception ex) { blad = ex; form.DialogResult = DialogResult.Abort; }
-            };
-            timer.Start();
-            DialogResult wynik = pokaz();
-            timer.Dispose();
-            if (blad != null)
-                throw new Exception("Na ekranie " + form.GetType().Name + ": " + blad.Message, blad);
-            return wynik;
-        }
-
-        static void Stuknij(Control kontrolka)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(kontrolka, new object[] { EventArgs.Empty });
-        }
-
-        static T Kontrolka<T>(Form form, string nazwa) where T : Control
-        {
-            return (T)form.Controls.Find(nazwa, true)[0];
-        }
-
         [Fact]
         public void RodzajDok_przy_realizacji_zamowienia_oferuje_tylko_typy_realizujace()
         {
@@ -61,11 +28,11 @@ namespace Testy
             RodzajDokForm form = new RodzajDokForm();
             string[] oferowane = null;
 
-            DialogResult wynik = Pokaz(form, () => form.ShowDialog(true), () =>
+            DialogResult wynik = Ekran.Pokaz(form, () => form.ShowDialog(true), () =>
             {
                 oferowane = form.Controls.OfType<ColorButton>().Where(b => b.Visible && wszystkieTypy.Contains(b.ButtonText))
                     .Select(b => b.ButtonText).OrderBy(s => s).ToArray();
-                Stuknij(Kontrolka<ColorButton>(form, "btPAi"));
+                Ekran.Stuknij(Ekran.Kontrolka<ColorButton>(form, "btPAi"));
             });
 
             string[] realizujace = new[] { DokumentEnum.FS, DokumentEnum.RS, DokumentEnum.PA, DokumentEnum.PAi, DokumentEnum.WZ }
@@ -121,21 +88,21 @@ namespace Testy
             Forms.dokWidok = new DokumentWidok();
             DokumentyList lista = new DokumentyList();
             string przed = null, po = null;
-            Pokaz(lista, () => lista.ShowDialog(-1, null, false), () =>
+            Ekran.Pokaz(lista, () => lista.ShowDialog(-1, null, false), () =>
             {
-                Grid grid = Kontrolka<Grid>(lista, "grid");
+                Grid grid = Ekran.Kontrolka<Grid>(lista, "grid");
                 przed = (string)grid.SelectedDataRow["NrPelny"];
                 // The filter opens from the list's search icon; on it the user picks "Paragon".
                 DokumentWidok filtr = Forms.dokWidok;
-                Pokaz(filtr, () =>
+                Ekran.Pokaz(filtr, () =>
                 {
                     typeof(DokumentyList).GetMethod("grid_FunctionEvent", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(lista, new object[] { grid, 1 });
                     return filtr.DialogResult;
                 }, () =>
                 {
-                    Kontrolka<BitmapIGORadioButton>(filtr, "rbTyp").CurrentItemId = 3;
-                    Stuknij(Kontrolka<ColorButton>(filtr, "btOK"));
+                    Ekran.Kontrolka<BitmapIGORadioButton>(filtr, "rbTyp").CurrentItemId = 3;
+                    Ekran.Stuknij(Ekran.Kontrolka<ColorButton>(filtr, "btOK"));
                 });
                 po = (string)grid.SelectedDataRow["NrPelny"];
                 lista.DialogResult = DialogResult.Cancel;

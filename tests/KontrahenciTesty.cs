@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using EVNENIX;
 using EVNENIX.AppCode;
@@ -26,21 +25,12 @@ namespace Testy
 
         public KontrahenciTesty()
         {
-            magazyn = Magazyn.Wczytaj(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dane.txt"), Path.GetTempPath());
-            serwer = new SerwerOrb(magazyn, 0);
-            new Thread(serwer.Obsluguj) { IsBackground = true }.Start();
+            magazyn = Online.Dane(Path.GetTempPath());
+            serwer = Online.Uruchom(magazyn);
 
             DataBase.DeleteDatabase();
             File.Delete(PDA.Path + "\\ServerSet.dat");
-            UserInfo.Load();
-            UserInfo.IP = "127.0.0.1";
-            UserInfo.Port = serwer.Port;
-            UserInfo.Save();
-            TempData.CanLogIn = false;
-            TempData.Blocked = false;
-            DataProvider.Start();
-            Polaczony();
-            Assert.Equal(0, DataProvider.Loguj("tajne123", new Form()));
+            Online.ZalogujOnline(serwer.Port);
             // The login screen then builds the screens; adding a customer reaches the open sale.
             if (EVNENIX.Forms.Transakcja == null)
                 EVNENIX.Forms.LoadAllForms(new Form());
@@ -48,23 +38,10 @@ namespace Testy
 
         public void Dispose()
         {
-            DataProvider.ConnProvider.Disconnect();
-            serwer.Zatrzymaj();
+            Online.Zatrzymaj(serwer);
             UserInfo.IP = "";
             UserInfo.Port = 0;
             File.Delete(PDA.Path + "\\ServerSet.dat");
-        }
-
-        static void Polaczony()
-        {
-            for (int i = 0; i < 100 && DataProvider.ConnProvider.ConnectionState != ConnectionStateEnum.CONNECTED; i++)
-                Thread.Sleep(100);
-            Assert.Equal(ConnectionStateEnum.CONNECTED, DataProvider.ConnProvider.ConnectionState);
-        }
-
-        static object Pole(object obiekt, string nazwa)
-        {
-            return obiekt.GetType().GetField(nazwa, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obiekt);
         }
 
         /// <summary>
@@ -74,7 +51,7 @@ namespace Testy
         {
             Settings.KontrahentFind_key = klucz;
             typeof(KontrahenciMain).GetMethod("Find", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lista, new object[] { false, 0, false });
-            return ((DataTable)Pole(lista, "dataTableFind")).Rows.Cast<DataRow>().Select(r => (string)r["Symbol"]).ToArray();
+            return ((DataTable)Ekran.Pole(lista, "dataTableFind")).Rows.Cast<DataRow>().Select(r => (string)r["Symbol"]).ToArray();
         }
 
         [Fact]
@@ -89,13 +66,13 @@ namespace Testy
             KontrahenciMain lista = new KontrahenciMain();
 
             Assert.Equal(new[] { "ŁĄKA" }, Szukaj(lista, "łąka"));
-            Assert.True((bool)Pole(lista, "resFromOnline"));
+            Assert.True((bool)Ekran.Pole(lista, "resFromOnline"));
 
             // The card stores the customer on the device; then the device works offline.
             DataProvider.KhAPI.ZwrocDaneKontrahenta(5);
             DataProvider.ConnProvider.WorkOnLine = false;
             Assert.Equal(new[] { "MAŁY" }, Szukaj(lista, "mały"));
-            Assert.False((bool)Pole(lista, "resFromOnline"));
+            Assert.False((bool)Ekran.Pole(lista, "resFromOnline"));
         }
 
         [Fact]
@@ -130,7 +107,7 @@ namespace Testy
             magazyn.Zmiana('K', 1, false);
 
             DataProvider.ConnProvider.WorkOnLine = true;
-            Polaczony();
+            Online.Polaczony();
             DataProvider.KhAPI.AktualizujDaneKontrahenta(LocalDatabase.Kontrahenci.ZwrocDaneKontrahenta(1));
 
             // Changed on both sides: the server's; on one side only: that side's.
@@ -142,45 +119,18 @@ namespace Testy
         }
 
         /// <summary>
-        /// Shows a settings screen modally and acts on it once it is up.
-        /// </summary>
-        static DialogResult Pokaz(KontrahenciSettingsForm form, Mode tryb, Action akcja)
-        {
-            Exception blad = null;
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
-            timer.Tick += delegate
-            {
-                timer.Stop();
-                try { akcja(); }
-                catch (Exception ex) { blad = ex; form.DialogResult = DialogResult.Abort; }
-            };
-            timer.Start();
-            DialogResult wynik = form.ShowDialog(tryb);
-            timer.Dispose();
-            if (blad != null)
-                throw new Exception(blad.Message, blad);
-            return wynik;
-        }
-
-        static void Stuknij(Form form, string przycisk)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(form.Controls.Find(przycisk, true)[0], new object[] { EventArgs.Empty });
-        }
-
-        /// <summary>
         /// The VIP criteria as entered in the settings screen, the group by its name in the picker;
         /// returns the VIPs after its OK.
         /// </summary>
         static int[] VIPy(string nazwa, string miejscowosc, string grupa)
         {
             KontrahenciSettingsForm ustawienia = new KontrahenciSettingsForm();
-            DialogResult wynik = Pokaz(ustawienia, Mode.Moi, () =>
+            DialogResult wynik = Ekran.Pokaz(ustawienia, () => ustawienia.ShowDialog(Mode.Moi), () =>
             {
                 foreach (var pole in new[] { Tuple.Create("moiNazwa", (object)nazwa), Tuple.Create("moiMsc", (object)miejscowosc),
                     Tuple.Create("moiGrupa", (object)LocalDatabase.Slowniki.GrupyKh_getID(grupa)) })
                     typeof(KontrahenciSettingsForm).GetField(pole.Item1, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(ustawienia, pole.Item2);
-                Stuknij(ustawienia, "btOK");
+                Ekran.Stuknij(ustawienia, "btOK");
             });
             Assert.Equal(DialogResult.OK, wynik);
             return DataProvider.KhAPI.GetKeepKontrahents().Rows.Cast<DataRow>().Select(r => (int)r["Id"]).OrderBy(i => i).ToArray();
@@ -218,19 +168,14 @@ namespace Testy
             Settings.DokumentFind_okresOd = Settings.DokumentFind_okresDo = false;
             SubiektGTMobile.DokumentyList informator = new SubiektGTMobile.DokumentyList();
             DataTable rozliczenia = null;
-            System.Windows.Forms.Timer start = new System.Windows.Forms.Timer { Interval = 300 };
-            start.Tick += delegate
+            Ekran.Pokaz(informator, () => informator.ShowDialog(2, "ŚWIT", false), () =>
             {
-                start.Stop();
                 // The view "Dokumenty - rozliczenia".
                 typeof(SubiektGTMobile.DokumentyList).GetMethod("grid_FunctionEvent", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(informator, new object[] { informator.Controls.Find("grid", true)[0], 0 });
-                rozliczenia = (DataTable)Pole(informator, "dataTableFind");
+                    .Invoke(informator, new object[] { Ekran.Kontrolka<Grid>(informator, "grid"), 0 });
+                rozliczenia = (DataTable)Ekran.Pole(informator, "dataTableFind");
                 informator.DialogResult = DialogResult.Cancel;
-            };
-            start.Start();
-            informator.ShowDialog(2, "ŚWIT", false);
-            start.Dispose();
+            });
 
             Assert.Equal(new[] { 2 }, rozliczenia.Rows.Cast<DataRow>().Select(r => (int)r["KhId"]));
         }
@@ -239,13 +184,13 @@ namespace Testy
         public void Historia_wyczyszczona_raz_nie_jest_czyszczona_przy_kolejnej_zmianie_liczby_dni()
         {
             KontrahenciSettingsForm ustawienia = new KontrahenciSettingsForm();
-            Pokaz(ustawienia, Mode.Historia, () => { Stuknij(ustawienia, "tbHistoria"); Stuknij(ustawienia, "colorButton2"); });
+            Ekran.Pokaz(ustawienia, () => ustawienia.ShowDialog(Mode.Historia), () => { Ekran.Stuknij(ustawienia, "tbHistoria"); Ekran.Stuknij(ustawienia, "colorButton2"); });
             Assert.True(ustawienia.ClearHistory);
 
-            Pokaz(ustawienia, Mode.Historia, () =>
+            Ekran.Pokaz(ustawienia, () => ustawienia.ShowDialog(Mode.Historia), () =>
             {
-                ((BitmapTextBox)ustawienia.Controls.Find("btbHistoria", true)[0]).FieldValue = (Settings.Historia_Kh + 1).ToString();
-                Stuknij(ustawienia, "colorButton2");
+                Ekran.Kontrolka<BitmapTextBox>(ustawienia, "btbHistoria").FieldValue = (Settings.Historia_Kh + 1).ToString();
+                Ekran.Stuknij(ustawienia, "colorButton2");
             });
 
             Assert.True(ustawienia.HistoryChange);

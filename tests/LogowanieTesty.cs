@@ -1,7 +1,4 @@
-using System;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using EVNENIX;
 using EVNENIX.AppCode;
@@ -15,35 +12,21 @@ namespace Testy
     /// </summary>
     public class LogowanieTesty
     {
-        static SerwerOrb UruchomSerwer()
-        {
-            string katalog = AppDomain.CurrentDomain.BaseDirectory;
-            SerwerOrb serwer = new SerwerOrb(Magazyn.Wczytaj(Path.Combine(katalog, "dane.txt"), Path.Combine(katalog, "poczta")), 0);
-            new Thread(serwer.Obsluguj) { IsBackground = true }.Start();
-            return serwer;
-        }
-
         [Fact]
         public void Logowanie_zlym_i_dobrym_haslem_a_po_nim_offline_z_zapamietanym_haslem()
         {
-            SerwerOrb serwer = UruchomSerwer();
-            UserInfo.Load();
-            UserInfo.IP = "127.0.0.1";
-            UserInfo.Port = serwer.Port;
-            UserInfo.Save();
-            TempData.CanLogIn = false;
-            TempData.Blocked = false;
+            SerwerOrb serwer = Online.Uruchom();
             Form okno = new Form();
 
-            DataProvider.Start();
-            for (int i = 0; i < 100 && DataProvider.ConnProvider.ConnectionState != ConnectionStateEnum.CONNECTED; i++)
-                Thread.Sleep(100);
-            Assert.Throws<ServerException>(() => DataProvider.Loguj("zle", okno));
+            Online.StartProgramu(serwer.Port);
+            // The server's error, as the start screen shows it.
+            ServerException e = Assert.Throws<ServerException>(() => DataProvider.Loguj("zle", okno));
+            Assert.Equal("Loguj", e.Message);
+            Assert.Equal("Nieprawidłowe hasło.", Common.Errors.ErrorList[e.SerwerError.ErrorId]);
             Assert.Equal(0, DataProvider.Loguj("tajne123", okno));
 
             // The next start of the program, with the server gone.
-            DataProvider.ConnProvider.Disconnect();
-            serwer.Zatrzymaj();
+            Online.Zatrzymaj(serwer);
             DataProvider.Start();
             Assert.Equal(1, DataProvider.Loguj("zle", okno));
             Assert.Equal(0, DataProvider.Loguj("tajne123", okno));

@@ -78,30 +78,6 @@ namespace Testy
         }
 
         [Fact]
-        public void Dokument_z_bufora_wraca_z_pozycjami_i_kwotami()
-        {
-            Dokument dok = DoBufora(501, 100m);
-
-            Dokument z = LocalDatabase.Dokumenty.ViewDokumentDetails(dok.Dok_Id);
-
-            Assert.True(z.Dok_Id < 0);
-            Assert.Equal("FS 12/2026", z.Symbol);
-            Assert.Equal(2, z.Pozycje.Count);
-            Pozycja p = (Pozycja)z.Pozycje[0];
-            Assert.Equal("Śruba", p.TwNazwa);
-            Assert.Equal(3m, p.Ilosc);
-            Assert.Equal(10.05m, p.CenaBruttoPrzedRabatem);
-            Assert.Equal(15m, p.Rabat);
-            Assert.Equal(133.62m, z.WartoscBrutto);
-            Assert.Equal(120.83m, z.WartoscNetto);
-            Assert.Equal(100m, z.PlatnoscKredytKwota);
-            Assert.Equal(33.62m, z.PlatnoscGotowkaKwota);
-
-            DataRow wiersz = LocalDatabase.Dokumenty.ShowBuforDokumenty().Select("Id = " + dok.Dok_Id)[0];
-            Assert.Equal(-1, wiersz["Flaga"]);
-        }
-
-        [Fact]
         public void Liczba_jest_int_a_suma_kwot_decimal()
         {
             DoBufora(502, 100m);

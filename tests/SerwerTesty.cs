@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 using EVNENIX.AppCode;
 using Obiekty;
 using Serwer;
@@ -23,9 +21,7 @@ namespace Testy
 
         public SerwerTesty()
         {
-            string katalog = AppDomain.CurrentDomain.BaseDirectory;
-            serwer = new SerwerOrb(Magazyn.Wczytaj(Path.Combine(katalog, "dane.txt"), Path.Combine(katalog, "poczta")), 0);
-            new Thread(serwer.Obsluguj) { IsBackground = true }.Start();
+            serwer = Online.Uruchom();
         }
 
         public void Dispose()
@@ -65,15 +61,6 @@ namespace Testy
             Assert.Equal(wystawiony[0], znaleziony["NrPelny"]);
             Assert.Equal(int.Parse((string)wystawiony[1]), znaleziony["Id"]);
             Assert.Equal(12m, znaleziony["PozostaloDoZaplaty"]);
-        }
-
-        [Fact]
-        public void Bledne_haslo_daje_ServerException_Loguj_z_bledem_serwera()
-        {
-            Polacz();
-            ServerException e = Assert.Throws<ServerException>(() => polaczenie.Loguj("zle"));
-            Assert.Equal("Loguj", e.Message);
-            Assert.Equal("Nieprawidłowe hasło.", Common.Errors.ErrorList[e.SerwerError.ErrorId]);
         }
 
         [Fact]

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using EVNENIX.AppCode;
 using Obiekty;
@@ -30,22 +29,12 @@ namespace Testy
         {
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dane.txt"), plik);
             magazyn = Magazyn.Wczytaj(plik, Path.GetTempPath());
-            serwer = new SerwerOrb(magazyn, 0);
-            new Thread(serwer.Obsluguj) { IsBackground = true }.Start();
+            serwer = Online.Uruchom(magazyn);
 
             // A new user: no local data, the server's address and port configured, then login.
             DataBase.DeleteDatabase();
             File.Delete(PDA.Path + "\\ServerSet.dat");
-            UserInfo.Load();
-            UserInfo.IP = "127.0.0.1";
-            UserInfo.Port = serwer.Port;
-            UserInfo.Save();
-            TempData.CanLogIn = false;
-            TempData.Blocked = false;
-            DataProvider.Start();
-            for (int i = 0; i < 100 && DataProvider.ConnProvider.ConnectionState != ConnectionStateEnum.CONNECTED; i++)
-                Thread.Sleep(100);
-            Assert.Equal(0, DataProvider.Loguj("tajne123", new Form()));
+            Online.ZalogujOnline(serwer.Port);
             // The login screen then builds the screens (the export reaches the open sale and KP).
             if (EVNENIX.Forms.Transakcja == null)
                 EVNENIX.Forms.LoadAllForms(new Form());
@@ -55,8 +44,7 @@ namespace Testy
 
         public void Dispose()
         {
-            DataProvider.ConnProvider.Disconnect();
-            serwer.Zatrzymaj();
+            Online.Zatrzymaj(serwer);
             UserInfo.IP = "";
             UserInfo.Port = 0;
             File.Delete(PDA.Path + "\\ServerSet.dat");

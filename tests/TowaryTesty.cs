@@ -1,10 +1,7 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
-using System.Windows.Forms;
 using EVNENIX;
 using EVNENIX.AppCode;
 using Obiekty;
@@ -25,26 +22,15 @@ namespace Testy
 
         public TowaryTesty()
         {
-            string katalog = AppDomain.CurrentDomain.BaseDirectory;
-            serwer = new SerwerOrb(Magazyn.Wczytaj(Path.Combine(katalog, "dane.txt"), Path.Combine(katalog, "poczta")), 0);
-            new Thread(serwer.Obsluguj) { IsBackground = true }.Start();
-            UserInfo.Load();
-            UserInfo.IP = "127.0.0.1";
-            UserInfo.Port = serwer.Port;
-            UserInfo.Save();
+            serwer = Online.Uruchom();
             // A new start of the program on a new device: nobody logged in yet, no local data.
-            TempData.CanLogIn = false;
             DataBase.DeleteDatabase();
-            DataProvider.Start();
-            for (int i = 0; i < 100 && DataProvider.ConnProvider.ConnectionState != ConnectionStateEnum.CONNECTED; i++)
-                Thread.Sleep(100);
-            Assert.Equal(0, DataProvider.Loguj("tajne123", new Form()));
+            Online.ZalogujOnline(serwer.Port);
         }
 
         public void Dispose()
         {
-            DataProvider.ConnProvider.Disconnect();
-            serwer.Zatrzymaj();
+            Online.Zatrzymaj(serwer);
             TempData.CanLogIn = false;
         }
 
@@ -53,8 +39,7 @@ namespace Testy
         /// </summary>
         void BezSerwera()
         {
-            DataProvider.ConnProvider.Disconnect();
-            serwer.Zatrzymaj();
+            Online.Zatrzymaj(serwer);
         }
 
         /// <summary>
@@ -65,7 +50,7 @@ namespace Testy
             Settings.TowarFind_key = klucz;
             Settings.TowarFind_nieZerowe = nieZerowe;
             typeof(TowaryMain).GetMethod("Find", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lista, new object[] { false, 0, false });
-            DataTable t = (DataTable)typeof(TowaryMain).GetField("dataTableFind", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lista);
+            DataTable t = (DataTable)Ekran.Pole(lista, "dataTableFind");
             return t == null ? new string[0] : t.Rows.Cast<DataRow>().Select(r => (string)r["Symbol"]).ToArray();
         }
 

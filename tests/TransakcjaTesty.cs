@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Reflection;
 using Obiekty;
 using EVNENIX.AppCode;
@@ -14,18 +15,13 @@ namespace Testy
     [Collection("BazaLokalna")]
     public class TransakcjaTesty
     {
-        static readonly object blokada = new object();
-
         public TransakcjaTesty()
         {
-            lock (blokada)
-            {
-                // Opened anew, with a DokumentAPI on it: tests before may have closed or replaced
-                // the local database.
-                LocalDatabase.init(new DataBase());
-                // No server here: both saves below end before DokumentAPI would reach it.
-                typeof(DataProvider).GetField("dokAPI", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new DokumentAPI(null, null));
-            }
+            // Opened anew, with a DokumentAPI on it: tests before may have closed or replaced the
+            // local database.
+            LocalDatabase.init(new DataBase());
+            // No server here: both saves below end before DokumentAPI would reach it.
+            typeof(DataProvider).GetField("dokAPI", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new DokumentAPI(null, null));
             DataBase db = LocalDatabase.DataBase;
             db.RunSQLNonQuery("delete from pd__Dane");
             db.RunSQLNonQuery("insert into pd__Dane (strategia, platnosciOdroczone) values (-1, 1)");
@@ -49,17 +45,32 @@ namespace Testy
             Calculator.CalculateOgolem(dok);
             dok.WartoscNetto = Calculator.OgolemNetto;
             dok.WartoscBrutto = Calculator.OgolemBrutto;
-            dok.PlatnoscGotowkaKwota = Calculator.OgolemBrutto;
+            // 100 on credit, the rest in cash.
+            dok.PlatnoscKredytKwota = 100m;
+            dok.PlatnoscKredytTerminRealizacji = DateTime.Today.AddDays(14);
+            dok.PlatnoscGotowkaKwota = Calculator.OgolemBrutto - 100m;
 
             DataProvider.DokAPI.ZapiszDoBufora(dok, kh, true, p => true);
 
             Assert.False(DataProvider.DokAPI.JestDokTymczasowy());
             Dokument zBufora = DataProvider.DokAPI.ViewDokument_FromBufor(dok.Dok_Id);
+            Assert.True(zBufora.Dok_Id < 0);
+            Assert.Equal("FS 12/2026", zBufora.Symbol);
             Assert.Equal(2, zBufora.Pozycje.Count);
+            Pozycja pozycja = (Pozycja)zBufora.Pozycje[0];
+            Assert.Equal("Śruba", pozycja.TwNazwa);
+            Assert.Equal(3m, pozycja.Ilosc);
+            Assert.Equal(10.05m, pozycja.CenaBruttoPrzedRabatem);
+            Assert.Equal(15m, pozycja.Rabat);
             Assert.Equal(133.62m, zBufora.WartoscBrutto);
             Assert.Equal(120.83m, zBufora.WartoscNetto);
+            Assert.Equal(100m, zBufora.PlatnoscKredytKwota);
+            Assert.Equal(33.62m, zBufora.PlatnoscGotowkaKwota);
             Calculator.CalculateOgolem(zBufora);
             Assert.Equal(133.62m, Calculator.OgolemBrutto);
+            // No flag of its own: the buffer list shows -1.
+            DataRow wiersz = LocalDatabase.Dokumenty.ShowBuforDokumenty().Select("Id = " + dok.Dok_Id)[0];
+            Assert.Equal(-1, wiersz["Flaga"]);
         }
 
         [Fact]

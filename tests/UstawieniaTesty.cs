@@ -18,32 +18,9 @@ namespace Testy
     /// </summary>
     public class UstawieniaTesty
     {
-        /// <summary>
-        /// Shows a screen modally, runs akcja on it once it is up and closes it with Cancel
-        /// unless akcja closed it.
-        /// </summary>
-        static void Pokaz(Form form, Action pokaz, Action akcja)
-        {
-            Exception blad = null;
-            Timer timer = new Timer { Interval = 300 };
-            timer.Tick += delegate
-            {
-                timer.Stop();
-                try { akcja(); }
-                catch (Exception ex) { blad = ex; }
-                if (form.Visible)
-                    form.DialogResult = DialogResult.Cancel;
-            };
-            timer.Start();
-            pokaz();
-            timer.Dispose();
-            if (blad != null)
-                throw new Exception("Na ekranie " + form.GetType().Name + ": " + blad.Message, blad);
-        }
-
         static string Tekst(Form form, string nazwa)
         {
-            return form.Controls.Find(nazwa, true)[0].Text;
+            return Ekran.Kontrolka<Control>(form, nazwa).Text;
         }
 
         static void Zapisz(DokumentEnum typ, decimal gotowka, decimal kredyt)
@@ -69,7 +46,7 @@ namespace Testy
 
             KasaForm kasa = new KasaForm();
             string gotowka = null, kredyt = null;
-            Pokaz(kasa, () => kasa.ShowDialog(), () =>
+            Ekran.Pokaz(kasa, () => kasa.ShowDialog(), () =>
             {
                 gotowka = Tekst(kasa, "lbOgolemDzisiajGotowka");
                 kredyt = Tekst(kasa, "lbOgolemDzisiajKredyt");
@@ -83,19 +60,36 @@ namespace Testy
         public void Inne_ustawienia_zapisane_wracaja_po_wczytaniu()
         {
             Assert.NotNull(Forms.TransparentMessageBox);
-            Settings.CompactCzyShrink = Settings.CompactShrinkEnum.Shrink;
-            PozostaleUstawienia form = new PozostaleUstawienia();
-            Pokaz(form, () => form.ShowDialog(), () =>
+            // The screen saves all the settings to the file in the program's folder (PDA.Path, in
+            // the device's backslash form with MONO_IOMAP=all from Testy.runsettings).
+            string plik = Path.Combine(Path.GetDirectoryName(typeof(PDA).Assembly.Location), "Settings.dat");
+            bool online = Settings.Online_PoWlaczeniu;
+            try
             {
-                ((BitmapIGORadioButton)form.Controls.Find("rbCS", true)[0]).CurrentItemId = 0;
-                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(form.Controls.Find("btZapisz", true)[0], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
-            });
+                Settings.CompactCzyShrink = Settings.CompactShrinkEnum.Shrink;
+                // Set on another screen, saved with the rest.
+                Settings.Online_PoWlaczeniu = !online;
+                PozostaleUstawienia form = new PozostaleUstawienia();
+                Ekran.Pokaz(form, () => form.ShowDialog(), () =>
+                {
+                    Ekran.Kontrolka<BitmapIGORadioButton>(form, "rbCS").CurrentItemId = 0;
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(Ekran.Kontrolka<Control>(form, "btZapisz"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                });
+                Assert.True(File.Exists(plik));
 
-            Settings.CompactCzyShrink = Settings.CompactShrinkEnum.Shrink;
-            Settings.Load();
+                Settings.CompactCzyShrink = Settings.CompactShrinkEnum.Shrink;
+                Settings.Online_PoWlaczeniu = online;
+                Settings.Load();
 
-            Assert.Equal(Settings.CompactShrinkEnum.Compact, Settings.CompactCzyShrink);
+                Assert.Equal(Settings.CompactShrinkEnum.Compact, Settings.CompactCzyShrink);
+                Assert.Equal(!online, Settings.Online_PoWlaczeniu);
+            }
+            finally
+            {
+                Settings.Online_PoWlaczeniu = online;
+                File.Delete(plik);
+            }
         }
 
         [Fact]
@@ -105,7 +99,7 @@ namespace Testy
             new NowaBaza();
             GridSettings form = new GridSettings();
             Font czcionka = form.Font;
-            Pokaz(form, () => form.ShowDialog(), () => { });
+            Ekran.Pokaz(form, () => form.ShowDialog(), () => { });
 
             // A released font cannot draw: the screen's buttons, which share it, could not either.
             using (Bitmap b = new Bitmap(20, 20))

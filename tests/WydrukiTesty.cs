@@ -64,6 +64,8 @@ namespace Testy
             Assert.Contains(linie, l => l.StartsWith("2.   Wkręt") && l.TrimEnd().EndsWith("108,00"));
             Assert.Contains(linie, l => l.Contains("RAZEM:") && l.TrimEnd().EndsWith("133,62"));
             Assert.Contains(linie, l => l.StartsWith("Razem do zapłaty:") && l.EndsWith(" 133,62"));
+            // 133,62 in words, the grosze as a fraction.
+            Assert.Contains(linie, l => l.TrimEnd() == "Słownie: sto trzydzieści trzy  PLN 62/100");
             Assert.True(linie.All(l => l.Length <= 80));
         }
 
@@ -114,8 +116,7 @@ namespace Testy
             string poczta = Path.Combine(katalog, "poczta-wydruki");
             if (Directory.Exists(poczta))
                 Directory.Delete(poczta, true);
-            SerwerOrb serwer = new SerwerOrb(Magazyn.Wczytaj(Path.Combine(katalog, "dane.txt"), poczta), 0);
-            new Thread(serwer.Obsluguj) { IsBackground = true }.Start();
+            SerwerOrb serwer = Online.Uruchom(Online.Dane(poczta));
             try
             {
                 // An invoice kept on the server.
@@ -155,14 +156,7 @@ namespace Testy
                 DataProvider.ConnProvider.Disconnect();
                 DataProvider.Close();
                 UserInfo.Save();
-                // As at a new start of the program: no login yet this session.
-                TempData.CanLogIn = false;
-                TempData.Blocked = false;
-                DataProvider.Start();
-                DataProvider.ConnProvider.WorkOnLine = true;
-                for (int i = 0; i < 100 && DataProvider.ConnProvider.ConnectionState != ConnectionStateEnum.CONNECTED; i++)
-                    Thread.Sleep(100);
-                Assert.Equal(0, DataProvider.Loguj("tajne123", new System.Windows.Forms.Form()));
+                Online.ZalogujOnline(serwer.Port);
 
                 string[] wyslane = Directory.GetFiles(poczta, "*.eml");
                 Assert.Single(wyslane);
@@ -180,6 +174,8 @@ namespace Testy
                 if (LocalDatabase.DataBase != null)
                     LocalDatabase.DataBase.CloseDatabase();
                 serwer.Zatrzymaj();
+                // Also when the test fails before the new start: later logins are not blocked.
+                TempData.Blocked = false;
             }
         }
     }
