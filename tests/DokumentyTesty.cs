@@ -130,7 +130,7 @@ namespace Testy
             // The buffered row gave way to the server's KP, with its number.
             DataTable kpy = LocalDatabase.DataBase.RunSqlQuery("select dok_Nr, numerKP, statusOffline from dok__KP");
             Assert.Equal(1, kpy.Rows.Count);
-            Assert.Equal("KP 1/" + DateTime.Today.Year, kpy.Rows[0]["numerKP"]);
+            Assert.Equal("KP 1/MAG/" + DateTime.Today.Year, kpy.Rows[0]["numerKP"]);
             Assert.Equal(2, kpy.Rows[0]["statusOffline"]);
         }
 
@@ -154,7 +154,7 @@ namespace Testy
             Assert.Empty(ZapiszWszystkieZBufora(false));
 
             DataTable wyslane = LocalDatabase.DataBase.RunSqlQuery("select symbol, statusOffline from dok__Dokument where dok_Id<>0 order by dok_Id");
-            Assert.Equal(new[] { "FS 1/" + DateTime.Today.Year, "FS 2/" + DateTime.Today.Year }, wyslane.Rows.Cast<DataRow>().Select(r => (string)r["symbol"]).ToArray());
+            Assert.Equal(new[] { "FS 1/MAG/" + DateTime.Today.Year, "FS 2/MAG/" + DateTime.Today.Year }, wyslane.Rows.Cast<DataRow>().Select(r => (string)r["symbol"]).ToArray());
             Assert.All(wyslane.Rows.Cast<DataRow>(), r => Assert.Equal(2, r["statusOffline"]));
             Assert.Equal(2, (int)DataProvider.DokAPI.FindDokument(DateTime.Today, DateTime.Today, -1, -1, 0, false, false, true, 0, 30)[0]);
         }

@@ -48,12 +48,9 @@ namespace Testy
             Assert.Equal(new ArrayList { 2, 2 }, wynik);
             Assert.Equal("MAŁY", polaczenie.GetMoreKontrahent(1, false).Rows[0]["Symbol"]);
 
-            Dokument dok = new Dokument { GUID = Guid.NewGuid().ToString(), KontrahentId = 1, NazwaPelnaKontrahenta = "Hurtownia Łąka Sp. z o.o.",
-                PlatnoscKredytKwota = 12m, PlatnoscKredytTerminRealizacji = DateTime.Today.AddDays(14), Pozycje = new ArrayList() };
-            dok.SetDokTyp(DokumentEnum.FS);
-            dok.Pozycje.Add(new Pozycja { TowarId = 2, TwNazwa = "Cukier biały 1 kg", Jm = "szt.", Ilosc = 3, CenaBruttoPrzedRabatem = 4m });
+            Dokument dok = Cukier(DokumentEnum.FS, 3);
             ArrayList wystawiony = polaczenie.WystawDokumentSprzedazy(dok);
-            Assert.Equal("FS 1/" + DateTime.Today.Year, wystawiony[0]);
+            Assert.Equal("FS 1/MAG/" + DateTime.Today.Year, wystawiony[0]);
             Assert.True(polaczenie.PotwierdzDokument(dok.GUID));
 
             Assert.Equal(new ArrayList { 1, 1 }, polaczenie.FindDokument(DateTime.Today.AddDays(-1), DateTime.Today, 1, -1, 0, true, false, true, 0, 10));
@@ -61,6 +58,27 @@ namespace Testy
             Assert.Equal(wystawiony[0], znaleziony["NrPelny"]);
             Assert.Equal(int.Parse((string)wystawiony[1]), znaleziony["Id"]);
             Assert.Equal(12m, znaleziony["PozostaloDoZaplaty"]);
+
+            // An order reserves its quantity; the first document fulfilling it releases it once.
+            int zamowienie = int.Parse((string)polaczenie.WystawDokumentSprzedazy(Cukier(DokumentEnum.ZK, 9))[1]);
+            Assert.Equal(19m, polaczenie.ViewTowarDetails(2).IloscZarezerwowana);
+            for (int i = 0; i < 2; i++)
+            {
+                Dokument realizacja = Cukier(DokumentEnum.FS, 9);
+                realizacja.Realizowany = zamowienie;
+                polaczenie.WystawDokumentSprzedazy(realizacja);
+            }
+            Assert.Equal(10m, polaczenie.ViewTowarDetails(2).IloscZarezerwowana);
+            Assert.Equal((int)StatusDokumentuEnum.Zrealizowany, polaczenie.ViewDokumentDetails(zamowienie).StatusDokumentu);
+        }
+
+        static Dokument Cukier(DokumentEnum typ, decimal ilosc)
+        {
+            Dokument dok = new Dokument { GUID = Guid.NewGuid().ToString(), KontrahentId = 1, NazwaPelnaKontrahenta = "Hurtownia Łąka Sp. z o.o.",
+                PlatnoscKredytKwota = 4m * ilosc, PlatnoscKredytTerminRealizacji = DateTime.Today.AddDays(14), Pozycje = new ArrayList() };
+            dok.SetDokTyp(typ);
+            dok.Pozycje.Add(new Pozycja { TowarId = 2, TwNazwa = "Cukier biały 1 kg", Jm = "szt.", Ilosc = ilosc, CenaBruttoPrzedRabatem = 4m });
+            return dok;
         }
 
         [Fact]

@@ -1,7 +1,10 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Reflection;
+using System.Windows.Forms;
 using Obiekty;
+using EVNENIX;
 using EVNENIX.AppCode;
 using SubiektGTMobile.AppCode;
 using SubiektGTMobile.localDB;
@@ -10,7 +13,7 @@ using Xunit;
 namespace Testy
 {
     /// <summary>
-    /// Saves through DokumentAPI as the sales screen (EVNENIX.Transakcja) calls it.
+    /// The sales screen (EVNENIX.Transakcja), and saves through DokumentAPI as the screen calls it.
     /// </summary>
     [Collection("BazaLokalna")]
     public class TransakcjaTesty
@@ -71,6 +74,49 @@ namespace Testy
             // No flag of its own: the buffer list shows -1.
             DataRow wiersz = LocalDatabase.Dokumenty.ShowBuforDokumenty().Select("Id = " + dok.Dok_Id)[0];
             Assert.Equal(-1, wiersz["Flaga"]);
+        }
+
+        [Fact]
+        public void Sprzedaz_od_towaru_ponad_dostepna_ilosc_pyta_a_Nie_zostawia_dokument_bez_pozycji()
+        {
+            // The screens are built after the static constructor of Forms has prepared the bitmaps.
+            Assert.NotNull(Forms.TransparentMessageBox);
+            Settings.Transakcja_Ostrzegaj_Ilosc = true;
+            LocalDatabase.DataBase.RunSQLNonQuery("delete from sl_PoziomyCen");
+            LocalDatabase.DataBase.RunSQLNonQuery("insert into sl_PoziomyCen (cena_Id, cena_Nazwa) values (1, 'Detaliczna')");
+            Towar cukier = new Towar { id = 2, Nazwa = "Cukier biały 1 kg", Jednostka = "szt.", Rodzaj = 1, IloscDostepna = 100m,
+                Ceny = new Hashtable { { 1, new Cena(3.7m, 4m) } } };
+            // MainMenu opens the sale from the product list with the quantity typed in its pad.
+            Form menu = new Form();
+            menu.Show();
+            Transakcja transakcja = new Transakcja();
+            foreach (bool tak in new[] { false, true })
+            {
+                string pytanie = null;
+                int pozycje = -1;
+                // Answers the question, then reads the open sale's lines and closes it.
+                Timer ekran = new Timer { Interval = 100 };
+                ekran.Tick += delegate
+                {
+                    if ((bool)Ekran.Pole(Forms.TransparentMessageBox, "dialogResultNotSet"))
+                    {
+                        pytanie = ((Control)Ekran.Pole(Forms.TransparentMessageBox, "mobilnyTextBox1")).Text;
+                        Forms.TransparentMessageBox.DialogResult = tak ? DialogResult.OK : DialogResult.Cancel;
+                    }
+                    else if (transakcja.Visible)
+                    {
+                        ekran.Stop();
+                        pozycje = ((Dokument)Ekran.Pole(transakcja, "dok")).Pozycje.Count;
+                        transakcja.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                ekran.Start();
+                transakcja.ShowDialog(cukier, 101m, menu);
+                ekran.Dispose();
+                Assert.StartsWith("Brak wystarczającej ilości towaru Cukier biały 1 kg", pytanie);
+                Assert.Equal(tak ? 1 : 0, pozycje);
+            }
+            menu.Dispose();
         }
 
         [Fact]

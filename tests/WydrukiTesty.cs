@@ -162,7 +162,7 @@ namespace Testy
                 Assert.Single(wyslane);
                 string mail = File.ReadAllText(wyslane[0]);
                 Assert.Contains("To: biuro@laka.example", mail);
-                Assert.Contains("FS 1/" + DateTime.Today.Year, mail);
+                Assert.Contains("FS 1/MAG/" + DateTime.Today.Year, mail);
                 Assert.Contains("Cukier biały 1 kg", mail);
                 Assert.Contains("12,00", mail);
                 Assert.Equal(0, LocalDatabase.Email.GetEmails().Rows.Count);

@@ -560,15 +560,23 @@ namespace Serwer
 
         #region Dokumenty
 
+        /// <summary>
+        /// The number from the parts Obiekty.Dokument.GenerujNumer takes: extension, warehouse,
+        /// month and year, each after a '/' when set.
+        /// </summary>
         static string Symbol(string mnemonik, int numer, DataRow numeracja, DateTime data)
         {
-            return String.Format("{0} {1}{2}{3}", mnemonik, numer,
-                (bool)numeracja["Miesiac"] ? data.ToString("/MM") : "", (bool)numeracja["Rok"] ? data.ToString("/yyyy") : "");
+            string rozszerzenie = numeracja["Rozszerzenie"] as string, magazyn = numeracja["Magazyn"] as string;
+            return String.Format("{0} {1}{2}{3}{4}{5}", mnemonik, numer,
+                String.IsNullOrEmpty(rozszerzenie) ? "" : "/" + rozszerzenie, String.IsNullOrEmpty(magazyn) ? "" : "/" + magazyn,
+                (bool)numeracja["Miesiac"] ? "/" + data.Month.ToString("D2") : "", (bool)numeracja["Rok"] ? "/" + data.Year : "");
         }
 
         /// <summary>
         /// Keeps the document with its number and id, moves the stock of its items and answers
         /// [symbol, id, timestamp] as strings. A document sent again (same GUID) is not issued twice.
+        /// The first document fulfilling an order (Realizowany) releases the order's reservation
+        /// and marks it fulfilled.
         /// </summary>
         ArrayList Wystaw(Dokument d)
         {
@@ -594,6 +602,20 @@ namespace Serwer
                     else if (d.TypDokumentu == 10) tw.IloscDostepna += p.Ilosc;
                     else tw.IloscDostepna -= p.Ilosc;
                     m.Zmiana('T', tw.id, true);
+                }
+                Dokument zamowienie;
+                if (m.Dokumenty.TryGetValue(d.Realizowany, out zamowienie) && zamowienie.TypDokumentu == 16
+                    && zamowienie.StatusDokumentu != (int)StatusDokumentuEnum.Zrealizowany)
+                {
+                    foreach (Pozycja p in zamowienie.Pozycje)
+                    {
+                        Towar tw = m.Towary[p.TowarId];
+                        if (tw.Rodzaj == (int)Towar.RodzajeEnum.Usługa) continue;
+                        tw.IloscZarezerwowana -= p.Ilosc;
+                        m.Zmiana('T', tw.id, true);
+                    }
+                    zamowienie.StatusDokumentu = (int)StatusDokumentuEnum.Zrealizowany;
+                    zamowienie.Timestamp = DateTime.Now.Ticks;
                 }
                 m.Dokumenty[d.Dok_Id] = d;
                 m.WystawilDok[d.Dok_Id] = pda;

@@ -77,8 +77,8 @@ namespace EVNENIX
         }
 
         /// <summary>
-        /// A new document starting with one line; TowaryMain has already asked for the quantity
-        /// and shown the availability, with towar.IloscDostepna already net of the buffer.
+        /// A new document starting with one line, checked against the stock as any added line;
+        /// TowaryMain has already asked for the quantity, with towar.IloscDostepna net of the buffer.
         /// </summary>
         public DialogResult ShowDialog(Towar towar, decimal ilosc, Form parent)
         {
@@ -105,7 +105,8 @@ namespace EVNENIX
                     NowyDokument();
                     if (kontrahent != null)
                         UstawKontrahenta(kontrahent);
-                    if (towar != null)
+                    // The form is not shown yet, so the question is asked over the parent.
+                    if (towar != null && SprawdzStan(parent, towar, ilosc))
                         NowaPozycja(towar, ilosc);
                 }
                 else
@@ -317,13 +318,13 @@ namespace EVNENIX
         /// With the warning on, asks before the document takes more of a product than is
         /// available; services and receipts are not checked.
         /// </summary>
-        private bool SprawdzStan(Towar t, decimal ilosc)
+        private bool SprawdzStan(Form okno, Towar t, decimal ilosc)
         {
             if (!Settings.Transakcja_Ostrzegaj_Ilosc || t.Rodzaj == (int)Towar.RodzajeEnum.Usługa
                 || dok.GetDokEnum() == DokumentEnum.PZ || ilosc <= t.IloscDostepna)
                 return true;
             string pytanie = string.Format(Globals.ci, "Brak wystarczającej ilości towaru {0}.\nDostępne: {1,0:N3} {2}\nCzy kontynuować?", t.Nazwa, t.IloscDostepna, t.Jednostka);
-            return Forms.TransparentMessageBox.ShowDialogMessageBox(this, pytanie, 2, "Tak", "Nie") == DialogResult.OK;
+            return Forms.TransparentMessageBox.ShowDialogMessageBox(okno, pytanie, 2, "Tak", "Nie") == DialogResult.OK;
         }
 
         /// <summary>
@@ -387,7 +388,7 @@ namespace EVNENIX
         /// </summary>
         private void DodajTowar(Towar t, decimal ilosc)
         {
-            if (!SprawdzStan(t, IloscNaDokumencie(t.id, null) + ilosc))
+            if (!SprawdzStan(this, t, IloscNaDokumencie(t.id, null) + ilosc))
                 return;
 
             Pozycja istniejaca = null;
@@ -425,7 +426,7 @@ namespace EVNENIX
             keyboard.ShowDialogDecimal("Ilość (" + p.Jm + "):", string.Format(Globals.ci, "{0:0.###}", p.Ilosc), 3);
             if (keyboard.DialogResult != DialogResult.OK || keyboard.resultDecimal <= 0)
                 return;
-            if (!SprawdzStan(p.Towar, IloscNaDokumencie(p.TowarId, p) + keyboard.resultDecimal))
+            if (!SprawdzStan(this, p.Towar, IloscNaDokumencie(p.TowarId, p) + keyboard.resultDecimal))
                 return;
             p.Ilosc = keyboard.resultDecimal;
             LocalDatabase.Dokumenty.ZapiszPozycjeTymczasowa(p, false);
