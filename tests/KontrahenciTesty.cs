@@ -27,21 +27,12 @@ namespace Testy
         {
             magazyn = Online.Dane(Path.GetTempPath());
             serwer = Online.Uruchom(magazyn);
-
-            DataBase.DeleteDatabase();
-            File.Delete(PDA.Path + "\\ServerSet.dat");
-            Online.ZalogujOnline(serwer.Port);
-            // The login screen then builds the screens; adding a customer reaches the open sale.
-            if (EVNENIX.Forms.Transakcja == null)
-                EVNENIX.Forms.LoadAllForms(new Form());
+            Online.NowyUzytkownik(serwer.Port);
         }
 
         public void Dispose()
         {
-            Online.Zatrzymaj(serwer);
-            UserInfo.IP = "";
-            UserInfo.Port = 0;
-            File.Delete(PDA.Path + "\\ServerSet.dat");
+            Online.Zapomnij(serwer);
         }
 
         /// <summary>

@@ -71,6 +71,30 @@ namespace Testy
         }
 
         /// <summary>
+        /// A new user: no local data and no saved server settings, then ZalogujOnline. The login
+        /// screen then builds the screens, which a new customer or an export reaches.
+        /// </summary>
+        public static void NowyUzytkownik(int port)
+        {
+            SubiektGTMobile.localDB.DataBase.DeleteDatabase();
+            File.Delete(PDA.Path + "\\ServerSet.dat");
+            ZalogujOnline(port);
+            if (EVNENIX.Forms.Transakcja == null)
+                EVNENIX.Forms.LoadAllForms(new Form());
+        }
+
+        /// <summary>
+        /// Zatrzymaj, and the device forgets the server's address and port.
+        /// </summary>
+        public static void Zapomnij(SerwerOrb serwer)
+        {
+            Zatrzymaj(serwer);
+            UserInfo.IP = "";
+            UserInfo.Port = 0;
+            File.Delete(PDA.Path + "\\ServerSet.dat");
+        }
+
+        /// <summary>
         /// The device drops its link and the server stops.
         /// </summary>
         public static void Zatrzymaj(SerwerOrb serwer)

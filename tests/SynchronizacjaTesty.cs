@@ -30,24 +30,14 @@ namespace Testy
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dane.txt"), plik);
             magazyn = Magazyn.Wczytaj(plik, Path.GetTempPath());
             serwer = Online.Uruchom(magazyn);
-
-            // A new user: no local data, the server's address and port configured, then login.
-            DataBase.DeleteDatabase();
-            File.Delete(PDA.Path + "\\ServerSet.dat");
-            Online.ZalogujOnline(serwer.Port);
-            // The login screen then builds the screens (the export reaches the open sale and KP).
-            if (EVNENIX.Forms.Transakcja == null)
-                EVNENIX.Forms.LoadAllForms(new Form());
+            Online.NowyUzytkownik(serwer.Port);
             Settings.Synchronizacja_twStatus = Settings.Synchronizacja_khStatus = Settings.Synchronizacja_docStatus = StatusZakonczeniaSynchronizacjiEnum.nieWykonane;
             Settings.Synchronizacja_PobierzRoznicowoKh = Settings.Synchronizacja_PobierzRoznicowoTw = Settings.RodzajSynchronizacjiRoznicowejEnum.zawszRoznicowo;
         }
 
         public void Dispose()
         {
-            Online.Zatrzymaj(serwer);
-            UserInfo.IP = "";
-            UserInfo.Port = 0;
-            File.Delete(PDA.Path + "\\ServerSet.dat");
+            Online.Zapomnij(serwer);
             File.Delete(plik);
         }
 
