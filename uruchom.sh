@@ -27,19 +27,21 @@ katalog="$PWD/$(dirname "$program")"
 drukarka=$!
 trap 'kill $drukarka' EXIT
 export LD_PRELOAD="$katalog/libliniemodemu.so"
-echo "Drukarka tekstowa: port $katalog/COM1 (wydruki: $katalog/COM1.txt)"
+echo "Drukarka tekstowa: port COM1 (wydruki: $katalog/COM1.txt)"
 # The device's e-mail account: a folder of Poczta/ beside the program.
 mkdir -p "$katalog/Poczta/Konto"
 
+# The program runs from its own folder, where Mono's SerialPort opens the port "COM1".
+cd "$katalog"
 # The screens are laid out for the device's 240 x 320 display.
 if [ -n "${DISPLAY:-}" ] && command -v Xephyr >/dev/null; then
     Xephyr :57 -screen 240x320 -no-host-grab >/dev/null 2>&1 &
     xephyr=$!
     trap 'kill $drukarka $xephyr' EXIT
     sleep 1
-    DISPLAY=:57 mono "$program"
+    DISPLAY=:57 mono Handlowiec.exe
 elif [ -n "${DISPLAY:-}" ]; then
-    mono "$program"
+    mono Handlowiec.exe
 else
-    xvfb-run -a -s "-screen 0 240x320x24" mono "$program"
+    xvfb-run -a -s "-screen 0 240x320x24" mono Handlowiec.exe
 fi

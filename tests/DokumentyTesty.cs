@@ -158,6 +158,21 @@ namespace Testy
             Assert.All(wyslane.Rows.Cast<DataRow>(), r => Assert.Equal(2, r["statusOffline"]));
             Assert.Equal(2, (int)DataProvider.DokAPI.FindDokument(DateTime.Today, DateTime.Today, -1, -1, 0, false, false, true, 0, 30)[0]);
         }
+
+        [Fact]
+        public void Rozliczenie_dokumentu_zaczyna_od_wskazanego_dokumentu()
+        {
+            DokumentKP kp = new DokumentKP();
+            Kontrahent kh = DataProvider.KhAPI.ZwrocDaneKontrahenta(1);
+            // Opened as DokumentyList opens it: for a paid invoice only the customer's debts are
+            // offered, and the user picks the overdue ones; then for an invoice with 20,00 owed.
+            Ekran.Pokaz(kp, () => kp.ShowDialog(kh, kh.PelnaNazwa, "FS 1/MAG/2026", 1, 0m, 20m, 20m),
+                () => Ekran.Kontrolka<BitmapIGORadioButton>(kp, "rbCo").CurrentItem = "Należności przeterminowane");
+            string co = null;
+            Ekran.Pokaz(kp, () => kp.ShowDialog(kh, kh.PelnaNazwa, "FS 2/MAG/2026", 2, 20m, 20m, 20m),
+                () => co = Ekran.Kontrolka<BitmapIGORadioButton>(kp, "rbCo").CurrentItem);
+            Assert.Equal("Wskazany dokument", co);
+        }
     }
 
     /// <summary>

@@ -28,6 +28,8 @@ namespace Testy
                     form.DialogResult = DialogResult.Cancel;
             };
             timer.Start();
+            // Mono's ShowDialog keeps the result of the screen's last showing.
+            form.DialogResult = DialogResult.None;
             DialogResult wynik = pokaz();
             timer.Dispose();
             if (blad != null)

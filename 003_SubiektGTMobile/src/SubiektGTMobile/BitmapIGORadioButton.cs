@@ -15,8 +15,8 @@ namespace SubiektGTMobile
         private string[] items = new string[0];
         private int indeks;
         /// <summary>
-        /// CurrentItem as last set; it is what CurrentItem returns while the list does not hold
-        /// it (designers set it before Items).
+        /// CurrentItem as last set; it is what CurrentItem returns while the list is empty
+        /// (designers set it before Items).
         /// </summary>
         private string tekst = "";
 
@@ -34,7 +34,8 @@ namespace SubiektGTMobile
         private int wcisniety;
 
         /// <summary>
-        /// A new list keeps the current item if it holds it, otherwise starts at its first item.
+        /// A new list starts at its first item; a screen that wants another one sets CurrentItem
+        /// or CurrentItemId after Items.
         /// </summary>
         public string[] Items
         {
@@ -42,8 +43,7 @@ namespace SubiektGTMobile
             set
             {
                 items = value == null ? new string[0] : value;
-                int nr = Array.IndexOf(items, tekst);
-                indeks = nr >= 0 ? nr : 0;
+                indeks = 0;
                 Invalidate();
             }
         }
