@@ -170,7 +170,7 @@ namespace EVNENIX.AppCode
             {
                 try
                 {
-                    m_HashOutput.Append((new StreamReader(path + "\\patch.txt")).ReadLine());
+                    m_HashOutput.Append((new StreamReader(path + "\\idPda.txt")).ReadLine());
                 }
                 catch (Exception)
                 {
