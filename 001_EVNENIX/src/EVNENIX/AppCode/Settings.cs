@@ -769,6 +769,8 @@ namespace EVNENIX.AppCode
         public static void ReadFromFile()
         {
             BinaryReader br = new BinaryReader(new FileStream(PDA.Path + "\\Settings.dat", FileMode.Open));
+            try
+            {
             //FIND - KONTRAHENTY
             KontrahentFind_cechaSerwer = br.ReadInt32();
             KontrahentFind_useInstynkt = br.ReadBoolean();
@@ -1021,9 +1023,12 @@ namespace EVNENIX.AppCode
             }
             catch { }
 
-            // Closes the reader and the file. It is reached only when none of the unguarded reads
-            // has thrown.
-            br.Close();
+            }
+            finally
+            {
+                // Closes the reader and the file, also when one of the unguarded reads has thrown.
+                br.Close();
+            }
         }
         //Przyadek szczególny - pierwsze Load()
         public static void Load()
