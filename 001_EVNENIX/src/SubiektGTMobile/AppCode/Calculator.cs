@@ -687,9 +687,10 @@ namespace SubiektGTMobile.AppCode
             // The cast to int limits precision to small values; callers only pass 2.
             int temp = (int)Math.Pow((double)10, (double)precision);
 
-            // The % operator keeps the sign, so for negative inputs pdec is negative and always
-            // takes the floor branch. -2.345 floors to -2.35.
+            // The % operator keeps the sign, so for negative inputs pdec is shifted by 10 to
+            // measure the distance above the floor. -2.344 rounds to -2.34.
             decimal pdec = nr * temp * 10M % 10;
+            if (pdec < 0) pdec += 10;
            
             if (pdec < 5)
             {
