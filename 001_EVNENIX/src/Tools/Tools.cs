@@ -84,7 +84,10 @@ namespace Tools
                 try
                 {
                     ms.Seek(0, System.IO.SeekOrigin.Begin);
-                    img = new System.Drawing.Bitmap(ms);
+                    using (System.Drawing.Image zrodlo = new System.Drawing.Bitmap(ms))
+                    {
+                        img = new System.Drawing.Bitmap(zrodlo);
+                    }
                 }
                 catch (Exception)
                 {
