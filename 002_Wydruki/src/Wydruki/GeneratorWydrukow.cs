@@ -171,9 +171,8 @@ namespace Wydruki
                     txt1.AddRange(Tools.Podziel(string.Format("{0} {1}", dok.KodMiejscowosciKontrahenta, dok.MiastoKontrahenta), szerKolumny));
                     txt1.Add(string.Format("NIP/PESEL: {0}/{1}", dok.NIP, dok.PESEL));
 
-                    // When the template defines seller text, it goes into the left column. On PZ
-                    // that is the column already holding the contractor, and the buyer column
-                    // keeps only its caption.
+                    // When the template defines seller text, it replaces the company data. On PZ
+                    // that is the buyer column, so the contractor keeps the left column.
                     if (string.IsNullOrEmpty(wzorzec.Sprzedawca))
                     {
                         txt2.AddRange(Tools.Podziel(nazwa_podmiotu, szerKolumny));
@@ -182,7 +181,7 @@ namespace Wydruki
                         txt2.AddRange(Tools.Podziel(nip_podmiotu, szerKolumny));
                     }
                     else
-                        txt1.AddRange(Tools.Podziel(wzorzec.Sprzedawca, szerKolumny));
+                        txt2.AddRange(Tools.Podziel(wzorzec.Sprzedawca, szerKolumny));
                 }
                 else
                 {
