@@ -97,7 +97,7 @@ namespace EVNENIX
 
         private void ConSetForm_Paint(object sender, PaintEventArgs e)
         {
-            using (Graphics gr = e.Graphics)
+            Graphics gr = e.Graphics;
             {
                 sb = new SolidBrush(Color.Black);
 
@@ -124,7 +124,6 @@ namespace EVNENIX
                 // and 11.
                 gr.DrawString(text.Substring(selectedIndex), this.Font, sb, 10, this.Height / 2 + (stringSize.Height + 5) * (iter + 1));
 
-                gr.Dispose();
                 this.sb.Dispose();
                 sb = null;
             }
