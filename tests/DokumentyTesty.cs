@@ -168,10 +168,15 @@ namespace Testy
             // offered, and the user picks the overdue ones; then for an invoice with 20,00 owed.
             Ekran.Pokaz(kp, () => kp.ShowDialog(kh, kh.PelnaNazwa, "FS 1/MAG/2026", 1, 0m, 20m, 20m),
                 () => Ekran.Kontrolka<BitmapIGORadioButton>(kp, "rbCo").CurrentItem = "Należności przeterminowane");
-            string co = null;
-            Ekran.Pokaz(kp, () => kp.ShowDialog(kh, kh.PelnaNazwa, "FS 2/MAG/2026", 2, 20m, 20m, 20m),
-                () => co = Ekran.Kontrolka<BitmapIGORadioButton>(kp, "rbCo").CurrentItem);
+            string co = null, tytulem = null;
+            Ekran.Pokaz(kp, () => kp.ShowDialog(kh, kh.PelnaNazwa, "FS 2/MAG/2026", 2, 20m, 20m, 20m), () =>
+            {
+                co = Ekran.Kontrolka<BitmapIGORadioButton>(kp, "rbCo").CurrentItem;
+                tytulem = Ekran.Kontrolka<BitmapTextBox>(kp, "btbTytulem").FieldValue;
+            });
             Assert.Equal("Wskazany dokument", co);
+            // The title of the KP's document parameters, which the receipt is saved with.
+            Assert.Equal("Zapłata", tytulem);
         }
     }
 

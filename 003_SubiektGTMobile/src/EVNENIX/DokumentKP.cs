@@ -120,7 +120,7 @@ namespace EVNENIX
             btbDataW.FieldValue = DateTime.Today.ToString("dd-MM-yyyy");
             btbOpis.FieldValue = null;
             btbWplacil.FieldValue = null;
-            btbTytulem.FieldValue = null;
+            btbTytulem.FieldValue = kp.Tytulem;
             lbNrSys.Text = string.Format("Nr sys: {0}", kp.NrSystemowy);
             btbKat.FieldValue = LocalDatabase.Slowniki.Kategorie_getName(kp.KategoriaId);
             label3.Text = "Razem:";
