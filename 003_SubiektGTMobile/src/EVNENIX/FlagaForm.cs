@@ -511,7 +511,6 @@ namespace EVNENIX
             klawiatura.ShowDialogString("Komentarz", btbKomentarz.Text, 1000, KeyboardType.LETTERS);
             if (klawiatura.DialogResult == DialogResult.OK)
             {
-                fw.Komentarz = klawiatura.result;
                 btbKomentarz.Text = klawiatura.result;
             }
         }
@@ -520,6 +519,7 @@ namespace EVNENIX
         {
             // The flag reaches the document only here. Custom field edits, by contrast, are
             // written straight into dok.PolaWlasne as they are made.
+            if (fw != null) fw.Komentarz = btbKomentarz.Text;
             dok.FlagaWlasna = fw;
             this.DialogResult = DialogResult.OK;
         }
