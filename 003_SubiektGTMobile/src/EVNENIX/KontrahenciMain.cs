@@ -590,6 +590,7 @@ namespace EVNENIX
                                 sb.Append(" ");
                             }
                             sb.Append(rodzaj);
+                            if (items.ContainsKey(sb.ToString())) continue;
                             datatable.Rows.Add(new object[] { sb.ToString() });
                             items.Add(sb.ToString(), t.Numer);
                         }
