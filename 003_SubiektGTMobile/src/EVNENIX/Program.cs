@@ -76,8 +76,8 @@ namespace EVNENIX
                     key.Close();
             }
 
-            // A message names every missing component, while the return value follows the
-            // Replication key alone.
+            // A message names every missing component, and the return value requires both
+            // the Core and the Replication keys.
             if (!repl && !core)
                 MessageBox.Show("Do poprawnego działania aplikacji niezbędny jest zainstalowany SQLServer Compact 3.5 Core (sqlce.ppc.wce5.armv4i.cab) oraz SQLServer Compact 3.5 Repl (sqlce.repl.ppc.wce5.armv4i.cab).");
             else if (!core)
@@ -85,7 +85,7 @@ namespace EVNENIX
             else if (!repl)
                 MessageBox.Show("Do poprawnego działania aplikacji niezbędny jest zainstalowany SQLServer Compact 3.5 Repl (sqlce.repl.ppc.wce5.armv4i.cab).");
 
-            return repl;
+            return repl && core;
         }
     }
 }
