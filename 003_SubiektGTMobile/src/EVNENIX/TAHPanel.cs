@@ -166,7 +166,7 @@ namespace EVNENIX
             BitmapData tmpData = tmpbkg.LockBits565(buforRect, ImageLockMode.WriteOnly);
 
             // The cast to short* makes the offset count in 16-bit pixels, not bytes.
-            ushort* bkgPtr = ((ushort*)(((short*)bkgData.Scan0.ToPointer()) + (Location.X + Location.Y * bkg.Width)));
+            ushort* bkgPtr = ((ushort*)(((short*)bkgData.Scan0.ToPointer()) + (Location.X + Location.Y * (bkgData.Stride >> 1))));
             ushort* tmpPtr = (ushort*)(tmpData.Scan0.ToPointer());
 
             int bkgIncOf = bkg.Width - width;
@@ -426,7 +426,7 @@ namespace EVNENIX
 
                     if (alfa < 135)
                     {
-                        drawMaskRectangle(0, c, s, cw, 0);
+                        drawMaskRectangle(0, c, s, height - c, 0);
                     }
 
                     drawMaskTriangle(c, c, s, c, s, height - 1, 0);
@@ -471,12 +471,12 @@ namespace EVNENIX
                 else if ((alfa > 315) && (alfa <= 359))
                 {
                     int e = (int)(((float)(width - c) * sin[alfa] / cos[alfa]) + c);
-                    drawMaskRectangle(c, 0, cw, e, 1);
+                    drawMaskRectangle(c, 0, width - c, e, 1);
                     drawMaskTriangle(c, e, width - 1, e, c, c, 1);
                 }
                 else if ((alfa >= 0) && (alfa <= 45))
                 {
-                    drawMaskRectangle(c, 0, cw, cw, 1);
+                    drawMaskRectangle(c, 0, width - c, cw, 1);
                     if (alfa > 0)
                     {
                         int e = (int)((((float)(width - 1 - c)) * sin[alfa] / cos[alfa]) + c);
@@ -487,15 +487,15 @@ namespace EVNENIX
                 {
                     if (alfa == 90)
                     {
-                        drawMaskRectangle(c, 0, cw, height, 1);
+                        drawMaskRectangle(c, 0, width - c, height, 1);
                     }
                     else
                     {
                         int s = (int)((((float)(height - 1 - c)) * cos[alfa] / sin[alfa]) + c);
-                        drawMaskRectangle(c, 0, cw, cw, 1);
+                        drawMaskRectangle(c, 0, width - c, cw, 1);
                         // Fills the right side of the lower half from column s to the edge; the
                         // triangle then fills between the centre column and s.
-                        drawMaskRectangle(s, c, width - s, cw, 1);
+                        drawMaskRectangle(s, c, width - s, height - c, 1);
                         drawMaskTriangle(c, c, s, c, s, height - 1, 1);
                     }
                 }
