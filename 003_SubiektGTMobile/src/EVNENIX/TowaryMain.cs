@@ -169,7 +169,7 @@ namespace EVNENIX
             }
             catch (Exception ex)
             {
-                Forms.TransparentMessageBox.ShowDialogMessageBox(this, "Wystąpił błąd: " + ex.Message, 1, "Ok", null);
+                Forms.TransparentMessageBox.ShowDialogMessageBox(pokazane ? this : Owner, "Wystąpił błąd: " + ex.Message, 1, "Ok", null);
                 return;
             }
 
@@ -491,9 +491,16 @@ namespace EVNENIX
                         if (this.ilosc > 0)
                         {
                             OdliczBufor();
-                            this.DialogResult = DialogResult.OK;
-                            DataProvider.TwAPI.UpdateTwAccessTimestamp((int)towar.id);
-                            return;
+                            try
+                            {
+                                DataProvider.TwAPI.UpdateTwAccessTimestamp((int)towar.id);
+                                this.DialogResult = DialogResult.OK;
+                                return;
+                            }
+                            catch (Exception ex)
+                            {
+                                Forms.TransparentMessageBox.ShowDialogMessageBox(this, ex.Message, 1, "Ok", null);
+                            }
                         }
                     }
                 }
