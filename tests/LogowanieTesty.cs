@@ -1,8 +1,10 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using EVNENIX;
 using EVNENIX.AppCode;
 using Serwer;
+using SubiektGTMobile.localDB;
 using Xunit;
 
 namespace Testy
@@ -30,6 +32,24 @@ namespace Testy
             DataProvider.Start();
             Assert.Equal(1, DataProvider.Loguj("zle", okno));
             Assert.Equal(0, DataProvider.Loguj("tajne123", okno));
+
+            // The next start after an update of the program, with the copy of the database that
+            // an earlier conversion left: the login converts the database and keeps it.
+            string baza = LocalDatabase.DataBase.Path;
+            File.Copy(baza, baza.Replace(".sdf", "_kopia.sdf"), true);
+            UserInfo.WersjaProgramu = "1.6.0";
+            UserInfo.Save();
+            DataProvider.Start();
+            Timer ok = new Timer { Interval = 100 };
+            ok.Tick += delegate
+            {
+                if ((bool)Ekran.Pole(Forms.TransparentMessageBox, "dialogResultNotSet"))
+                    Forms.TransparentMessageBox.DialogResult = DialogResult.OK;
+            };
+            ok.Start();
+            Assert.Equal(0, DataProvider.Loguj("tajne123", okno));
+            ok.Dispose();
+            Assert.Equal(Globals.WersjaKlienta, UserInfo.WersjaProgramu);
             // No login thread of this start reaches a later test's server.
             TempData.CanLogIn = false;
             DataProvider.ConnProvider.Disconnect();

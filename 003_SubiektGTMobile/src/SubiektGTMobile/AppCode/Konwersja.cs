@@ -73,10 +73,9 @@ namespace SubiektGTMobile.AppCode
 
             try
             {
-                // File.Copy throws if a "_kopia.sdf" file is already left over from an earlier
-                // run. That exception lands in the catch block below, which then deletes the live
-                // database and moves the stale copy into its place.
-                System.IO.File.Copy(db.Path, dbBackPath);
+                // File.Copy overwrites a "_kopia.sdf" file left over from an earlier run, so the
+                // copy always matches the live database.
+                System.IO.File.Copy(db.Path, dbBackPath, true);
 
                 // Steps must stay in ascending order because each one builds on the schema left by
                 // the one before it. A newly added step belongs at the end, guarded by its own
@@ -124,8 +123,11 @@ namespace SubiektGTMobile.AppCode
                 // The live file is deleted before the backup is moved back because File.Move fails
                 // when the target already exists. The database is closed first so the file is no
                 // longer held open.
-                System.IO.File.Delete(db.Path);
-                System.IO.File.Move(dbBackPath, db.Path);
+                if (System.IO.File.Exists(dbBackPath))
+                {
+                    System.IO.File.Delete(db.Path);
+                    System.IO.File.Move(dbBackPath, db.Path);
+                }
 
                 TransparentMessageBox.HideMessageBox();
                 // Only the message of the original exception is kept, so its type and stack trace
@@ -182,12 +184,12 @@ namespace SubiektGTMobile.AppCode
                 foreach (DataRow row in dt.Rows)
                 {
                     // A missing contractor or document returns null or DBNull, and that row then
-                    // keeps its empty string. The (int) casts throw if kontrahentId or
-                    // idNaleznosci is NULL.
-                    name = db.RunSqlQueryScalar("SELECT adr_NazwaPelna FROM kh__Kontrahent WHERE kh_Id=@id",
+                    // keeps its empty string. A NULL kontrahentId or idNaleznosci skips its
+                    // lookup.
+                    name = row.IsNull(1) ? null : db.RunSqlQueryScalar("SELECT adr_NazwaPelna FROM kh__Kontrahent WHERE kh_Id=@id",
                         new Parameter("@id", (int)row[1]));
 
-                    nal = db.RunSqlQueryScalar("SELECT symbol FROM dok__Dokument WHERE dok_Id=@id",
+                    nal = row.IsNull(2) ? null : db.RunSqlQueryScalar("SELECT symbol FROM dok__Dokument WHERE dok_Id=@id",
                         new Parameter("@id", (int)row[2]));
 
                     if(name != null && name != DBNull.Value)
