@@ -121,7 +121,7 @@ namespace SubiektGTMobile
             }
             else if (sender == btbStop)
             {
-                combo.ShowDialog("Ilość bitów stopu", new object[] { StopBits.None, StopBits.One, StopBits.OnePointFive, StopBits.Two }, false);
+                combo.ShowDialog("Ilość bitów stopu", new object[] { StopBits.One, StopBits.OnePointFive, StopBits.Two }, false);
                 if (combo.DialogResult == DialogResult.OK) { btbStop.FieldValue = combo.Value; return; }
             }
             else if (sender == btbTransmisja)
