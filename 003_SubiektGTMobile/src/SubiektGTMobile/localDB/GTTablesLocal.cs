@@ -647,10 +647,10 @@ namespace SubiektGTMobile.localDB
             DataTable table = db.RunSqlQuery("select ctw_Nazwa from sl_CechyTw where ctw_Id=@id", new Parameter("@id", id));
             if (table.Rows.Count == 0)
             {
-                // For goods features, -1 reads back as "(dowolna)" here, while CechyTw_List labels
-                // the added entry "(brak)". Both the list and this method map that entry to -1.
+                // For goods features, -1 reads back as "(brak)", the same label CechyTw_List gives
+                // the added entry. Both the list and this method map that entry to -1.
                 if (id == -1)
-                    return "(dowolna)";
+                    return "(brak)";
                 else return zlaNazwa;
             }
             else
