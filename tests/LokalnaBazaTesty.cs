@@ -67,6 +67,7 @@ namespace Testy
         {
             Kontrahent kh = new Kontrahent { Symbol = "ŁĄKA", Nazwa = "Zakład Łódzki", PelnaNazwa = "Zakład Łódzki sp. z o.o.", Miejscowosc = "Łódź" };
             int id = LocalDatabase.Kontrahenci.DodajNowegoKontrahenta(kh);
+            LocalDatabase.Kontrahenci.DodajNowegoKontrahenta(new Kontrahent { Symbol = "ŚWIT", Nazwa = "Świt" });
 
             bool ucieto;
             DataTable t = LocalDatabase.Kontrahenci.ZnajdzKontrahentow("łąka zakŁAD", null, "ŁÓDŹ", null, -2, -1, true, out ucieto);
@@ -75,6 +76,8 @@ namespace Testy
             Assert.Equal(id, (int)t.Rows[0]["Id"]);
             Assert.Equal("ŁĄKA", t.Rows[0]["Symbol"]);
             Assert.Equal(0, LocalDatabase.Kontrahenci.ZnajdzKontrahentow("łodz", null, null, null, -2, -1, true, out ucieto).Rows.Count);
+            // Spaces left around the words add no word that matches every customer.
+            Assert.Single(LocalDatabase.Kontrahenci.ZnajdzKontrahentow("łąka  zakład ", null, null, null, -2, -1, true, out ucieto).Rows);
         }
 
         [Fact]

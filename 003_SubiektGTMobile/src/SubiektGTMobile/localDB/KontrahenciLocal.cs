@@ -804,8 +804,10 @@ namespace SubiektGTMobile.localDB
         {
             string[] slownik;
             if (!String.IsNullOrEmpty(Nazwa) && dzielZapytanie != false)
-                slownik = Nazwa.Split(' ');
+                slownik = new List<string>(Nazwa.Split(' ')).FindAll(s => s.Length > 0).ToArray();
             else
+                slownik = new string[] {Nazwa};
+            if (slownik.Length == 0)
                 slownik = new string[] {Nazwa};
             // One row beyond the 6000 limit is fetched. Seeing 6001 rows is how truncation is
             // detected, and that extra row is then removed so at most 6000 are returned.
