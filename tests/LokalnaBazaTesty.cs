@@ -81,6 +81,21 @@ namespace Testy
         }
 
         [Fact]
+        public void Promocja_daje_najwiekszy_rabat_z_pasujacych_na_pierwszym_poziomie()
+        {
+            // Two promotions for the product's and the customer's groups, two for all groups.
+            int pc = 0;
+            foreach (object[] p in new[] { new object[] { 4m, 1, 2 }, new object[] { 7m, 1, 2 }, new object[] { 3m, -2, -2 }, new object[] { 9m, -2, -2 } })
+                baza.Db.RunSQLNonQuery("insert into dok_Promocja (pc_Id, pc_Rabat, pc_TwGrId, pc_KhGrId, pc_CenyPoziom, pc_NieAktywna, pc_Od, pc_Do, pc_WyborTw, pc_WyborKh) " +
+                    "values (@id, @rabat, @tw, @kh, 1, 0, @od, @do, 0, 0)", new Parameter("@id", ++pc), new Parameter("@rabat", p[0]),
+                    new Parameter("@tw", p[1]), new Parameter("@kh", p[2]), new Parameter("@od", DateTime.Today.AddDays(-1)), new Parameter("@do", DateTime.Today.AddDays(1)));
+            PromocjaLocal promocje = new PromocjaLocal(baza.Db);
+
+            Assert.Equal(7m, promocje.GetRabat(1, 1, 1, 2, 1, DateTime.Today));
+            Assert.Equal(9m, promocje.GetRabat(1, 1, 3, 3, 1, DateTime.Today));
+        }
+
+        [Fact]
         public void Liczba_jest_int_a_suma_kwot_decimal()
         {
             DoBufora(502, 100m);

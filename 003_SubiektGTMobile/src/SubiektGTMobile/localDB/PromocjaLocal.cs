@@ -26,48 +26,48 @@ namespace SubiektGTMobile.localDB
             // Holds the running best value. The later queries only ever raise it, never lower it.
             Decimal rabat = 0;
             // sprawdzenie bez definiowania towaru i kontrahenta
-            Object lokRabat = db.RunSqlQueryScalar("SELECT pc_rabat FROM dok_promocja WHERE pc_TwGrId = @TwGrId AND pc_KhGrId = @KhGrId "
+            Object lokRabat = db.RunSqlQueryScalar("SELECT MAX(pc_rabat) FROM dok_promocja WHERE pc_TwGrId = @TwGrId AND pc_KhGrId = @KhGrId "
                 + "AND pc_CenyPoziom = @CenyPoziom AND pc_NieAktywna = 0 AND pc_Od<=@data1 " 
                 + " AND @data2<=pc_Do AND pc_WyborTw = 0 AND pc_WyborKh = 0",
                 new Parameter("@TwGrId",twGrupa), new Parameter("@KhGrId",khGrupa),
                 new Parameter("@CenyPoziom",poziomCeny),new Parameter("@data1",data),
                 new Parameter("@data2",data));
-            // RunSqlQueryScalar is treated as returning null when no row matches. The first
-            // matching group rule wins and the more general ones are then skipped.
-            if (lokRabat != null)
+            // MAX over no rows yields DBNull. The first level with a matching group rule wins
+            // and the more general ones are then skipped.
+            if (lokRabat != null && lokRabat != DBNull.Value)
                 rabat = (Decimal)lokRabat;
             else
             {
                 // Falls back to rows that store -2 as the customer group instead of a specific
                 // one, for the same product group.
-                lokRabat = db.RunSqlQueryScalar("SELECT pc_rabat FROM dok_promocja WHERE pc_TwGrId = @TwGrId AND pc_KhGrId=-2 "
+                lokRabat = db.RunSqlQueryScalar("SELECT MAX(pc_rabat) FROM dok_promocja WHERE pc_TwGrId = @TwGrId AND pc_KhGrId=-2 "
                     + "AND pc_CenyPoziom = @CenyPoziom AND pc_NieAktywna = 0 AND pc_Od<=@data1 " 
                     + "AND @data2<=pc_Do AND pc_WyborTw = 0 AND pc_WyborKh = 0",
                     new Parameter("@TwGrId",twGrupa), new Parameter("@CenyPoziom",poziomCeny),
                     new Parameter("@data1",data),new Parameter("@data2",data));
-                if (lokRabat != null)
+                if (lokRabat != null && lokRabat != DBNull.Value)
                     rabat = (Decimal)lokRabat;
                 else
                 {
                     // Next fallback: rows with -2 as the product group and the exact customer
                     // group.
-                    lokRabat = db.RunSqlQueryScalar("SELECT pc_rabat FROM dok_promocja WHERE pc_TwGrId=-2 AND pc_KhGrId = @KhGrId "
+                    lokRabat = db.RunSqlQueryScalar("SELECT MAX(pc_rabat) FROM dok_promocja WHERE pc_TwGrId=-2 AND pc_KhGrId = @KhGrId "
                         + "AND pc_CenyPoziom = @CenyPoziom AND pc_NieAktywna = 0 AND pc_Od<= @data1 "
                         + "AND @data2<=pc_Do AND pc_WyborTw = 0 AND pc_WyborKh = 0",
                     new Parameter("@KhGrId",khGrupa), new Parameter("@CenyPoziom",poziomCeny),
                     new Parameter("@data1",data),new Parameter("@data2",data));
-                    if (lokRabat != null)
+                    if (lokRabat != null && lokRabat != DBNull.Value)
                         rabat = (Decimal)lokRabat;
                     else
                     {
-                        // Last fallback: -2 for both groups. If several rows match at one level,
-                        // the scalar takes whichever row comes first, not the largest.
-                        lokRabat = db.RunSqlQueryScalar("SELECT pc_rabat FROM dok_promocja WHERE pc_TwGrId=-2 AND pc_KhGrId=-2" 
+                        // Last fallback: -2 for both groups. As at every level, the largest
+                        // discount of the matching rows is taken.
+                        lokRabat = db.RunSqlQueryScalar("SELECT MAX(pc_rabat) FROM dok_promocja WHERE pc_TwGrId=-2 AND pc_KhGrId=-2" 
                             + " AND pc_CenyPoziom = @CenyPoziom AND pc_NieAktywna = 0 "
                             + "AND pc_Od<=@data1 AND @data2<=pc_Do AND pc_WyborTw = 0 AND pc_WyborKh = 0",
                             new Parameter("@CenyPoziom",poziomCeny),new Parameter("@data1",data),
                             new Parameter("@data2",data));
-                        if (lokRabat != null)
+                        if (lokRabat != null && lokRabat != DBNull.Value)
                             rabat = (Decimal)lokRabat;
  
                     }
