@@ -75,6 +75,11 @@ namespace Testy
 
             Assert.Equal(new[] { "ŻURAWINA", "ŻUREK" }, Szukaj(lista, "ŻUR", false));
             Assert.Equal(new[] { "ŻUREK" }, Szukaj(lista, "ŻUR", true));
+            // Split into words, as in instynkt mode, the spaces around the key add no word that
+            // matches every product.
+            bool ucieto;
+            DataTable slowa = DataProvider.TwAPI.FindTowarLocal(" żurek ", -1, -2, null, false, true, out ucieto, true, Settings.Grid_PoziomCenyId, true);
+            Assert.Equal(new[] { "ŻUREK" }, slowa.Rows.Cast<DataRow>().Select(r => (string)r["Symbol"]).ToArray());
         }
 
         [Fact]

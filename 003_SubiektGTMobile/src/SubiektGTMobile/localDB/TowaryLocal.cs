@@ -324,7 +324,9 @@ namespace SubiektGTMobile.localDB
             if (string.IsNullOrEmpty(symbolNazwa) || dzielZapytanie == false)
                 wyszukiwaniaPar = new String[] { symbolNazwa };
             else
-                wyszukiwaniaPar = symbolNazwa.Split(' ');
+                wyszukiwaniaPar = new List<string>(symbolNazwa.Split(' ')).FindAll(s => s.Length > 0).ToArray();
+            if (wyszukiwaniaPar.Length == 0)
+                wyszukiwaniaPar = new String[] { symbolNazwa };
 
             List<Parameter> parametry = new List<Parameter>();
             // Fetching 601 rows is how the code detects truncation without a separate count query.
