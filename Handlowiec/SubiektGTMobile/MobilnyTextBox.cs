@@ -59,7 +59,7 @@ namespace SubiektGTMobile
                         // Available area is the control minus a 4-pixel margin on each side
                         // (scaled), and minus one row when a header is shown. The split is reused
                         // until Text changes.
-                        strony = Tools1.Podziel(gr, Text, Font, ClientRectangle.Height - EVNENIX.AppCode.PDA.Przeskaluj(8) - (maNaglowek ? wysokoscWiersza : 0), ClientRectangle.Width - EVNENIX.AppCode.PDA.Przeskaluj(8));
+                        strony = PodzialTekstu.Podziel(gr, Text, Font, ClientRectangle.Height - EVNENIX.AppCode.PDA.Przeskaluj(8) - (maNaglowek ? wysokoscWiersza : 0), ClientRectangle.Width - EVNENIX.AppCode.PDA.Przeskaluj(8));
                     }
 
                     //dodawanie strzałek

@@ -11,7 +11,7 @@ using System.Drawing.Text;
 
 namespace SubiektGTMobile
 {
-    internal class Tools1
+    internal class PodzialTekstu
     {
         /// <summary>
         /// Width in pixels of the text measured with this font, cut down to a whole number.
