@@ -493,7 +493,7 @@ namespace EVNENIX
                             OdliczBufor();
                             try
                             {
-                                DataProvider.TwAPI.UpdateTwAccessTimestamp((int)towar.id);
+                                DataProvider.TwAPI.UpdateTwAccessTimestamp(towar.id);
                                 this.DialogResult = DialogResult.OK;
                                 return;
                             }
