@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
 using EVNENIX;
@@ -89,6 +91,58 @@ namespace Testy
                 Assert.True(otwartaPoOdmowie);
                 Assert.True(ok);
                 Assert.Equal(12.5m, decimal.Parse(btbKwota.FieldValue, Globals.ci));
+            }
+        }
+
+        [Fact]
+        public void Grid_zglasza_zaznaczony_wiersz_i_pokazuje_jego_strone()
+        {
+            // The grid's icons come from the bitmaps that the static constructor of Forms prepares.
+            Assert.NotNull(Forms.TransparentMessageBox);
+            using (MasterForm form = new MasterForm())
+            {
+                Grid grid = new Grid { UnderlineSelected = true, Combobox = true, Width = 240 };
+                form.Controls.Add(grid);
+                grid.HeaderHeight = 20;
+                grid.RowHeight = 20;
+                // Three rows below the header: seven rows fill three pages.
+                grid.Height = 80;
+                DataTable t = new DataTable();
+                t.Columns.Add("0", typeof(int));
+                for (int i = 0; i < 7; i++)
+                    t.Rows.Add(i);
+                grid.SetRows(t, -1);
+                List<int> wybrane = new List<int>();
+                grid.Select += (o, e) => wybrane.Add(e.RowNr);
+
+                // Enter on the page's third row, then a tap in the header.
+                grid.ShowNextItem();
+                grid.ShowNextItem();
+                Zdarzenie(grid, "OnKeyDown", new KeyEventArgs(Keys.Return));
+                Stuknij(grid, 30, 5);
+                Assert.Equal(new[] { 2 }, wybrane);
+
+                // The only row of the last page removed: the page before it is shown.
+                grid.ShowNextPage();
+                grid.ShowNextPage();
+                grid.RemoveSelectedRow();
+                Assert.Equal(2, grid.Page);
+
+                // Down after a cleared selection selects row 0 on the first page.
+                grid.Page = 1;
+                grid.ClearSelection();
+                grid.ShowNextItem();
+                Assert.Equal(1, grid.Page);
+
+                // A row added to a grid that fits on one page stays on that page.
+                DataTable dwa = new DataTable();
+                dwa.Columns.Add("0", typeof(int));
+                dwa.Rows.Add(0);
+                dwa.Rows.Add(1);
+                grid.SetRows(dwa, -1);
+                grid.AddRow(new object[] { 9 });
+                Assert.Equal(1, grid.Page);
+                Assert.Equal(1, grid.PageCount);
             }
         }
 

@@ -650,10 +650,11 @@ namespace EVNENIX
             // buttonClicked is evaluated first because it has side effects. It turns pages and
             // raises ClickArea even when the tap then starts no selection.
             bool buttonClicked = this.buttonClicked();
-            // A hold is started only on a real row outside the arrow strip and the function icons.
+            // A hold is started only on a real row, below the header, outside the arrow strip and
+            // the function icons.
             if (!buttonClicked &&
                  underlineSelected &&
-                !this.functionButtonClicked() && sel <= rows.Count)
+                !this.functionButtonClicked() && Y >= headerHeight && sel <= rows.Count)
             {
                 this.StartClick();
             }
@@ -735,8 +736,9 @@ namespace EVNENIX
                 }
 
             }
-            catch 
+            catch (Exception ex)
             {
+                Forms.TransparentMessageBox.ShowDialogMessageBox(FindForm(), "Wystąpił błąd: " + ex.Message, 1, "Ok", null);
             }
 
         }
@@ -851,8 +853,9 @@ namespace EVNENIX
                 selectedRowNr++;
                 selectedDataRow = rows[selectedRowNr].Row;
                 selectedRow = selectedDataRow.ItemArray;
-                // The selection stepped onto slot 0, which means it moved into the next page.
-                if (selectedRowNr % maxRowsOnPage == 0)
+                // The selection stepped onto slot 0 past row 0, which means it moved into the next
+                // page. Row 0 after a cleared selection stays on the first page.
+                if (selectedRowNr > 0 && selectedRowNr % maxRowsOnPage == 0)
                 {
                     page++;
                     Invalidate();
@@ -1308,11 +1311,12 @@ namespace EVNENIX
             selectedRowNr = selectRowNr;
             selectedDataRow = rows[selectedRowNr].Row;
             selectedRow = selectedDataRow.ItemArray;
-            // Without this guard, a grid that has not yet computed a page size would divide by
+            // The page size is computed for the new row count first; a grid all on one page grows
+            // its page size with it. The guard keeps a grid too low for one row from dividing by
             // zero.
+            calculate();
             if (maxRowsOnPage != 0)
                 page = selectedRowNr / maxRowsOnPage + 1;
-            calculate();
             this.Refresh();
         }
         /// <summary>
@@ -1339,6 +1343,9 @@ namespace EVNENIX
                 selectedDataRow = null;
             }
             calculate();
+            // Removing the only row of the last page goes back to the page that is now last.
+            if (page > pageCount && pageCount > 0)
+                page = pageCount;
             this.Refresh();
         }
         /// <summary>
@@ -2209,9 +2216,9 @@ namespace EVNENIX
             if (e.KeyCode == Keys.Return)
             {
                 // Enter reports the selected row as a completed hold, using X = 30 and the stored
-                // yPos as the tap position.
+                // yPos, below the header, as the tap position.
                 X = 30;
-                Y = yPos;
+                Y = yPos + headerHeight;
                 RowSelected(true);
             }
 
