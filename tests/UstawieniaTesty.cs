@@ -108,6 +108,21 @@ namespace Testy
         }
 
         [Fact]
+        public void Dokument_definiowalny_ktorego_nie_ma_w_bazie_wraca_do_braku()
+        {
+            Assert.NotNull(Forms.TransparentMessageBox);
+            new NowaBaza();
+            Settings.DefiniowalneId[DokumentEnum.FS] = 7;
+            DokDefForm form = new DokDefForm();
+            string fs = null;
+
+            Ekran.Pokaz(form, () => form.ShowDialog(), () => fs = Ekran.Kontrolka<BitmapTextBox>(form, "btbFS").FieldValue);
+
+            Assert.Equal("(brak)", fs);
+            Assert.Equal(0, Settings.DefiniowalneId[DokumentEnum.FS]);
+        }
+
+        [Fact]
         public void Kompaktowanie_zostawia_zapisanego_kontrahenta()
         {
             new NowaBaza();

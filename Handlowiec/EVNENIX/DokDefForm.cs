@@ -56,15 +56,18 @@ namespace EVNENIX
             // The dictionary is loaded fresh on each opening, so adding key 0 below never meets a
             // key that is already there from an earlier opening.
             dokDef = LocalDatabase.Slowniki.DokumentyDefiniowalne();
-            foreach (Dictionary<int, string> item in dokDef.Values)
+            foreach (KeyValuePair<DokumentEnum, Dictionary<int, string>> item in dokDef)
             {
                 // Key 0 stands for no template. Adding it to every kind lets a stored Id of 0 be
                 // looked up and lets the user pick none.
-                item.Add(0, "(brak)");
+                item.Value.Add(0, "(brak)");
+                // A stored Id that is no longer among the loaded templates goes back to none, as
+                // the dictionary sync does for a template the server no longer sends.
+                if (!item.Value.ContainsKey(Settings.DefiniowalneId[item.Key]))
+                    Settings.DefiniowalneId[item.Key] = 0;
             }
 
-            // Throws if a kind is absent from the dictionary or its stored Id is no longer among
-            // the loaded templates.
+            // Throws if a kind is absent from the dictionary.
             btbFS.FieldValue = dokDef[DokumentEnum.FS][Settings.DefiniowalneId[DokumentEnum.FS]];
             btbRS.FieldValue = dokDef[DokumentEnum.RS][Settings.DefiniowalneId[DokumentEnum.RS]];
             btbPA.FieldValue = dokDef[DokumentEnum.PA][Settings.DefiniowalneId[DokumentEnum.PA]];
