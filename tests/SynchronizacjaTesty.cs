@@ -79,6 +79,31 @@ namespace Testy
             Assert.Equal(magazyn.Zdjecia.Keys, Lokalnie("select tw_Id from tw__Towar where twr_Zdjecie is not null").Rows.Cast<DataRow>().Select(r => (int)r[0]));
             Assert.Equal(magazyn.Slowniki[TableEnum.Uprawnienia].Rows.Count, Lokalnie("select * from pd__Uprawnienia").Rows.Count);
             Assert.Equal(dok.Symbol, Lokalnie("select * from dok__Dokument where dok_Id=41").Rows[0]["symbol"]);
+
+            // The company data shows the first price level only; the price levels change after it.
+            Edytuj(t => t.Replace(";0;5000;true;JP", ";0;1;true;JP"));
+            DataProvider.SyncAPI.SendAllChangesToServerAndUpdateSlowniki();
+            Edytuj(t => t.Replace("2;Hurtowa", "2;Hurtowa B"));
+            DataProvider.SyncAPI.SendAllChangesToServerAndUpdateSlowniki();
+            Assert.Equal(new[] { "1 True", "2 False" },
+                Lokalnie("select cena_Id, cena_Widoczna from sl_PoziomyCen order by cena_Id").Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1]));
+        }
+
+        [Fact]
+        public void Roznicowa_synchronizacja_usuwa_towar_z_jego_dodatkowymi_kodami()
+        {
+            DataProvider.SyncAPI.SynchronizujTowary();
+            Assert.Equal(2, LocalDatabase.Towary.GetTwId("5900000000035"));
+            Edytuj(s =>
+            {
+                int i = s.IndexOf("[towar]\nid=2"), j = s.IndexOf("[towar]\nid=3");
+                return s.Substring(0, i) + s.Substring(j);
+            });
+
+            DataProvider.SyncAPI.SynchronizujTowary();
+
+            Assert.Equal(StatusZakonczeniaSynchronizacjiEnum.ok, Settings.Synchronizacja_twStatus);
+            Assert.Equal(-1, LocalDatabase.Towary.GetTwId("5900000000035"));
         }
 
         [Fact]

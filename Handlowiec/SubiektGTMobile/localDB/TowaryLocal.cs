@@ -134,6 +134,7 @@ namespace SubiektGTMobile.localDB
                     db.RunSQLNonQuery("delete from tw__Towar where tw_Id=@id", new Parameter("@id", id));
                     db.RunSQLNonQuery("delete from tw_Cechy where tw_IdObiektu=@id", new Parameter("@id", id));
                     db.RunSQLNonQuery("delete from tw_Ceny where tw_IdObiektu=@id", new Parameter("@id", id));
+                    db.RunSQLNonQuery("delete from tw_KodyKreskowe where tw_Id=@id", new Parameter("@id", id));
                 }
                 db.CommitTransaction();
             }

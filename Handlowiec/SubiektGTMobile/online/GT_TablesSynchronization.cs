@@ -118,6 +118,9 @@ namespace SubiektGTMobile.online
                             new Parameter("@id", (int)XmlRow[0]),
                             new Parameter("@nazwa", (string)XmlRow[1]));
                     }
+                    // The new rows are all visible; the visibility mask comes with the company
+                    // data, so it is applied to them again.
+                    UpdateTable(TableEnum.DanePodmiotu, gtConn.GetTable(TableEnum.DanePodmiotu));
                     break;
                 case TableEnum.StawkiVAT:
                     db.RunSQLNonQuery("delete from sl_StawkaVAT");
@@ -240,8 +243,7 @@ namespace SubiektGTMobile.online
                         else
                         {
                             // Only cena_Id 1 to 10 are touched. These updates act on rows already
-                            // in sl_PoziomyCen. A sl_PoziomyCen reload that runs after this one
-                            // recreates the rows without these flags.
+                            // in sl_PoziomyCen; a sl_PoziomyCen reload applies them again.
                             for (int i = 0; i < 10; i++)
                             {
                                 db.RunSQLNonQuery("update sl_PoziomyCen set cena_Widoczna=@a WHERE cena_Id=@b",
