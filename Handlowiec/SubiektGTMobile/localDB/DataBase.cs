@@ -382,7 +382,8 @@ namespace SubiektGTMobile.localDB
                                                 cmd2.Parameters.Add(new SqlCeParameter(parametr.Nazwa, parametr.Wartosc));
                                                 break;
                                             default:
-                                                SqlCeParameter cept = new SqlCeParameter(parametr.Nazwa, parametr.Typ.Value, ((Byte[])parametr.Wartosc).Length);
+                                                // As in RunSQLNonQuery, only a binary value gives the parameter its size.
+                                                SqlCeParameter cept = parametr.Wartosc is System.DateTime ? new SqlCeParameter(parametr.Nazwa, parametr.Typ.Value) : new SqlCeParameter(parametr.Nazwa, parametr.Typ.Value, ((Byte[])parametr.Wartosc).Length);
                                                 cept.Value = parametr.Wartosc;
                                                 cmd2.Parameters.Add(cept);
                                                 break;

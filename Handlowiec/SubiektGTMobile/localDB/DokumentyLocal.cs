@@ -701,7 +701,7 @@ namespace SubiektGTMobile.localDB
         /// Saves a document inside one transaction: clears the draft slot (id 0), registers the id
         /// in the buffer when the status is NIE_ZAMKNIĘTY, inserts the header, lines and set custom
         /// fields, and adjusts stock when updateMag is true. Any error rolls the whole transaction
-        /// back and is not rethrown, so the caller sees no exception.
+        /// back and is rethrown, so the caller learns that nothing was saved.
         /// </summary>
         void ZapiszDok(Dokument dok, StatusDokumentuOffline status, bool updateMag)
         {
@@ -785,6 +785,7 @@ namespace SubiektGTMobile.localDB
             catch (Exception)
             {
                 db.RollBack();
+                throw;
             }
             // Any save other than a sent one leaves unsynced data on the device, so uninstalling
             // is blocked.
@@ -1113,6 +1114,8 @@ namespace SubiektGTMobile.localDB
                         t.PKWiU = Str(r["PKWiU"]);
                         t.Cechy = new ArrayList();
                         t.Ceny = new Hashtable();
+                        // Goods of lines that already have their Towar are read too, and skipped.
+                        if (!d.ContainsKey(t.id)) continue;
                         // Every line with this goods id gets the same Towar instance, so the
                         // prices and features added below reach all of them.
                         foreach (Pozycja p in d[t.id])
@@ -1124,6 +1127,7 @@ namespace SubiektGTMobile.localDB
                     foreach (DataRow r in dt.Rows)
                     {
                         int towId = (int)r["tw_IdObiektu"];
+                        if (!d.ContainsKey(towId)) continue;
                         Cena c = new Cena();
                         c.brutto = (decimal)r["brutto"];
                         c.netto = (decimal)r["netto"];
@@ -1139,6 +1143,7 @@ namespace SubiektGTMobile.localDB
                     foreach (DataRow r in dt.Rows)
                     {
                         int towId = (int)r["tw_IdObiektu"];
+                        if (!d.ContainsKey(towId)) continue;
                         if(d[towId][0].Towar.Cechy==null)
                             d[towId][0].Towar.Cechy = new ArrayList();
                         d[towId][0].Towar.Cechy.Add((int)r["ctw_Nazwa"]);
