@@ -1093,6 +1093,8 @@ namespace SubiektGTMobile.localDB
                     DataTable dt = db.RunSqlQuery("select * from tw__Towar where tw_Id in (select tw_Id from dok_Pozycje where dok_Nr=0)", new Parameter("@id", dokId));
                     foreach (DataRow r in dt.Rows)
                     {
+                        // Goods of lines that already have their Towar are read too, and skipped.
+                        if (!d.ContainsKey((int)r["tw_Id"])) continue;
                         Towar t = new Towar();
                         t.id = (int)r["tw_Id"];
                         t.Symbol = Str(r["tw_Symbol"]);
@@ -1114,8 +1116,6 @@ namespace SubiektGTMobile.localDB
                         t.PKWiU = Str(r["PKWiU"]);
                         t.Cechy = new ArrayList();
                         t.Ceny = new Hashtable();
-                        // Goods of lines that already have their Towar are read too, and skipped.
-                        if (!d.ContainsKey(t.id)) continue;
                         // Every line with this goods id gets the same Towar instance, so the
                         // prices and features added below reach all of them.
                         foreach (Pozycja p in d[t.id])
